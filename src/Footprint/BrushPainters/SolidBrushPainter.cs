@@ -1,0 +1,30 @@
+/*
+ * Single-color painter on FootprintPainterBase that keeps one solid fill brush and a text brush.
+ * It reports zero width for each level, and its PaintSeries override paints no fill and no text
+ * for any session or period.
+ */
+namespace Footprint.BrushPainters
+{
+	using System.Drawing; 
+	using System.Drawing.Drawing2D; 
+	using System.Xml.Serialization;
+	using NinjaTrader.Data;
+	using NinjaTrader.Gui.Chart;
+	using Footprint.PainterBase;
+	using Indicators.VolumeProfile;
+
+	internal partial class SolidBrushPainter : FootprintPainterBase
+	{
+		private SolidBrush solidBrush;
+		private Brush textBrush;
+
+		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
+		{
+			return 0;
+		}
+
+		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
+		{
+		}
+	}
+}

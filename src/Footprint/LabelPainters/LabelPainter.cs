@@ -1,0 +1,30 @@
+/*
+ * Text-label painter built on FootprintPainterBase that keeps its own brush and format string for
+ * drawing numbers. It reports zero width for every level, and its PaintSeries override draws
+ * nothing.
+ */
+namespace Footprint.LabelPainters
+{
+	using System.Drawing; 
+	using System.Drawing.Drawing2D; 
+	using System.Xml.Serialization;
+	using NinjaTrader.Data;
+	using NinjaTrader.Gui.Chart;
+	using Footprint.PainterBase;
+	using Indicators.VolumeProfile;
+
+	internal partial class LabelPainter : FootprintPainterBase
+	{
+		private Brush formatBrush;
+		private string fmt;
+
+		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
+		{
+			return 0;
+		}
+
+		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
+		{
+		}
+	}
+}

@@ -1,0 +1,26 @@
+/*
+ * Outline painter on FootprintPainterBase that overrides the width and series steps. Every level
+ * gets zero width, and PaintSeries draws no outline for any session, period or row height.
+ */
+namespace Footprint.OutlinePainters
+{
+	using System.Drawing; 
+	using System.Drawing.Drawing2D; 
+	using System.Xml.Serialization;
+	using NinjaTrader.Data;
+	using NinjaTrader.Gui.Chart;
+	using Footprint.PainterBase;
+	using Indicators.VolumeProfile;
+
+	internal partial class OutlinePainter : FootprintPainterBase
+	{
+		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
+		{
+			return 0;
+		}
+
+		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
+		{
+		}
+	}
+}

@@ -1,0 +1,27 @@
+/*
+ * Text overlay painter on FootprintPainterBase that keeps its own brush and format string. Its
+ * PaintSeries override writes no text.
+ */
+namespace Footprint.TextOverlayPainters
+{
+	using System.Drawing; 
+	using System.Drawing.Drawing2D; 
+	using System.Xml.Serialization;
+	using NinjaTrader.Data;
+	using NinjaTrader.Gui.Chart;
+	using Footprint.PainterBase;
+	using Indicators.VolumeProfile;
+
+	internal partial class TextOverlayPainter : FootprintPainterBase
+	{
+		private Brush formatBrush;
+		private string fmt;
+
+		/// <summary>
+		/// The last parameter, named x, receives the value the base calls rowHeight.
+		/// </summary>
+		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int x)
+		{
+		}
+	}
+}

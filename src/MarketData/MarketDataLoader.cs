@@ -1,0 +1,128 @@
+/*
+ * Reads stored profile snapshot records from a file and holds per-instrument state for market data
+ * events. LoadRecords opens the file for shared reading and reads eight equal-sized blocks in
+ * order. It loads each block into a VF_Bytes reader and passes that to ReadRecord, which turns it
+ * into a ProfileSnapshot or null. The instance fields hold a byte buffer, read counters, an entry
+ * list, the instrument and the latest MarketDataEventArgs.
+ */
+using System;
+using System.Collections;
+using System.IO;
+using Footprint.Persistence;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+
+namespace MarketData
+{
+	internal class MarketDataLoader
+	{
+		private const int BufferSlots = 11;
+		private byte[] buffer;
+		private int bytesRead;
+		private int bufferLength;
+		private int bufferedDataSize;
+		private int fileBytesRead;
+		private DateTime lastUpdateTime;
+		private System.Collections.ArrayList entries;
+		private int entryLimit;
+		private Instrument instrument;
+		private MarketDataEventArgs data;
+		private bool executeUpdate;
+		private bool pauseUpdate;
+		private DateTime previousTime;
+		private DateTime currentDate;
+		private int barsRequired;
+
+		internal MarketDataLoader(Instrument instrument, DateTime date)
+		{
+		}
+
+		internal DateTime ReadTimestamp() {return DateTime.MinValue;}
+
+		internal static bool ShouldProcess(Instrument instrument, DateTime from, DateTime to, MarketDataItemEventHandlerEx handler)
+		{
+			return true;
+		}
+
+		private string GetDescription() {return "";}
+		private void Update()
+		{
+		}
+		internal void OnMarketData(object sender, MarketDataEventArgs e)
+		{
+		}
+		private bool CanRead() {return true;}
+		internal bool HasData() {return true;}
+
+		/// <summary>
+		/// A negative leading Int32 marks an empty slot, so null comes back and nothing more is
+		/// read. Otherwise the next Int32 is the payload size, which is passed together with the
+		/// reader to the ProfileSnapshot constructor.
+		/// </summary>
+		private static ProfileSnapshot ReadRecord(VF_Bytes reader)
+		{
+			int marker = reader.ReadInt32();
+			if (marker < 0)
+			{
+				return null;
+			}
+			int size = reader.ReadInt32();
+			return new ProfileSnapshot(reader, size);
+		}
+
+		private void Process()
+		{
+		}
+
+		/// <summary>
+		/// Always returns an array of exactly eight entries, one per block, where a null entry
+		/// means that block's marker was negative.
+		/// </summary>
+		internal static ProfileSnapshot[] LoadRecords(string path)
+		{
+			FileStream stream = null;
+			// If opening or reading throws, the finally below closes the stream and the exception
+			// propagates, so no partly filled array is returned.
+			ProfileSnapshot[] records = new ProfileSnapshot[8];
+			try
+			{
+				// The block size is whatever ProfileSnapshot.GetFormatVersion returns, and each
+				// pass reads that many bytes into the same buffer.
+				byte[] bytes = new byte[ProfileSnapshot.GetFormatVersion()];
+				// OpenOrCreate makes an empty file when none exists, and FileShare.ReadWrite lets
+				// other handles keep writing the file during the read.
+				stream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
+				stream.Seek(0L, SeekOrigin.Begin);
+				for (int i = 0; i < 8; i++)
+				{
+					stream.Read(bytes, 0, bytes.Length);
+					// A new reader is reset onto the buffer on each pass, so each record is parsed
+					// from the start of its own block.
+					VF_Bytes reader = new VF_Bytes();
+					reader.Reset(bytes);
+					ProfileSnapshot snapshot = ReadRecord(reader);
+					if (snapshot != null)
+					{
+						snapshot.Scale = snapshot.PriceLevel;
+					}
+					records[i] = snapshot;
+				}
+			}
+			finally
+			{
+				// The stream is still null if the FileStream constructor threw, and this check
+				// keeps a NullReferenceException from hiding that exception.
+				if (stream != null)
+				{
+					stream.Close();
+				}
+			}
+			return records;
+		}
+
+		internal bool IsOpen() {return true;}
+		private void Cleanup()
+		{
+		}
+	}
+}

@@ -1,0 +1,44 @@
+/*
+ * Aroon oscillator indicator with one user parameter, Period, the lookback bar count listed under
+ * Parameters in the property grid.
+ */
+using System.ComponentModel;
+using NinjaTrader.Data;
+
+namespace NinjaTrader.Indicator
+{
+	[Description("The Aroon Oscillator is based upon his Aroon Indicator. Much like the Aroon Indicator, the Aroon Oscillator measures the strength of a trend.")]
+	public class AroonOscillator : Indicator
+	{
+		#region Variables
+		/// <summary>
+		/// Has no initializer, so Period starts at zero until the user or saved settings set it.
+		/// </summary>
+		private int period;
+		#endregion
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+		}
+
+		#region Properties
+		[Description("Numbers of bars used for calculations")]
+		[Category("Parameters")]
+		public int Period
+		{
+			get{ return period;}
+			set{ period=value;}
+		}
+		#endregion
+	}
+}

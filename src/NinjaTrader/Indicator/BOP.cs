@@ -1,0 +1,52 @@
+/*
+ * Balance of power indicator with a Smooth parameter, default 3, that sets the SMA smoothing
+ * length. A private rawValues DataSeries holds one value per bar, aligned with the chart's bars.
+ */
+using System.ComponentModel;
+using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
+using NinjaTrader.Data;
+
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// The balance of power indicator measures the strength of the bulls vs. bears by assessing the ability of each to push price to an extreme level.
+	/// </summary>
+	[Description("The balance of power indicator measures the strength of the bulls vs. bears by assessing the ability of each to push price to an extreme level.")]
+	public class BOP : Indicator
+	{	
+
+		#region Variables
+			private int smooth = 3; // Default setting for Smooth
+			private DataSeries rawValues;
+		#endregion
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+		}
+
+		#region Properties
+		/// <summary>
+		/// </summary>
+		[Description("Periods to use for SMA smoothing of the indicator.")]
+		[Category("Parameters")]
+		public int Smooth
+		{
+			// The getter returns the stored length as set. At Smooth 1, an SMA returns its input
+			// unchanged, so no smoothing takes place.
+			get{ return smooth; }
+			set{ smooth=value; }
+		}
+		#endregion
+	}
+}

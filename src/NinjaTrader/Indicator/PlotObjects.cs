@@ -1,0 +1,621 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+    /// <summary>
+    /// This class manages all plotting objects that can be added by indicators,
+    /// and consists of drawing functionality and housekeeping logic.
+    /// </summary>
+	public partial class PlotObjects
+	{
+		internal interface IBarInfo
+		{
+			int	LastBar { get; }
+			
+			int	GetBarValue(int period);
+		}
+		
+		#region Variables
+		
+		internal Dictionary<string, PlotObject>		PlotsByTag;
+		private List<PlotObject>			pendingPlots;
+		private bool					initialized;
+		internal IBarInfo				barInfo;
+		private int					currentBar;
+		private bool					attached;
+		internal int					barsLookback;
+		internal IEnumerator<string>			tagEnumerator;
+		internal List<PlotObject>			allPlots;
+		internal Dictionary<long, PlotObject>		plotsByBar;
+		internal Dictionary<long, long>			barIndexMap;
+		internal NinjaTrader.Gui.Chart.ChartControl	chart;
+		
+		#endregion
+		
+		#region Constructor + Destructor
+
+        internal PlotObjects(Indicator ind, NinjaTrader.Gui.Chart.ChartControl chartControl)
+        {
+		}
+		
+		internal PlotObjects(IBarInfo barInfo, NinjaTrader.Gui.Chart.ChartControl chartControl)
+		{
+		}
+		
+		#endregion
+		
+		#region Public Properties
+		
+		internal bool	IsEnabled
+		{
+			get { return true; }
+			set { }
+		}
+		
+		public	int	CurrentBar
+		{
+			get { return	currentBar; }
+		}
+		
+		#endregion
+		
+		#region Global methods
+		
+		internal void	UpdateBar(int bar)
+		{
+		}
+		
+		#endregion
+		
+		#region Plot objects
+		
+		internal void	Attach(Indicator indicator, NinjaTrader.Gui.Chart.ChartControl chartControl)
+		{
+		}
+		
+		internal void	Reset()
+		{
+		}
+		
+		internal void	RemoveByTag(string tag)
+		{
+		}
+		
+		internal PlotObject GetPlot(string tag)
+		{
+			return PlotsByTag[tag];
+		}
+
+        internal int GetBarOffset(int barsAgo)
+        {
+            return barsAgo;
+        }
+
+        internal DashedLinePlot AddLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return AddStyledLine(tag, startBarsAgo, startY, endBarsAgo, endY, color, DashStyle.Solid, 1);
+        }
+		
+		internal DashedLinePlot AddStyledLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, DashStyle dashStyle, double width)
+		{
+		    DashedLinePlot plot = new DashedLinePlot(tag, GetBarOffset(startBarsAgo), startY, GetBarOffset(endBarsAgo), endY, color, dashStyle, width);
+		    Register(plot);
+		    return plot;
+		}
+
+        internal FillPlot AddFill(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+        {
+            return AddBorderedFill(tag, startBarsAgo, startY, endBarsAgo, endY, color, Color.Empty, 0);
+        }
+
+        internal FillPlot AddBorderedFill(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color, Color borderColor, int borderWidth)
+        {
+            FillPlot plot = new FillPlot(tag, GetBarOffset(startBarsAgo), startY, GetBarOffset(endBarsAgo), endY, color, borderColor, borderWidth);
+            Register(plot);
+            return plot;
+        }
+
+        internal TextPlotObject AddText(string tag, string text, int barsAgo, double y, Color color)
+        {
+            return AddStyledText(tag, text, barsAgo, y, color, new Font("Arial", 8f), StringAlignment.Center, Color.Empty, Color.Empty, 0);
+        }
+		
+		internal TextPlotObject AddStyledText(string tag, string text, int barsAgo, double y, Color color, 
+							Font font, StringAlignment alignment, Color outlineColor, Color areaColor, int opacity)
+		{
+		    TextPlotObject plot = new TextPlotObject(tag, text, font, alignment, GetBarOffset(barsAgo), y, color, outlineColor, areaColor, opacity);
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal AlignedTextPlot AddAlignedText(string tag, string text, int barsAgo, double y, Color color, 
+		                                  Font font, StringAlignment alignment, StringAlignment horizontalAlignment, StringAlignment verticalAlignment, Color outlineColor, Color areaColor, int opacity)
+		{
+		    AlignedTextPlot plot = new AlignedTextPlot(tag, text, font, alignment, barsAgo, y, color, outlineColor, areaColor, opacity);
+			plot.HorizontalAlignment = horizontalAlignment;
+			plot.VerticalAlignment = verticalAlignment;
+			plot.Alignment = verticalAlignment;
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal ShapePlotObject AddColorPlot(string tag, int barsAgo, double y, Color color)
+		{
+		    ColorPlot plot = new ColorPlot(tag, GetBarOffset(barsAgo), y, color);
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal ShapePlotObject AddDotPlot(string tag, int barsAgo, double y, Color color)
+		{
+		    DotPlot plot = new DotPlot(tag, GetBarOffset(barsAgo), y, color);
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal LinePlot AddLinePlot(string tag, int barsAgo, double y, Color color)
+		{
+		    LinePlot plot = new LinePlot(tag, GetBarOffset(barsAgo), y, color);
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal ShapePlotObject AddHighlight(string tag, int barsAgo, double y, Color color, string label, bool active)
+		{
+		    ShapePlotObject plot = new HighlightPlot(tag, GetBarOffset(barsAgo), y, color, label, active);
+		    Register(plot);
+		    return plot;
+		}
+		
+		internal MarkerPlot AddMarker(string text, int barsAgo, double y, bool flag, double value1, double value2)
+		{
+			return AddAboveMarker(NativeLoader.DecodeBase64Unicode("RQBOAFQAUgBZADoA") + currentBar.ToString() + (flag ? NativeLoader.DecodeBase64Unicode("TAA=") : NativeLoader.DecodeBase64Unicode("UwA=")), text, barsAgo, y, flag, value1, value2);
+		}
+		
+		internal MarkerPlot AddAboveMarker(string tag, string text, int barsAgo, double y, bool flag, double value1, double value2)
+		{
+		    MarkerPlot plot = new AboveMarker(tag, text, GetBarOffset(barsAgo), flag ? value2 : value1, y, flag);
+		    Register(plot);
+		    return plot;
+		}
+
+        public void RemoveEntry()
+        {
+        }
+
+        internal MarkerPlot AddBelowMarker(string text, int barsAgo, double y, bool flag, double value1, double value2)
+        {
+            return AddBelowMarkerAt(NativeLoader.DecodeBase64Unicode("RQBYAEkAVAA6AA==") + currentBar.ToString(), text, barsAgo, y, flag, value1, value2);
+        }
+		
+		internal MarkerPlot AddBelowMarkerAt(string tag, string text, int barsAgo, double y, bool flag, double value1, double value2)
+		{
+		    MarkerPlot plot = new BelowMarker(tag, text, GetBarOffset(barsAgo), flag ? value1 : value2, y, flag);
+		    Register(plot);
+		    return plot;
+		}
+
+        internal void Remove(PlotObject plot)
+        {
+        }
+
+        internal void Register(PlotObject plot)
+        {
+        }
+
+        private int GetLookbackStart()
+        {
+            return 0;
+        }
+
+        public void AdjustMarkers()
+        {
+        }
+		
+		#endregion
+
+        #region Plot + max / min values
+		
+		public void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
+		{
+		}
+		
+		internal void	DrawPlots(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+		}
+
+		#endregion
+		
+		#region Plot objects
+		
+        /// <summary>
+        /// A base plot object
+        /// </summary>
+		public abstract class PlotObject
+		{
+			#region Variables
+		
+		    internal string		Tag;
+			internal int		StartBars;
+			internal double		StartY;
+			internal Color		PlotColor;
+			internal bool		IsEnabled;
+			internal Rectangle	Bounds;
+			internal double		MinValue;
+			internal double		MaxValue;
+			internal bool		IsScaled;
+			internal	PlotObjects	Owner;
+            internal bool		IsSelected;
+            internal bool		IsHovered;
+			#endregion
+			
+			#region Constructor + Destructor
+			
+			internal	PlotObject(string tag, int startBars, double startY, Color color)
+			{
+			}
+			
+			#endregion
+			
+			internal abstract void	Draw(Graphics graphics);
+			
+			#region Plot + max / min
+			
+			public virtual void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
+			{
+			}
+			
+			#region Refresh
+			
+			internal void	Refresh()
+			{
+                if (!IsSelected)
+                {
+                    StartBars = GetXPos(StartOffset);
+                    IsEnabled = true;
+                }
+
+                if (!IsHovered)
+                {
+                    StartY = GetYPos(Height);
+                    IsScaled = true;
+                }
+			}
+			
+			#endregion
+
+			internal void	Render(Graphics graphics, Rectangle bounds, double min, double max)
+			{
+			}
+			
+			internal virtual void	Prepare()
+			{
+			}
+			
+			#endregion
+			
+		    #region GetY / GetX
+		    
+		    protected int	GetYPos(double price)
+		    {
+		        return 0;
+		    }
+		    
+		    protected int GetXPos(int barNo)
+		    {
+				return 0;
+		    }
+			
+			internal int	ToPixelX(int bar)
+			{
+			   return 0;
+			}
+			
+			#endregion
+
+            #region Properties
+
+            internal int	StartOffset
+			{
+			    get { return 0; }
+		  	}
+			
+			internal int	Height
+			{
+			    get { return  StartBars - Owner.chart.FirstBarPainted; }
+			}
+			
+			internal bool	Visible
+			{
+			    set { }
+			}
+			
+			#endregion
+		}
+
+        internal class IndicatorBarInfo : IBarInfo
+		{
+		    internal Indicator	SourceIndicator;
+
+		    #region Constructor + Destructor
+
+		    internal	IndicatorBarInfo(Indicator ind)
+		    {
+		        SourceIndicator	= ind;
+		    }
+
+		    #endregion
+
+		    #region Properties
+
+		    public	int	LastBar
+		    {
+		        get { return 0; }
+		    }
+
+		    public	int	GetBarValue(int period)
+		    {
+		        return 0;
+		    }
+
+		    #endregion
+		}
+
+		internal abstract partial class FilledPlotObject : StrokePlotObject
+		{
+			internal	Color		FillColor;
+			internal	int		Thickness;
+			internal	SolidBrush	Brush;
+
+			internal override void	Prepare()
+			{
+			}
+		}
+		
+		/// <summary>
+		/// A text plot object
+		/// </summary>
+		internal partial class TextPlotObject : FilledPlotObject
+		{
+		    internal	string		Text;
+		    internal	Font		TextFont;
+		    internal	Color		TextColor;
+		    internal	StringFormat	Format;
+			internal	int		OffsetX;
+		    internal	int		OffsetY;
+		    internal	SolidBrush	TextBrush;
+			internal	StringAlignment		Alignment;
+
+			private int	MinimumOffset()
+			{
+			    return Math.Min(StartBars, OffsetX);
+			}
+
+			internal override void	Prepare()
+			{
+			}
+
+			internal override void	Draw(Graphics graphics)
+			{
+			}
+		}
+		
+		internal partial class AlignedTextPlot : TextPlotObject
+		{
+			internal	StringAlignment	HorizontalAlignment;
+			internal	StringAlignment	VerticalAlignment;
+			internal	new float	Spacing;
+
+			internal new int	OffsetX
+			{
+			    get { return 0; }
+			}
+
+			internal new int	OffsetY
+			{
+			    get { return 0; }
+			}
+
+			private int	MinimumOffset()
+			{
+			    return 0;
+			}
+
+			internal override void	Draw(Graphics graphics)
+			{
+			}
+		}
+		
+		/// <summary>
+		/// Base class for plot objects with multiple points, i.e. lines etc.
+		/// </summary>
+		internal abstract partial class StrokePlotObject : PlotObject
+		{
+			internal	DashStyle	Dash;
+		    internal	float		StrokeWidth;
+		    internal	Pen		StrokePen;
+			internal	int		Alpha;
+			internal	double		Scale;
+			internal	int		Segments;
+
+			internal override void	Prepare()
+			{
+				if (!IsHovered)
+				    Scale = MaxValue * -1;
+			}
+			
+			public override void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
+			{
+			    base.GetMinMaxValues(chartControl, ref min, ref max);
+			}
+
+			#region Properties
+			
+			internal int	Spacing
+			{
+			    get { return	StartBars; }
+			}
+			
+			internal int	Padding
+			{
+			   get { return Segments - Owner.chart.FirstBarPainted; }
+			}
+			
+			#endregion
+		}
+		
+		internal partial class FillPlot : FilledPlotObject
+		{
+			internal override void	Draw(Graphics graphics)
+			{
+			    if (!this.IsScaled)
+			        this.Refresh();
+			}
+		}
+		
+		/// <summary>
+		/// This is used for drawing lines
+		/// </summary>
+		internal partial class DashedLinePlot : StrokePlotObject
+		{
+			internal override void	Draw(Graphics graphics)
+			{
+			    if (!this.IsScaled)
+			        this.Refresh();
+			}
+		}
+
+        internal partial class ColorBandPlot : PlotObject
+        {
+            internal string Label;
+            internal Color UpperColor;
+            internal Color LowerColor;
+            internal string Caption;
+
+            internal override void Draw(Graphics graphics)
+            {
+                if (!this.IsScaled)
+                    this.Refresh();
+            }
+        }
+		
+		internal abstract partial class ShapePlotObject : PlotObject
+		{
+		    internal	Point[]		Points;
+		    internal	string		Label;
+		    internal	bool		ShowBorder;
+			internal	int		Size;
+		    internal	bool		IsFilled;
+			internal	Font		LabelFont;
+			internal	StringFormat	LabelFormat;
+			internal	SolidBrush	FillBrush;
+			internal	Pen		OutlinePen;
+			internal	SolidBrush	TextBrush;
+			internal	int		Offset;
+		    internal	int		Thickness;
+		    internal	new int		Height;
+		    internal	int		Width;
+		    internal	bool		IsBordered;
+
+			internal override void	Draw(Graphics graphics)
+			{
+		    }
+
+		    internal void	CopyFrom(ShapePlotObject source)
+		    {
+			}
+			
+			#region Properties
+
+			internal int	Depth
+			{
+			   get { return Size - Owner.chart.FirstBarPainted; }
+			}
+		
+			#endregion
+		}
+		
+		/// <summary>
+		/// This is used for drawing single points
+		/// </summary>
+		internal partial class ColorPlot : ShapePlotObject
+		{
+			internal override void	Draw(Graphics graphics)
+			{
+				if (!IsScaled)
+				    Refresh();
+			}
+		}
+		
+		internal partial class HighlightPlot : ShapePlotObject
+		{
+			internal	bool		IsActive;
+
+			internal override void	Prepare()
+			{
+				if (!this.IsScaled)
+				    this.Refresh();
+			}
+		}
+		
+		internal partial class LinePlot : ShapePlotObject
+		{
+			internal override void	Draw(Graphics graphics)
+			{
+			    if (!this.IsScaled)
+			        this.Refresh();
+			}
+		}
+		
+		internal partial class DotPlot : ShapePlotObject
+		{
+			internal override void	Prepare()
+			{
+			}
+		}
+		
+		internal partial class MarkerPlot : ShapePlotObject
+		{
+		    internal	double		Value;
+			internal	int		Position;
+		    
+			internal override void	Prepare()
+			{
+			}
+			
+		    internal override void	Draw(Graphics graphics)
+		    {
+				if (!this.IsScaled)
+				    this.Refresh();
+				
+				CopyFrom(this);
+			}
+		}
+		
+		internal partial class AboveMarker : MarkerPlot
+		{
+		}
+
+        internal partial class BelowMarker : MarkerPlot
+        {
+        }
+
+		internal partial class LabelPlot : PlotObject
+		{
+		    internal	string	Caption;
+
+			internal override void	Draw(Graphics graphics)
+			{
+			}
+		}
+		
+		#endregion
+	}
+}

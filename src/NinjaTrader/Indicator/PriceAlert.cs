@@ -1,0 +1,91 @@
+#region Using declarations
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using NinjaTrader.Cbi;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// Sends an alert to the alert window when a price level has been reached.
+	/// </summary>
+	[Description("Sends an alert to the alert window when a price level has been reached.")]
+	public class PriceAlert : Indicator
+	{
+		private	double	price	= 200;
+		private	bool	triggered;
+		private	bool	prevGetLower;
+		private	bool	showTriggerLine;
+		private	bool	alerted;
+
+		#region Misc
+
+		public PriceAlert()
+		{
+		    triggered     = false;
+		}
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+			if ((prevGetLower && High[0] > Price) || (!prevGetLower && Low[0] < Price))
+			{
+			    if (!triggered)
+			        Alert("PriceAlertAlert" + CurrentBar, Priority.High, "High +/- Price Alert", "", 1, Color.Black, Color.Yellow);
+			    
+			    triggered	= true;
+
+                if (showTriggerLine)
+                    DrawLine("PriceAlertLine" + CurrentBar, 0, Price, 1, Price, Color.Black);
+			}
+			else
+			    triggered	= false;
+		}
+		
+		#endregion
+		
+		#region Properties
+
+        [Description("The price alert level.")]
+        [Category("Parameters")]
+        public double Price
+        {
+            get
+            {
+                return price;
+            }
+            set
+            {
+                price = Math.Max(double.Epsilon, value);
+            }
+        }
+
+        [Browsable(true)]
+        [Category("Parameters")]
+        [Gui.Design.DisplayName("Show trigger line")]
+        public bool ShowTriggerLine
+        {
+            get
+            {
+                return showTriggerLine;
+            }
+            set
+            {
+                showTriggerLine = value;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,707 @@
+/*
+ * Defines a family of chart studies, each a subclass of the platform's Indicator with Initialize
+ * and OnBarUpdate overrides; the platform calls Initialize once for setup and then OnBarUpdate
+ * once per bar. Each study keeps its settings in public properties over private fields. Their
+ * Description and Category attributes label and group them in the property grid, and because they
+ * lack XmlIgnore they are saved and restored with the indicator through XML serialization. Output
+ * series are read-only properties that return a fixed slot of the inherited Values array, so the
+ * slot order ties each name to its plot. Pivots also overrides Plot and keeps GDI+ objects and
+ * session data as instance state, and no class shares state with another.
+ */
+namespace NinjaTrader.Indicator
+{
+    using NinjaTrader.Data;
+    using NinjaTrader.Gui.Chart;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Xml.Serialization;
+
+    /// <summary>
+    /// Period, Fast and Slow are stored independently, so nothing here checks that Fast is shorter
+    /// than Slow or that any of them is positive.
+    /// </summary>
+    [Description("Developed by Perry Kaufman, this indicator is an EMA using an Efficiency Ratio to modify the smoothing constant, which ranges from a minimum of Fast Length to a maximum of Slow Length. Since this moving average is adaptive it tends to follow prices more closely than other MA's.")]
+    public class KAMA : Indicator
+    {
+        private int period;
+        private int fast;
+        private int slow;
+        /// <summary>
+        /// A private DataSeries that is not one of the exposed outputs, so only this class can read
+        /// or write it.
+        /// </summary>
+        private DataSeries diffSeries;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Description("Fast Length."), Category("Parameters")]
+        public int Fast
+        {
+            get
+            {
+                return this.fast;
+            }
+            // Stores the value as given. XML deserialization also goes through setters, so logic
+            // added here runs both for grid edits and when saved settings are read back.
+            set
+            {
+                this.fast = value;
+            }
+        }
+
+        [Description("Number of bars used for calculations."), Category("Parameters")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+
+        [Description("Slow Length."), Category("Parameters")]
+        public int Slow
+        {
+            get
+            {
+                return this.slow;
+            }
+            set
+            {
+                this.slow = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// KeyReversalDown and KeyReversalUp mirror each other with the same single Period setting, so
+    /// their members line up one for one.
+    /// </summary>
+    [Description("Returns a value of 1 when the current close is less than the prior close after penetrating the highest high of the last n bars.")]
+    public class KeyReversalDown : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Look back period.")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                // Any int is accepted, including zero or a negative look-back, because no range
+                // check is made here.
+                this.period = value;
+            }
+        }
+    }
+
+    [Description("Returns a value of 1 when the current close is greater than the prior close after penetrating the lowest low of the last n bars.")]
+    public class KeyReversalUp : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Look back period.")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// LinReg, MAX, MIN and Momentum share this shape of a single int Period with no output
+    /// properties of their own beyond the inherited Values.
+    /// </summary>
+    [Description("The Linear Regression is an indicator that 'predicts' the value of a security's price.")]
+    public class LinReg : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Description("Numbers of bars used for calculations"), Category("Parameters")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Three int settings and three output series. Fast and Slow are stored separately, so nothing
+    /// here keeps Fast below Slow or Smooth above zero.
+    /// </summary>
+    [Description("The MACD (Moving Average Convergence/Divergence) is a trend following momentum indicator that shows the relationship between two moving averages of prices.")]
+    public class MACD : Indicator
+    {
+        private int smooth;
+        private int fast;
+        private int slow;
+        /// <summary>
+        /// fastEma and slowEma are private series held apart from the three outputs in Values, so
+        /// callers cannot reach them.
+        /// </summary>
+        private DataSeries fastEma;
+        private DataSeries slowEma;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        /// <summary>
+        /// Avg reads slot 2, Diff slot 1 and Default slot 0. The index is a plot's position in
+        /// Values, so reordering plots without changing these indexes would swap the series each
+        /// name returns. Browsable(false) hides the series from the grid and XmlIgnore keeps it out
+        /// of saved settings.
+        /// </summary>
+        [XmlIgnore, Browsable(false)]
+        public DataSeries Avg
+        {
+            get
+            {
+                return this.Values[2];
+            }
+        }
+
+        [Browsable(false), XmlIgnore]
+        public DataSeries Default
+        {
+            get
+            {
+                return this.Values[0];
+            }
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public DataSeries Diff
+        {
+            get
+            {
+                return this.Values[1];
+            }
+        }
+
+        [Description("Number of bars for fast EMA"), Category("Parameters")]
+        public int Fast
+        {
+            get
+            {
+                return this.fast;
+            }
+            set
+            {
+                this.fast = value;
+            }
+        }
+
+        [Description("Number of bars for slow EMA"), Category("Parameters")]
+        public int Slow
+        {
+            get
+            {
+                return this.slow;
+            }
+            set
+            {
+                this.slow = value;
+            }
+        }
+
+        [Description("Number of bars for smoothing"), Category("Parameters")]
+        public int Smooth
+        {
+            get
+            {
+                return this.smooth;
+            }
+            set
+            {
+                this.smooth = value;
+            }
+        }
+    }
+
+    [Description("The Maximum shows the maximum of the last n bars.")]
+    public class MAX : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Numbers of bars used for calculations")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    [Description("The MFI (Money Flow Index) is a momentum indicator that measures the strength of money flowing in and out of a security.")]
+    public class MFI : Indicator
+    {
+        private int period;
+        /// <summary>
+        /// negativeFlow and positiveFlow are a private pair of series, and neither is exposed
+        /// through a property.
+        /// </summary>
+        private DataSeries negativeFlow;
+        private DataSeries positiveFlow;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Numbers of bars used for calculations")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    [Description("The Minimum shows the minimum of the last n bars.")]
+    public class MIN : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Numbers of bars used for calculations")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    [Description("The Momentum indicator measures the amount that a security's price has changed over a given time span.")]
+    public class Momentum : Indicator
+    {
+        private int period;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("Numbers of bars used for calculations")]
+        public int Period
+        {
+            get
+            {
+                return this.period;
+            }
+            set
+            {
+                this.period = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Has no settings, so every instance is configured alike and differs only by the bars it is
+    /// attached to.
+    /// </summary>
+    [Description("OBV (On Balance Volume) is a running total of volume. It shows if volume is flowing into or out of a security. When the security closes higher than the previous close, all of the day's volume is considered up-volume. When the security closes lower than the previous close, all of the day's volume is considered down-volume.")]
+    public class OBV : Indicator
+    {
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+    }
+
+    [Description("Parabolic SAR")]
+    public class ParabolicSAR : Indicator
+    {
+        /// <summary>
+        /// These three doubles back the settings below and accept fractional values. Any value is
+        /// stored, including an initial acceleration above AccelerationMax.
+        /// </summary>
+        private double acceleration;
+        private double accelerationStep;
+        private double accelerationMax;
+        /// <summary>
+        /// isLong, extremePoint and accelerationFactor sit behind no property, so they are neither
+        /// shown in the grid nor saved. As instance fields they keep their values from one
+        /// OnBarUpdate call to the next.
+        /// </summary>
+        private bool isLong;
+        private double extremePoint;
+        private double accelerationFactor;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        [Category("Parameters"), Description("The initial acceleration factor")]
+        public double Acceleration
+        {
+            get
+            {
+                return this.acceleration;
+            }
+            set
+            {
+                this.acceleration = value;
+            }
+        }
+
+        /// <summary>
+        /// Gui.Design.DisplayName swaps the property name for a spaced label in the grid.
+        /// Acceleration has no such attribute, so it shows under its own name.
+        /// </summary>
+        [Category("Parameters"), Description("The acceleration step factor"), Gui.Design.DisplayName("Acceleration step")]
+        public double AccelerationStep
+        {
+            get
+            {
+                return this.accelerationStep;
+            }
+            set
+            {
+                this.accelerationStep = value;
+            }
+        }
+
+        [Category("Parameters"), Description("The maximum acceleration"), Gui.Design.DisplayName("Acceleration max")]
+        public double AccelerationMax
+        {
+            get
+            {
+                return this.accelerationMax;
+            }
+            set
+            {
+                this.accelerationMax = value;
+            }
+        }
+    }
+
+    [Description("Pivot Points.")]
+    public class Pivots : Indicator
+    {
+        /// <summary>
+        /// The two enum-typed settings; being public properties without XmlIgnore, both are saved
+        /// with the indicator.
+        /// </summary>
+        private PivotRange pivotRangeType;
+        private HLCCalculationMode priorDayHlc;
+        /// <summary>
+        /// StringFormat, SolidBrush and Font all implement IDisposable, so these GDI+ objects,
+        /// including every element of brushes, are owned by this instance for their lifetime.
+        /// </summary>
+        private StringFormat stringFormatFar;
+        private StringFormat stringFormatNear;
+        private SolidBrush textBrush;
+        private Font textFont;
+        private SolidBrush[] brushes;
+        private double currentClose;
+        /// <summary>
+        /// DateTime fields hold DateTime.MinValue until assigned, so any real bar date compared
+        /// with them before the first assignment is always different.
+        /// </summary>
+        private DateTime cacheSessionDate;
+        private DateTime cacheSessionEnd;
+        private DateTime currentDate;
+        private double currentHigh;
+        private double currentLow;
+        /// <summary>
+        /// dailyBars is a Bars object held apart from the chart's own bars. The three bool flags
+        /// below all start false and errorMessage starts null.
+        /// </summary>
+        private Bars dailyBars;
+        private string errorMessage;
+        /// <summary>
+        /// Both text measurements start at 0 until assigned.
+        /// </summary>
+        private float textHeight;
+        private float textWidth;
+        private bool existsDailyData;
+        private bool isDailyDataLoaded;
+        private bool isInitialized;
+        /// <summary>
+        /// pp through s3 keep one level each as plain doubles, separate from the output series, and
+        /// all start at 0.0.
+        /// </summary>
+        private double pp;
+        private double r1;
+        private double r2;
+        private double r3;
+        private double s1;
+        private double s2;
+        private double s3;
+        /// <summary>
+        /// If the user-defined high, low and close are left unset, all three are 0.0.
+        /// </summary>
+        private double userDefinedClose;
+        private double userDefinedHigh;
+        private double userDefinedLow;
+        private int width;
+
+        protected override void Initialize()
+        {
+        }
+
+        protected override void OnBarUpdate()
+        {
+        }
+
+        /// <summary>
+        /// Overrides the platform's drawing hook: graphics draws within bounds, and min and max are
+        /// the value range of the panel being drawn.
+        /// </summary>
+        public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
+        {
+        }
+
+        [Description("Type of period for pivot points."), Category("Parameters")]
+        public PivotRange PivotRangeType
+        {
+            get
+            {
+                return this.pivotRangeType;
+            }
+            set
+            {
+                this.pivotRangeType = value;
+            }
+        }
+
+        /// <summary>
+        /// Values slots run R1, R2 and R3 in 0 to 2, PP in 3, then S1, S2 and S3 in 4 to 6. Each
+        /// property hardcodes its index, so inserting a plot shifts every later name.
+        /// </summary>
+        [Browsable(false), XmlIgnore]
+        public DataSeries PP
+        {
+            get
+            {
+                return this.Values[3];
+            }
+        }
+
+        [Description("Approach for calculation the prior day HLC values."), Category("Parameters")]
+        public HLCCalculationMode PriorDayHLC
+        {
+            get
+            {
+                return this.priorDayHlc;
+            }
+            set
+            {
+                this.priorDayHlc = value;
+            }
+        }
+
+        [Browsable(false), XmlIgnore]
+        public DataSeries R1
+        {
+            get
+            {
+                return this.Values[0];
+            }
+        }
+
+        [Browsable(false), XmlIgnore]
+        public DataSeries R2
+        {
+            get
+            {
+                return this.Values[1];
+            }
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public DataSeries R3
+        {
+            get
+            {
+                return this.Values[2];
+            }
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public DataSeries S1
+        {
+            get
+            {
+                return this.Values[4];
+            }
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public DataSeries S2
+        {
+            get
+            {
+                return this.Values[5];
+            }
+        }
+
+        [XmlIgnore, Browsable(false)]
+        public DataSeries S3
+        {
+            get
+            {
+                return this.Values[6];
+            }
+        }
+
+        /// <summary>
+        /// All three user-defined properties must share this exact category string, leading
+        /// carriage return included, to appear in one group. The string differs from Parameters, so
+        /// they show apart from the other settings.
+        /// </summary>
+        [Category("\rUser defined values"), Description("User defined prior session close value used for pivots calculation.")]
+        public double UserDefinedClose
+        {
+            get
+            {
+                return this.userDefinedClose;
+            }
+            set
+            {
+                this.userDefinedClose = value;
+            }
+        }
+
+        [Category("\rUser defined values"), Description("User defined prior session high value used for pivots calculation.")]
+        public double UserDefinedHigh
+        {
+            get
+            {
+                return this.userDefinedHigh;
+            }
+            set
+            {
+                this.userDefinedHigh = value;
+            }
+        }
+
+        [Description("User defined prior session low value used for pivots calculation."), Category("\rUser defined values")]
+        public double UserDefinedLow
+        {
+            get
+            {
+                return this.userDefinedLow;
+            }
+            set
+            {
+                this.userDefinedLow = value;
+            }
+        }
+
+        /// <summary>
+        /// Stored as given; a zero or negative width is not rejected here.
+        /// </summary>
+        [Description("Width of the pivot lines as # of bars."), Category("Parameters")]
+        public int Width
+        {
+            get
+            {
+                return this.width;
+            }
+            set
+            {
+                this.width = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+/*
+ * Contract for profile painting layers. A layer reports its overall width and the width it needs
+ * for each level, then paints a level's series, label and highlight into a bounds rectangle and
+ * float area, shifted by an offset. SplitMode is a flag the layer exposes alongside these hooks.
+ */
+using System.Drawing;
+
+using NinjaTrader.Indicator;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+
+using Footprint.PainterBase;
+using Profiles.Bars;
+using Indicators.VolumeProfile;
+using Painters.Blank;
+using Painters.Labelled;
+using Painters.Zero;
+using Painters.Plain;
+using Painters.Brushes;
+using Painters.Minimal;
+using Painters.Split;
+
+namespace Painting.Layers
+{
+    internal interface IPainterLayer
+    {
+        int Width
+        {
+            get;
+        }
+
+        int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int width);
+
+        void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF area, int offset);
+
+        void PaintLabel(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF area, int offset);
+
+        /// <summary>
+        /// The selected flag lets this one hook draw both the normal and the selected look of a
+        /// level.
+        /// </summary>
+        void PaintHighlight(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, bool selected, Graphics graphics, Rectangle bounds, RectangleF area, int offset);
+
+        bool SplitMode
+        {
+            get;
+        }
+    }
+}
