@@ -118,7 +118,7 @@ namespace Profiles
 			}
 			// The calculator sees the price on every call, before the lookup, whether or not the
 			// level already exists.
-			MarketProfile.lLapb3Wt5(price);
+			MarketProfile.GetLevelIndex(price);
 			// The Hashtable indexer returns null for a missing key instead of throwing, and that
 			// null leads into the create branch.
 			PriceLevel level = (PriceLevel)PriceLevels[price];

@@ -18,6 +18,10 @@ namespace Footprint.BrushPainters
 		private SolidBrush solidBrush;
 		private Brush textBrush;
 
+		internal SolidBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
+
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
 			return 0;

@@ -18,6 +18,10 @@ namespace Footprint.LabelPainters
 		private Brush formatBrush;
 		private string fmt;
 
+		internal LabelPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
+
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
 			return 0;

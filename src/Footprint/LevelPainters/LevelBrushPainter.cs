@@ -20,6 +20,10 @@ namespace Footprint.LevelPainters
 		/// </summary>
 		private SolidBrush[] brushes;
 
+		internal LevelBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
+
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
 			return 0;

@@ -50,6 +50,13 @@ namespace Footprint.PainterBase
 		}
 
 		/// <summary>
+		/// For the painters that no view creates.
+		/// </summary>
+		protected FootprintPainterBase()
+		{
+		}
+
+		/// <summary>
 		/// Returns zero whatever width was passed to the constructor.
 		/// </summary>
 		public int Width

@@ -12,7 +12,6 @@ namespace Footprint.ProfileCalculation
 	using System.Collections;
 	using System.Collections.Generic;
 	using NinjaTrader.Data;
-	using NinjaTrader.Strategy;
 	using NinjaTrader.Indicator;
 	using NinjaTrader.Gui.Chart;
 

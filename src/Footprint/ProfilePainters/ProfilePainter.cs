@@ -24,6 +24,10 @@ namespace Footprint.ProfilePainters
 		private Brush fillBrush;
 		private Brush textBrush;
 
+		internal ProfilePainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
+
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
 			return 0;

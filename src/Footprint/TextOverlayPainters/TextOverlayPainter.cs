@@ -20,6 +20,10 @@ namespace Footprint.TextOverlayPainters
 		/// <summary>
 		/// The last parameter, named x, receives the value the base calls rowHeight.
 		/// </summary>
+
+		internal TextOverlayPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int x)
 		{
 		}

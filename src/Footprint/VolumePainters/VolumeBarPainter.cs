@@ -14,6 +14,10 @@ namespace Footprint.VolumePainters
 
 	internal partial class VolumeBarPainter : FootprintPainterBase
 	{
+
+		internal VolumeBarPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
 			return 0;

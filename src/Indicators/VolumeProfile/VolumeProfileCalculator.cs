@@ -54,6 +54,10 @@ namespace Indicators.VolumeProfile
 		/// agree on which session a time belongs to.
 		/// </summary>
 		internal Dictionary<DateTime, ProfileSession> SessionsByDate;
+		/// <summary>
+		/// The sessions in time order.
+		/// </summary>
+		internal List<ProfileSession> Sessions = new List<ProfileSession>();
 		private ProfileSession currentSession;
 		internal ProfileRange PeakRange;
 		internal ProfileRange LowestRange;
@@ -244,6 +248,10 @@ namespace Indicators.VolumeProfile
 			internal ProfileRange EndRange;
 			internal int Offset;
 			internal int Span;
+			internal DateTime Start { get { return StartTime; } }
+			internal ProfileSession(DateTime time, int index) : base(time, index)
+			{
+			}
 			internal void Populate(bool rebuild, int start, int end, LevelKind kind, ProfilePeriod source, ProfileLevel level, int count)
 			{
 			}
@@ -358,6 +366,9 @@ namespace Indicators.VolumeProfile
 			private int maxContinuationBarSize;
 			private int barStart;
 			private int barEnd;
+			internal ProfileBar(DateTime time, int index) : base(time, index)
+			{
+			}
 			internal void InitBar(int index, LevelKind kind, ProfilePeriod source, int start, int end)
 			{
 			}

@@ -260,6 +260,10 @@ namespace NinjaTrader.Indicator
 			
 			internal	PlotObject(string tag, int startBars, double startY, Color color)
 			{
+				Tag = tag;
+				StartBars = startBars;
+				StartY = startY;
+				PlotColor = color;
 			}
 			
 			#endregion
@@ -374,6 +378,12 @@ namespace NinjaTrader.Indicator
 			internal	int		Thickness;
 			internal	SolidBrush	Brush;
 
+			internal FilledPlotObject(string tag, int startBars, double startY, int endBars, double endY, Color color, Color borderColor, int borderWidth) : base(tag, startBars, startY, endBars, endY, borderColor, DashStyle.Solid, borderWidth)
+			{
+				FillColor = color;
+				Thickness = borderWidth;
+			}
+
 			internal override void	Prepare()
 			{
 			}
@@ -392,6 +402,15 @@ namespace NinjaTrader.Indicator
 		    internal	int		OffsetY;
 		    internal	SolidBrush	TextBrush;
 			internal	StringAlignment		Alignment;
+
+			internal TextPlotObject(string tag, string text, Font font, StringAlignment alignment, int startBars, double y, Color color, Color outlineColor, Color areaColor, int opacity) : base(tag, startBars, y, startBars, y, areaColor, outlineColor, outlineColor.IsEmpty ? 0 : 1)
+			{
+				Text = text;
+				TextFont = font;
+				Alignment = alignment;
+				TextColor = color;
+				Alpha = opacity;
+			}
 
 			private int	MinimumOffset()
 			{
@@ -412,6 +431,10 @@ namespace NinjaTrader.Indicator
 			internal	StringAlignment	HorizontalAlignment;
 			internal	StringAlignment	VerticalAlignment;
 			internal	new float	Spacing;
+
+			internal AlignedTextPlot(string tag, string text, Font font, StringAlignment alignment, int startBars, double y, Color color, Color outlineColor, Color areaColor, int opacity) : base(tag, text, font, alignment, startBars, y, color, outlineColor, areaColor, opacity)
+			{
+			}
 
 			internal new int	OffsetX
 			{
@@ -444,6 +467,16 @@ namespace NinjaTrader.Indicator
 			internal	int		Alpha;
 			internal	double		Scale;
 			internal	int		Segments;
+			internal	int		EndBars;
+			internal	double		EndY;
+
+			internal StrokePlotObject(string tag, int startBars, double startY, int endBars, double endY, Color color, DashStyle dash, float width) : base(tag, startBars, startY, color)
+			{
+				EndBars = endBars;
+				EndY = endY;
+				Dash = dash;
+				StrokeWidth = width;
+			}
 
 			internal override void	Prepare()
 			{
@@ -473,6 +506,10 @@ namespace NinjaTrader.Indicator
 		
 		internal partial class FillPlot : FilledPlotObject
 		{
+			internal FillPlot(string tag, int startBars, double startY, int endBars, double endY, Color color, Color borderColor, int borderWidth) : base(tag, startBars, startY, endBars, endY, color, borderColor, borderWidth)
+			{
+			}
+
 			internal override void	Draw(Graphics graphics)
 			{
 			    if (!this.IsScaled)
@@ -485,6 +522,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		internal partial class DashedLinePlot : StrokePlotObject
 		{
+			internal DashedLinePlot(string tag, int startBars, double startY, int endBars, double endY, Color color, DashStyle dashStyle, double width) : base(tag, startBars, startY, endBars, endY, color, dashStyle, (float)width)
+			{
+			}
+
 			internal override void	Draw(Graphics graphics)
 			{
 			    if (!this.IsScaled)
@@ -498,6 +539,10 @@ namespace NinjaTrader.Indicator
             internal Color UpperColor;
             internal Color LowerColor;
             internal string Caption;
+
+            internal ColorBandPlot(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+            {
+            }
 
             internal override void Draw(Graphics graphics)
             {
@@ -524,6 +569,10 @@ namespace NinjaTrader.Indicator
 		    internal	int		Width;
 		    internal	bool		IsBordered;
 
+			internal ShapePlotObject(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+			{
+			}
+
 			internal override void	Draw(Graphics graphics)
 			{
 		    }
@@ -547,6 +596,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		internal partial class ColorPlot : ShapePlotObject
 		{
+			internal ColorPlot(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+			{
+			}
+
 			internal override void	Draw(Graphics graphics)
 			{
 				if (!IsScaled)
@@ -558,6 +611,12 @@ namespace NinjaTrader.Indicator
 		{
 			internal	bool		IsActive;
 
+			internal HighlightPlot(string tag, int startBars, double y, Color color, string label, bool active) : base(tag, startBars, y, color)
+			{
+				Label = label;
+				IsActive = active;
+			}
+
 			internal override void	Prepare()
 			{
 				if (!this.IsScaled)
@@ -567,6 +626,10 @@ namespace NinjaTrader.Indicator
 		
 		internal partial class LinePlot : ShapePlotObject
 		{
+			internal LinePlot(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+			{
+			}
+
 			internal override void	Draw(Graphics graphics)
 			{
 			    if (!this.IsScaled)
@@ -576,6 +639,10 @@ namespace NinjaTrader.Indicator
 		
 		internal partial class DotPlot : ShapePlotObject
 		{
+			internal DotPlot(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+			{
+			}
+
 			internal override void	Prepare()
 			{
 			}
@@ -585,6 +652,13 @@ namespace NinjaTrader.Indicator
 		{
 		    internal	double		Value;
 			internal	int		Position;
+
+			internal MarkerPlot(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, startBars, y, Color.Empty)
+			{
+				Label = text;
+				Value = value;
+				IsFilled = flag;
+			}
 		    
 			internal override void	Prepare()
 			{
@@ -601,15 +675,25 @@ namespace NinjaTrader.Indicator
 		
 		internal partial class AboveMarker : MarkerPlot
 		{
+			internal AboveMarker(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, text, startBars, value, y, flag)
+			{
+			}
 		}
 
         internal partial class BelowMarker : MarkerPlot
-        {
-        }
+		{
+			internal BelowMarker(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, text, startBars, value, y, flag)
+			{
+			}
+		}
 
 		internal partial class LabelPlot : PlotObject
 		{
 		    internal	string	Caption;
+
+			internal LabelPlot(string tag, int startBars, double y, Color color) : base(tag, startBars, y, color)
+			{
+			}
 
 			internal override void	Draw(Graphics graphics)
 			{

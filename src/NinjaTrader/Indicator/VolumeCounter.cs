@@ -66,7 +66,7 @@ namespace NinjaTrader.Indicator
 			
 			// Brushes.Black is a shared system brush whose Color cannot be changed. A clone is
 			// kept so that Plot can set its color to the plot pen.
-			brush	= Brushes.Black.Clone() as SolidBrush;	
+			brush	= System.Drawing.Brushes.Black.Clone() as SolidBrush;	
 			font	= new Font("Arial",8);
 			
 		}
@@ -99,7 +99,7 @@ namespace NinjaTrader.Indicator
 			{
 				// Tick, minute or Id 1 bar types use the current bar, while other types use the
 				// first bar shown on the chart.
-				int idx = BarsPeriod.IsSessionTicksOrMinutes || BarsPeriod.Id == 1 ? CurrentBar : ChartBars.FromIndex;
+				int idx = BarsPeriod.IsSessionTicksOrMinutes || (int)BarsPeriod.Id == 1 ? CurrentBar : ChartBars.FromIndex;
 				// Clamps the index into the loaded range, so 60 with FromIndex 10 and ToIndex 50
 				// becomes 50.
 				idx = Math.Max(Bars.FromIndex, Math.Min(Bars.ToIndex, idx));

@@ -14,6 +14,17 @@ using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
 using Color = System.Drawing.Color;
 using Pen = System.Drawing.Pen;
+using MarketAnalyzerColumn = Footprint.PainterBase.FootprintPainterBase;
+using MarketAnalyzerSession = Indicators.VolumeProfile.VolumeProfileCalculator.ProfileSession;
+using TPO = Indicators.VolumeProfile.VolumeProfileCalculator.ProfileLevel;
+using Histogram = Footprint.VolumePainters.VolumeBarPainter;
+using GraduatedVolume = Footprint.LevelPainters.LevelBrushPainter;
+using ColorVolume = Footprint.CellPainters.CellBrushPainter;
+using Delta = Footprint.LabelPainters.LabelPainter;
+using DeltaPCT = Footprint.TextOverlayPainters.TextOverlayPainter;
+using BidAsk = Footprint.BrushPainters.SolidBrushPainter;
+using BidAskLadder = Painters.Labelled.LabelledSeriesPainter;
+using HighLowVolume = Footprint.ProfilePainters.ProfilePainter;
 
 #endregion
 
@@ -122,7 +133,7 @@ namespace NinjaTrader.Indicator
         private bool actionBarLeftPrice = true;
         private bool actionBarTickVolume;
         private bool actionBarBidAskHistogram = true;
-        private DeltaCalculationType deltaCalcType = DeltaCalculationType.Current;
+        private DeltaCalculationType deltaCalcType = DeltaCalculationType.BidAsk;
         private Color upColor;
         private bool loadHistory;
         private bool showActionBar;
@@ -168,12 +179,12 @@ namespace NinjaTrader.Indicator
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
         {
         }
-        private bool FIlterBars(TpoData.TPO e, IBar bar)
+        private bool FIlterBars(TPO e, IBar bar)
         {
             return true;
         }
 
-        private bool RangeFilterBars(TpoData.TPO e, IBar bar)
+        private bool RangeFilterBars(TPO e, IBar bar)
         {
             return true;
         }
@@ -221,7 +232,7 @@ namespace NinjaTrader.Indicator
         private void DrawTpoSessionLines(Graphics g, Rectangle rect, int vstart, MarketAnalyzerColumn column)
         {}
 
-        private void DrawTpoPrice(Graphics g, Rectangle rect, int x, int x1, int y, int tickIndex, TpoData.TPO it)
+        private void DrawTpoPrice(Graphics g, Rectangle rect, int x, int x1, int y, int tickIndex, TPO it)
         {
         }
 

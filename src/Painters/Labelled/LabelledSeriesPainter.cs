@@ -13,6 +13,10 @@ namespace Painters.Labelled
 	internal class LabelledSeriesPainter : FootprintPainterBase
 	{
 		private Font labelFont;
+
+		internal LabelledSeriesPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		{
+		}
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int width)
 		{
 			return 0;

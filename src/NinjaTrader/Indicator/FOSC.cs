@@ -1,0 +1,47 @@
+#region Using declarations
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Xml.Serialization;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// The FOSC (Forecast Oscillator) shows the percentage difference between the actual price and the time series forecast.
+	/// </summary>
+	[Description("The FOSC (Forecast Oscillator) shows the percentage difference between the actual price and the time series forecast.")]
+	public class FOSC : Indicator
+	{
+		#region Variables
+		private int period = 14;
+		#endregion
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+		}
+
+		#region Properties
+		[Description("Numbers of bars used for calculations")]
+		[Category("Parameters")]
+		public int Period
+		{
+			get { return period; }
+			set { period = Math.Max(1, value); }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,67 @@
+#region Using declarations
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using NinjaTrader.Data;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// The base of the project's indicators, over the host's IndicatorBase: the factories for the
+	/// indicators that others use, and the Draw... methods.
+	/// </summary>
+	public partial class Indicator : IndicatorBase
+	{
+		private static readonly ConditionalWeakTable<IndicatorBase, object[]> arguments = new ConditionalWeakTable<IndicatorBase, object[]>();
+		private readonly List<IndicatorBase> children = new List<IndicatorBase>();
+
+		private PlotObjects plotObjects;
+
+		/// <summary>
+		/// The drawing objects that this indicator's Draw... calls registered.
+		/// </summary>
+		internal PlotObjects PlotObjects
+		{
+			get { return plotObjects ?? (plotObjects = new PlotObjects(this, ChartControl)); }
+		}
+
+		public void DrawLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
+		{
+			PlotObjects.AddLine(tag, startBarsAgo, startY, endBarsAgo, endY, color);
+		}
+
+		public EMA EMA(int period) { return EMA(Input, period); }
+		public EMA EMA(IDataSeries input, int period) { return GetIndicator<EMA>(this, children, input, period); }
+
+		/// <summary>
+		/// Hands back the indicator of type T on the input, set to the arguments, that the owner
+		/// created before, or creates it. The arguments are the ones that the owner's method named
+		/// as T passes after the input; each sets the property of the same name.
+		/// </summary>
+		internal static T GetIndicator<T>(NinjaScriptBase owner, List<IndicatorBase> created, IDataSeries input, params object[] args) where T : IndicatorBase, new()
+		{
+			foreach (IndicatorBase known in created)
+				if (known is T && known.RawInput == input && arguments.GetOrCreateValue(known).SequenceEqual(args))
+					return (T)known;
+			T indicator = new T();
+			Type[] types = new Type[args.Length + 1];
+			types[0] = typeof(IDataSeries);
+			for (int i = 0; i < args.Length; i++)
+				types[i + 1] = args[i].GetType();
+			ParameterInfo[] parameters = owner.GetType().GetMethod(typeof(T).Name, types).GetParameters();
+			for (int i = 0; i < args.Length; i++)
+				typeof(T).GetProperty(parameters[i + 1].Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase).SetValue(indicator, args[i], null);
+			indicator.Driver = owner;
+			indicator.CalculateOnBarClose = owner.CalculateOnBarClose;
+			indicator.SetUp(owner.Bars, input);
+			created.Add(indicator);
+			arguments.Add(indicator, args);
+			return indicator;
+		}
+	}
+}

@@ -1,0 +1,55 @@
+#region Using declarations
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Xml.Serialization;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// Linear regression channel over the last bars, with upper and lower lines a number of standard deviations away.
+	/// </summary>
+	[Description("Linear regression channel over the last bars, with upper and lower lines a number of standard deviations away.")]
+	public class RegressionChannel : Indicator
+	{
+		#region Variables
+		private int period = 35;
+		private double width = 2;
+		#endregion
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+		}
+
+		#region Properties
+		[Description("Numbers of bars used for calculations")]
+		[Category("Parameters")]
+		public int Period
+		{
+			get { return period; }
+			set { period = Math.Max(1, value); }
+		}
+		[Description("Width")]
+		[Category("Parameters")]
+		public double Width
+		{
+			get { return width; }
+			set { width = value; }
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,63 @@
+#region Using declarations
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Xml.Serialization;
+using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
+#endregion
+
+// This namespace holds all indicators and is required. Do not change it.
+namespace NinjaTrader.Indicator
+{
+	/// <summary>
+	/// Plots a horizontal histogram of volume by price of the last bars, at the left of the chart.
+	/// </summary>
+	[Description("Plots a horizontal histogram of volume by price of the last bars, at the left of the chart.")]
+	public class VolumeZones : Indicator
+	{
+		#region Variables
+		private int barCount = 10;
+		private int barSpacing = 1;
+		private int transparency = 80;
+		#endregion
+
+		/// <summary>
+		/// This method is used to configure the indicator and is called once before any bar data is loaded.
+		/// </summary>
+		protected override void Initialize()
+		{
+		}
+
+		/// <summary>
+		/// Called on each bar update event (incoming tick)
+		/// </summary>
+		protected override void OnBarUpdate()
+		{
+		}
+
+		#region Properties
+		[Description("Bar count")]
+		[Category("Parameters")]
+		public int BarCount
+		{
+			get { return barCount; }
+			set { barCount = Math.Max(1, value); }
+		}
+		[Description("Bar spacing")]
+		[Category("Parameters")]
+		public int BarSpacing
+		{
+			get { return barSpacing; }
+			set { barSpacing = Math.Max(1, value); }
+		}
+		[Description("Transparency")]
+		[Category("Parameters")]
+		public int Transparency
+		{
+			get { return transparency; }
+			set { transparency = Math.Max(0, Math.Min(100, value)); }
+		}
+		#endregion
+	}
+}
