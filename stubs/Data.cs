@@ -168,6 +168,8 @@ namespace NinjaTrader.Data
 		public int FromIndex { get { return 0; } }
 		public int ToIndex { get { return bars.Count - 1; } }
 		public bool IsRealtime { get; set; }
+		/// <summary>Counts the changes to the bars, so that scripts see when the last bar changed.</summary>
+		public int Revision { get; private set; }
 		/// <summary>Each bar's volume, by bar index.</summary>
 		public IList<double> Volumes { get { return volumes; } }
 		public event EventHandler BarAdded;
@@ -184,6 +186,7 @@ namespace NinjaTrader.Data
 			bool first = bars.Count == 0 || bars[bars.Count - 1].Time.Date != time.Date;
 			bars.Add(new Bar { Open = open, High = high, Low = low, Close = close, Time = time, Volume = volume, FirstBarOfSession = first });
 			volumes.Add(volume);
+			Revision++;
 			if (BarAdded != null)
 				BarAdded(this, EventArgs.Empty);
 		}
@@ -197,6 +200,7 @@ namespace NinjaTrader.Data
 			bar.Time = time;
 			bar.Volume += volume;
 			volumes[volumes.Count - 1] = bar.Volume;
+			Revision++;
 		}
 
 		public IBar Get(int index) { return bars[index]; }
@@ -221,35 +225,23 @@ namespace NinjaTrader.Data
 	/// <summary>Base of the bar types: builds bars from data and answers the host's questions.</summary>
 	public abstract class BarsType : ICloneable
 	{
-		private static readonly Dictionary<PeriodType, BarsType> types = new Dictionary<PeriodType, BarsType>();
+		private static readonly List<BarsType> types = new List<BarsType>();
 		protected static bool registered;
 
 		public static bool Register(BarsType type)
 		{
-			types[type.BuiltFrom] = type;
+			types.Add(type);
 			return true;
 		}
 
-		/// <summary>Runs each bar type's static constructor so that it registers itself.</summary>
-		public static IEnumerable<BarsType> All
-		{
-			get
-			{
-				foreach (Type type in typeof(BarsType).Assembly.GetTypes())
-					if (type.IsSubclassOf(typeof(BarsType)) && !type.IsAbstract)
-						System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
-				return new List<BarsType>(types.Values);
-			}
-		}
-
+		/// <summary>The registered bar type of a period type (MinuteBarsType for Minute), registering it first.</summary>
 		public static BarsType GetInstance(PeriodType id)
 		{
-			BarsType type;
-			if (!types.TryGetValue(id, out type))
-				foreach (BarsType t in All)
-					if (t.BuiltFrom == id)
-						type = t;
-			return type;
+			Type type = typeof(BarsType).Assembly.GetType("NinjaTrader.Data." + id + "BarsType");
+			if (type == null)
+				return null;
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+			return types.Find(t => t.GetType() == type);
 		}
 
 		protected void AddBar(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)

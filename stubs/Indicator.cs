@@ -26,7 +26,7 @@ namespace NinjaTrader.Indicator
 		public int CurrentBar { get; protected set; }
 		/// <summary>The script whose current bar this one follows (the one that created it).</summary>
 		internal NinjaScriptBase Driver { get; set; }
-		public virtual bool CalculateOnBarClose { get; set; }
+		public virtual bool CalculateOnBarClose { get; set; } = true;
 
 		public IDataSeries Input { get { return inputView ?? (IDataSeries)Close; } }
 		public IDataSeries Open { get { return open; } }
@@ -77,6 +77,7 @@ namespace NinjaTrader.Indicator
 		private readonly List<DataSeries> values = new List<DataSeries>();
 		private bool updating;
 		private bool initialized;
+		private int revision;
 
 		/// <summary>Raised for each Alert call, so that the host can show it.</summary>
 		public static event EventHandler<AlertEventArgs> AlertRaised;
@@ -132,26 +133,21 @@ namespace NinjaTrader.Indicator
 			updating = true;
 			try
 			{
+				bool rerun = CurrentBar == index && index == Bars.Count - 1 && revision != Bars.Revision;
 				while (CurrentBar < index && CurrentBar < Bars.Count - 1)
 				{
 					CurrentBar++;
 					OnBarUpdate();
 				}
+				if (rerun)
+					OnBarUpdate();
+				revision = Bars.Revision;
 			}
 			finally { updating = false; }
 		}
 
-		/// <summary>The host's call after each tick: new bars are processed, and the last bar again unless only closed bars count.</summary>
-		public void ProcessTick()
-		{
-			int before = CurrentBar;
-			Update(Bars.Count - 1);
-			if (before == CurrentBar && !CalculateOnBarClose && CurrentBar >= 0 && !updating)
-			{
-				updating = true;
-				try { OnBarUpdate(); } finally { updating = false; }
-			}
-		}
+		/// <summary>The host's call after each tick: closed bars are processed, and the last bar on each tick unless only closed bars count.</summary>
+		public void ProcessTick() { Update(CalculateOnBarClose ? Bars.Count - 2 : Bars.Count - 1); }
 
 		public void Alert(string id, Priority priority, string message, string soundLocation, int rearmSeconds, Color backColor, Color foreColor)
 		{
