@@ -25,6 +25,12 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "CCI"));
+			Add(new Line(Color.DarkGray, 200, "Level 2"));
+			Add(new Line(Color.DarkGray, 100, "Level 1"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			Add(new Line(Color.DarkGray, -100, "Level -1"));
+			Add(new Line(Color.DarkGray, -200, "Level -2"));
 		}
 
 		/// <summary>
@@ -32,6 +38,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The typical price against its average, over 0.015 times its mean deviation.
+			double mean = SMA(Typical, Period)[0];
+			double deviation = 0;
+			for (int i = 0; i < Math.Min(Period, CurrentBar + 1); i++)
+				deviation += Math.Abs(Typical[i] - mean);
+			deviation /= Math.Min(Period, CurrentBar + 1);
+			Value.Set(deviation == 0 ? 0 : (Typical[0] - mean) / (0.015 * deviation));
 		}
 
 		#region Properties

@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "EMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +34,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			if (CurrentBar == 0)
+				Value.Set(Input[0]);
+			else
+				Value.Set(Input[0] * (2.0 / (1 + Period)) + (1 - 2.0 / (1 + Period)) * Value[1]);
 		}
 
 		#region Properties

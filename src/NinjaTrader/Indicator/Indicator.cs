@@ -35,8 +35,24 @@ namespace NinjaTrader.Indicator
 			PlotObjects.AddLine(tag, startBarsAgo, startY, endBarsAgo, endY, color);
 		}
 
+		public CCI CCI(int period) { return CCI(Input, period); }
+		public CCI CCI(IDataSeries input, int period) { return GetIndicator<CCI>(this, children, input, period); }
 		public EMA EMA(int period) { return EMA(Input, period); }
 		public EMA EMA(IDataSeries input, int period) { return GetIndicator<EMA>(this, children, input, period); }
+		public LinReg LinReg(int period) { return LinReg(Input, period); }
+		public LinReg LinReg(IDataSeries input, int period) { return GetIndicator<LinReg>(this, children, input, period); }
+		public MAX MAX(int period) { return MAX(Input, period); }
+		public MAX MAX(IDataSeries input, int period) { return GetIndicator<MAX>(this, children, input, period); }
+		public MIN MIN(int period) { return MIN(Input, period); }
+		public MIN MIN(IDataSeries input, int period) { return GetIndicator<MIN>(this, children, input, period); }
+		public SMA SMA(int period) { return SMA(Input, period); }
+		public SMA SMA(IDataSeries input, int period) { return GetIndicator<SMA>(this, children, input, period); }
+		public StdDev StdDev(int period) { return StdDev(Input, period); }
+		public StdDev StdDev(IDataSeries input, int period) { return GetIndicator<StdDev>(this, children, input, period); }
+		public SUM SUM(int period) { return SUM(Input, period); }
+		public SUM SUM(IDataSeries input, int period) { return GetIndicator<SUM>(this, children, input, period); }
+		public WMA WMA(int period) { return WMA(Input, period); }
+		public WMA WMA(IDataSeries input, int period) { return GetIndicator<WMA>(this, children, input, period); }
 
 		/// <summary>
 		/// Hands back the indicator of type T on the input, set to the arguments, that the owner

@@ -6,9 +6,11 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 #endregion
 
@@ -31,6 +33,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "SMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -38,6 +42,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			int n = Math.Min(Period, CurrentBar + 1);
+			double sum = 0;
+			for (int i = 0; i < n; i++)
+				sum += Input[i];
+			Value.Set(sum / n);
 		}
 
 		#region Properties

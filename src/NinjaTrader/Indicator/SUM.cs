@@ -6,9 +6,11 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 #endregion
 
@@ -30,6 +32,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "Sum"));
 		}
 
 		/// <summary>
@@ -37,6 +40,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double sum = 0;
+			for (int i = 0; i < Math.Min(Period, CurrentBar + 1); i++)
+				sum += Input[i];
+			Value.Set(sum);
 		}
 
 		#region Properties

@@ -25,6 +25,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "StdDev"));
 		}
 
 		/// <summary>
@@ -32,6 +33,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The population standard deviation over the bars there are, up to Period.
+			int n = Math.Min(Period, CurrentBar + 1);
+			double avg = SMA(Input, Period)[0];
+			double sum = 0;
+			for (int i = 0; i < n; i++)
+				sum += (Input[i] - avg) * (Input[i] - avg);
+			Value.Set(Math.Sqrt(sum / n));
 		}
 
 		#region Properties

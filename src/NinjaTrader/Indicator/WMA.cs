@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "WMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +34,12 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Weights n for the current bar down to 1 for the oldest of the n bars.
+			int n = Math.Min(Period, CurrentBar + 1);
+			double sum = 0;
+			for (int i = 0; i < n; i++)
+				sum += (n - i) * Input[i];
+			Value.Set(sum / (n * (n + 1) / 2.0));
 		}
 
 		#region Properties

@@ -155,10 +155,27 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Orange, "LinReg"));
+            Overlay = true;
         }
 
         protected override void OnBarUpdate()
         {
+            // Least squares over the last n values, x counting bars from the oldest; the line's
+            // value at the current bar.
+            int n = Math.Max(1, Math.Min(Period, CurrentBar + 1));
+            double sumX = 0, sumY = 0, sumXY = 0, sumX2 = 0;
+            for (int i = 0; i < n; i++)
+            {
+                int x = n - 1 - i;
+                sumX += x;
+                sumY += Input[i];
+                sumXY += x * Input[i];
+                sumX2 += x * x;
+            }
+            double divisor = n * sumX2 - sumX * sumX;
+            double slope = divisor == 0 ? 0 : (n * sumXY - sumX * sumY) / divisor;
+            Value.Set((sumY - slope * sumX) / n + slope * (n - 1));
         }
 
         [Description("Numbers of bars used for calculations"), Category("Parameters")]
@@ -280,10 +297,16 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Green, "MAX"));
+            Overlay = true;
         }
 
         protected override void OnBarUpdate()
         {
+            double value = Input[0];
+            for (int i = 1; i < Math.Min(Period, CurrentBar + 1); i++)
+                value = Math.Max(value, Input[i]);
+            Value.Set(value);
         }
 
         [Category("Parameters"), Description("Numbers of bars used for calculations")]
@@ -340,10 +363,16 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Red, "MIN"));
+            Overlay = true;
         }
 
         protected override void OnBarUpdate()
         {
+            double value = Input[0];
+            for (int i = 1; i < Math.Min(Period, CurrentBar + 1); i++)
+                value = Math.Min(value, Input[i]);
+            Value.Set(value);
         }
 
         [Category("Parameters"), Description("Numbers of bars used for calculations")]
