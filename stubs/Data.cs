@@ -172,6 +172,8 @@ namespace NinjaTrader.Data
 		public int Revision { get; private set; }
 		/// <summary>Each bar's volume, by bar index.</summary>
 		public IList<double> Volumes { get { return volumes; } }
+		/// <summary>The number of pieces of data the last bar holds.</summary>
+		public int TickCount { get; private set; }
 		public event EventHandler BarAdded;
 
 		/// <summary>Feeds one piece of data through the bar type.</summary>
@@ -186,6 +188,7 @@ namespace NinjaTrader.Data
 			bool first = bars.Count == 0 || bars[bars.Count - 1].Time.Date != time.Date;
 			bars.Add(new Bar { Open = open, High = high, Low = low, Close = close, Time = time, Volume = volume, FirstBarOfSession = first });
 			volumes.Add(volume);
+			TickCount = 1;
 			Revision++;
 			if (BarAdded != null)
 				BarAdded(this, EventArgs.Empty);
@@ -200,6 +203,7 @@ namespace NinjaTrader.Data
 			bar.Time = time;
 			bar.Volume += volume;
 			volumes[volumes.Count - 1] = bar.Volume;
+			TickCount++;
 			Revision++;
 		}
 

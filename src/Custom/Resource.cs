@@ -6,8 +6,11 @@ namespace Custom
 	internal static class Resource
 	{
 		internal const string NinjaScriptCandle = "Candles";
+		internal const string NinjaScriptDay = "Day";
 		internal const string NinjaScriptHiLoBars = "HiLo Bars";
 		internal const string NinjaScriptLineOnClose = "Line on Close";
+		internal const string NinjaScriptMinute = "Minute";
+		internal const string NinjaScriptMonth = "Month";
 		internal const string NinjaScriptOHLC = "OHLC";
 		internal const string NinjaScriptRangeBars = "Range";
 		internal const string NinjaScriptReversalBars = "Reversal";

@@ -38,6 +38,11 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			int last = bars.Count - 1;
+			if (last < 0 || Math.Round((Math.Max(high, bars.GetHigh(last)) - Math.Min(low, bars.GetLow(last))) / bars.Instrument.MasterInstrument.TickSize) > bars.Period.Value)
+				AddBar(bars, open, high, low, close, time, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, time, volume, isRealtime);
 		}
 		
 		/// <summary>
@@ -56,7 +61,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -67,7 +72,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -76,7 +81,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new RangeBarsType();
 		}
 
 		/// <summary>
@@ -85,7 +90,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 3; }
 		}
 		
 		/// <summary>
@@ -95,7 +100,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 4;
 			}
 		}
 
@@ -123,7 +128,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsTimeBased
 		{
-			get {return true;}
+			get {return false;}
 		}
 
 		/// <summary>
@@ -131,7 +136,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 30; }
 		}
 
 		/// <summary>
@@ -141,11 +146,15 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1000;
 			}
 		}
 		
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now)
+		{
+			int last = bars.Count - 1;
+			return last < 0 ? 0 : Math.Min(1, (bars.GetHigh(last) - bars.GetLow(last)) / (bars.Period.Value * bars.Instrument.MasterInstrument.TickSize));
+		}
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -153,7 +162,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 3;}
 		}
 		
 		/// <summary>
@@ -163,7 +172,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

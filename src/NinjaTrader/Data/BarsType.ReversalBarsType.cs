@@ -37,6 +37,20 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			int last = bars.Count - 1;
+			double turn = last < 0 ? 0 : IsUp(bars, last) ? bars.GetHigh(last) - low : high - bars.GetLow(last);
+			if (last < 0 || Math.Round(turn / bars.Instrument.MasterInstrument.TickSize) >= bars.Period.Value)
+				AddBar(bars, open, high, low, close, time, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, time, volume, isRealtime);
+		}
+
+		/// <summary>
+		/// A bar that opened above the close before it runs up; the first bar runs the way of its close.
+		/// </summary>
+		private static bool IsUp(Bars bars, int idx)
+		{
+			return idx == 0 ? bars.GetClose(0) >= bars.GetOpen(0) : bars.GetOpen(idx) > bars.GetClose(idx - 1);
 		}
 		
 		/// <summary>
@@ -55,7 +69,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -66,7 +80,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -75,7 +89,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new ReversalBarsType();
 		}
 
 		/// <summary>
@@ -84,7 +98,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 3; }
 		}
 		
 		/// <summary>
@@ -94,7 +108,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 4;
 			}
 		}
 
@@ -122,7 +136,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsTimeBased
 		{
-			get {return true;}
+			get {return false;}
 		}
 
 		/// <summary>
@@ -130,7 +144,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 30; }
 		}
 
 		/// <summary>
@@ -140,11 +154,18 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1000;
 			}
 		}
 
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now)
+		{
+			int last = bars.Count - 1;
+			if (last < 0)
+				return 0;
+			double turn = IsUp(bars, last) ? bars.GetHigh(last) - bars.GetClose(last) : bars.GetClose(last) - bars.GetLow(last);
+			return Math.Min(1, turn / (bars.Period.Value * bars.Instrument.MasterInstrument.TickSize));
+		}
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -152,7 +173,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 4;}
 		}
 		
 		/// <summary>
@@ -162,7 +183,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

@@ -38,6 +38,11 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			DateTime barTime = TimeToBarTime(time, time.Date, bars.Period.Value).AddSeconds(bars.Period.Value);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
 		}
 		
 		/// <summary>
@@ -56,7 +61,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -67,7 +72,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -76,7 +81,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new SecondBarsType();
 		}
 
 		/// <summary>
@@ -85,7 +90,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 3; }
 		}
 		
 		/// <summary>
@@ -95,7 +100,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 30;
 			}
 		}
 
@@ -131,7 +136,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 30; }
 		}
 
 		/// <summary>
@@ -141,11 +146,16 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 3600;
 			}
 		}
 		
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now)
+		{
+			if (bars.Count == 0)
+				return 0;
+			return Math.Min(1, Math.Max(0, 1 - (bars.GetTime(bars.Count - 1) - now).TotalSeconds / bars.Period.Value));
+		}
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -153,7 +163,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 5;}
 		}
 		
 		/// <summary>
@@ -164,7 +174,8 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		protected override DateTime TimeToBarTime(DateTime time, DateTime periodStart, int periodValue)
 		{
-			return DateTime.MaxValue;
+			long period = TimeSpan.FromSeconds(periodValue).Ticks;
+			return periodStart.AddTicks(((time - periodStart).Ticks + period - 1) / period * period - period);
 		}			
 		
 		/// <summary>
@@ -174,7 +185,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

@@ -35,6 +35,10 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			if (bars.Count == 0 || bars.TickCount >= bars.Period.Value)
+				AddBar(bars, open, high, low, close, time, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, time, volume, isRealtime);
 		}
 		
 		/// <summary>
@@ -53,7 +57,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -64,7 +68,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -73,7 +77,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new TickBarsType();
 		}
 
 		/// <summary>
@@ -82,7 +86,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 3; }
 		}
 		
 		/// <summary>
@@ -92,7 +96,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 100;
 			}
 		}
 
@@ -120,7 +124,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsTimeBased
 		{
-			get {return true;}
+			get {return false;}
 		}
 
 		/// <summary>
@@ -128,7 +132,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 30; }
 		}
 
 		/// <summary>
@@ -138,11 +142,11 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 100000;
 			}
 		}
 		
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now) { return bars.Count == 0 ? 0 : (double)bars.TickCount / bars.Period.Value; }
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -150,7 +154,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 1;}
 		}
 		
 		/// <summary>
@@ -160,7 +164,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

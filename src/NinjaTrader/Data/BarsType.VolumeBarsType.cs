@@ -37,6 +37,17 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			do
+			{
+				bool full = bars.Count == 0 || bars.GetVolume(bars.Count - 1) >= bars.Period.Value;
+				int part = Math.Min(volume, full ? bars.Period.Value : bars.Period.Value - (int)bars.GetVolume(bars.Count - 1));
+				if (full)
+					AddBar(bars, open, high, low, close, time, part, isRealtime);
+				else
+					UpdateBar(bars, open, high, low, close, time, part, isRealtime);
+				volume -= part;
+			}
+			while (volume > 0);
 		}
 		
 		/// <summary>
@@ -55,7 +66,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -66,7 +77,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("HH:mm:ss");
 		}
 		
 		/// <summary>
@@ -75,7 +86,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new VolumeBarsType();
 		}
 
 		/// <summary>
@@ -84,7 +95,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 3; }
 		}
 		
 		/// <summary>
@@ -94,7 +105,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1000;
 			}
 		}
 
@@ -122,7 +133,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsTimeBased
 		{
-			get {return true;}
+			get {return false;}
 		}
 
 		/// <summary>
@@ -130,7 +141,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 30; }
 		}
 
 		/// <summary>
@@ -140,11 +151,11 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1000000;
 			}
 		}
 		
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now) { return bars.Count == 0 ? 0 : bars.GetVolume(bars.Count - 1) / bars.Period.Value; }
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -152,7 +163,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 2;}
 		}
 		
 		/// <summary>
@@ -162,7 +173,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

@@ -38,6 +38,12 @@ namespace NinjaTrader.Data
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			int weeks = bars.Period.Value;
+			DateTime barTime = TimeToBarTime(time, bars.Count == 0 ? time.Date.AddDays(-DayOfMajority(time)) : bars.GetTime(0).AddDays(1 - 7 * weeks), weeks).AddDays(7 * weeks - 1);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
 		}
 		
 		/// <summary>
@@ -46,7 +52,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override PeriodType BuiltFrom
 		{
-			get { return PeriodType.Tick; }
+			get { return PeriodType.Day; }
 		}
 		
 		/// <summary>
@@ -56,7 +62,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy-MM-dd");
 		}
 		
 		/// <summary>
@@ -67,7 +73,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("MMM d");
 		}
 		
 		/// <summary>
@@ -76,7 +82,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new WeekBarsType();
 		}
 
 		/// <summary>
@@ -85,7 +91,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 1825; }
 		}
 		
 		/// <summary>
@@ -95,7 +101,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1;
 			}
 		}
 		
@@ -119,7 +125,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		private int DayOfMajority(DateTime time)
 		{
-			return 0;
+			return (int)time.DayOfWeek;
 		}
 		
 		/// <summary>
@@ -127,7 +133,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsIntraday
 		{
-			get {return true;}
+			get {return false;}
 		}
 		/// <summary>
 		/// Gets a value indicating whether this instance is time based.
@@ -142,7 +148,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 36500; }
 		}
 
 		/// <summary>
@@ -152,11 +158,16 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 52;
 			}
 		}
 
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now)
+		{
+			if (bars.Count == 0)
+				return 0;
+			return Math.Min(1, Math.Max(0, 1 - (bars.GetTime(bars.Count - 1).AddDays(1) - now).TotalDays / (7 * bars.Period.Value)));
+		}
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -164,7 +175,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 8;}
 		}
 		
 		/// <summary>
@@ -175,7 +186,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		protected override DateTime TimeToBarTime(DateTime time, DateTime periodStart, int periodValue)
 		{
-			return DateTime.MaxValue;
+			return periodStart.AddDays((time.Date - periodStart).Days / (7 * periodValue) * 7 * periodValue);
 		}
 
 		/// <summary>
@@ -185,7 +196,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

@@ -33,7 +33,13 @@ namespace NinjaTrader.Data
 		/// <param name="volume">Volume value of bar</param>
 		/// <param name="isRealtime"></param>
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
-		{}
+		{
+			DateTime barTime = TimeToTimeOfYear(time, bars.Period.Value).AddYears(bars.Period.Value).AddDays(-1);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
+		}
 		
 		/// <summary>
 		/// Gets the specific type of underlying bar data needed to build this type
@@ -41,7 +47,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override PeriodType BuiltFrom
 		{
-			get { return PeriodType.Tick; }
+			get { return PeriodType.Day; }
 		}
 		
 		/// <summary>
@@ -51,7 +57,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy");
 		}
 		
 		/// <summary>
@@ -62,7 +68,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return null;
+			return time.ToString("yyyy");
 		}
 		
 		/// <summary>
@@ -71,7 +77,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new YearBarsType();
 		}
 
 		/// <summary>
@@ -80,7 +86,7 @@ namespace NinjaTrader.Data
 		public override int DaysBack
 		{
 			get
-			{ return 0; }
+			{ return 7300; }
 		}
 		
 		/// <summary>
@@ -90,7 +96,7 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 1;
 			}
 		}
 		
@@ -111,7 +117,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override bool IsIntraday
 		{
-			get {return true;}
+			get {return false;}
 		}
 		/// <summary>
 		/// Gets a value indicating whether this instance is time based.
@@ -126,7 +132,7 @@ namespace NinjaTrader.Data
 		/// </summary>
 		public override int MaxLookBackDays 
 		{ 
-			get {return 0; }
+			get {return 36500; }
 		}
 
 		/// <summary>
@@ -136,11 +142,17 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 10;
 			}
 		}
 
-		public override double GetPercentComplete(Bars bars, DateTime now) { return 0; }
+		public override double GetPercentComplete(Bars bars, DateTime now)
+		{
+			if (bars.Count == 0)
+				return 0;
+			DateTime end = bars.GetTime(bars.Count - 1).AddDays(1), start = end.AddYears(-bars.Period.Value);
+			return Math.Min(1, Math.Max(0, (double)(now - start).Ticks / (end - start).Ticks));
+		}
 		
 		/// <summary>
 		/// Gets the sort order.
@@ -148,7 +160,7 @@ namespace NinjaTrader.Data
 		/// <value>The sort order.</value>
 		public override int SortOrder 
 		{
-			get {return 0;}
+			get {return 10;}
 		}
 		
 		/// <summary>
@@ -159,7 +171,7 @@ namespace NinjaTrader.Data
 		/// <returns></returns>
 		private DateTime TimeToTimeOfYear(DateTime time, int periodValue)
 		{
-			return DateTime.MaxValue;
+			return new DateTime(time.Year / periodValue * periodValue, 1, 1);
 		}
 		
 		/// <summary>
@@ -169,7 +181,7 @@ namespace NinjaTrader.Data
 		/// <returns>Readable name for the period.</returns>
 		public override string ToString(Period period)
 		{
-			return null;
+			return period.Value + " " + DisplayName;
 		}
 	}
 }

@@ -28,48 +28,53 @@ namespace NinjaTrader.Data
 	{
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			DateTime barTime = GetBarTime(time, time.Date, bars.Period.Value, isRealtime);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
 		}
 		/// <summary>
-		/// Returns default(PeriodType), the enum value 0.
+		/// Minute bars are built from minute data.
 		/// </summary>
 		public override PeriodType BuiltFrom
 		{
 			get
 			{
-				return default(PeriodType);
+				return PeriodType.Minute;
 			}
 		}
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return "";
+			return time.ToString("yyyy-MM-dd HH:mm");
 		}
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return "";
+			return time.ToString("HH:mm");
 		}
 		public override object Clone()
 		{
-			return null;
+			return new MinuteBarsType();
 		}
 		public override int DaysBack
 		{
 			get
 			{
-				return 0;
+				return 5;
 			}
 		}
 		public override int DefaultValue
 		{
 			get
 			{
-				return 0;
+				return 1;
 			}
 		}
 		public override string DisplayName
 		{
 			get
 			{
-				return "";
+				return Custom.Resource.NinjaScriptMinute;
 			}
 		}
 		public override bool IsIntraday
@@ -90,38 +95,41 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 365;
 			}
 		}
 		public override int MaxValue
 		{
 			get
 			{
-				return 0;
+				return 1440;
 			}
 		}
 		public override double GetPercentComplete(Bars bars, DateTime now)
 		{
-			return 0;
+			if (bars.Count == 0)
+				return 0;
+			return Math.Min(1, Math.Max(0, 1 - (bars.GetTime(bars.Count - 1) - now).TotalMinutes / bars.Period.Value));
 		}
 		public override int SortOrder
 		{
 			get
 			{
-				return 0;
+				return 6;
 			}
 		}
 		/// <summary>
 		/// Private helper that takes the incoming time, the period start, the period value and the
-		/// real-time flag, and returns the default date.
+		/// real-time flag, and returns the end of the bar that the time falls in.
 		/// </summary>
 		private DateTime GetBarTime(DateTime time, DateTime periodStart, int periodValue, bool isRealtime)
 		{
-			return default(DateTime);
+			long period = TimeSpan.FromMinutes(periodValue).Ticks;
+			return periodStart.AddTicks(((time - periodStart).Ticks + period - 1) / period * period);
 		}
 		public override string ToString(Period period)
 		{
-			return "";
+			return period.Value + " Min";
 		}
 		/// <summary>
 		/// Runs once, before the type is first used, so registration happens exactly once per
@@ -136,55 +144,60 @@ namespace NinjaTrader.Data
 	{
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			DateTime barTime = GetBarTime(time, bars.Period.Value);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
 		}
 		/// <summary>
-		/// Same default PeriodType value as the minute type.
+		/// Month bars are built from day data.
 		/// </summary>
 		public override PeriodType BuiltFrom
 		{
 			get
 			{
-				return default(PeriodType);
+				return PeriodType.Day;
 			}
 		}
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return "";
+			return time.ToString("yyyy-MM");
 		}
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return "";
+			return time.ToString("MMM yyyy");
 		}
 		public override object Clone()
 		{
-			return null;
+			return new MonthBarsType();
 		}
 		public override int DaysBack
 		{
 			get
 			{
-				return 0;
+				return 3650;
 			}
 		}
 		public override int DefaultValue
 		{
 			get
 			{
-				return 0;
+				return 1;
 			}
 		}
 		public override string DisplayName
 		{
 			get
 			{
-				return "";
+				return Custom.Resource.NinjaScriptMonth;
 			}
 		}
 		public override bool IsIntraday
 		{
 			get
 			{
-				return true;
+				return false;
 			}
 		}
 		public override bool IsTimeBased
@@ -198,25 +211,28 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 36500;
 			}
 		}
 		public override int MaxValue
 		{
 			get
 			{
-				return 0;
+				return 120;
 			}
 		}
 		public override double GetPercentComplete(Bars bars, DateTime now)
 		{
-			return 0;
+			if (bars.Count == 0)
+				return 0;
+			DateTime end = bars.GetTime(bars.Count - 1).AddDays(1), start = end.AddMonths(-bars.Period.Value);
+			return Math.Min(1, Math.Max(0, (double)(now - start).Ticks / (end - start).Ticks));
 		}
 		public override int SortOrder
 		{
 			get
 			{
-				return 0;
+				return 9;
 			}
 		}
 		/// <summary>
@@ -225,11 +241,12 @@ namespace NinjaTrader.Data
 		/// </summary>
 		private DateTime GetBarTime(DateTime time, int periodValue)
 		{
-			return default(DateTime);
+			int month = (time.Year * 12 + time.Month - 1) / periodValue * periodValue;
+			return new DateTime(month / 12, month % 12 + 1, 1).AddMonths(periodValue).AddDays(-1);
 		}
 		public override string ToString(Period period)
 		{
-			return "";
+			return period.Value + " " + DisplayName;
 		}
 		static MonthBarsType()
 		{
@@ -242,52 +259,58 @@ namespace NinjaTrader.Data
 	{
 		public override void Add(Bars bars, double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
 		{
+			int days = bars.Period.Value;
+			DateTime barTime = TimeToBarTime(time, bars.Count == 0 ? time.Date : bars.GetTime(0).AddDays(1 - days), days).AddDays(days - 1);
+			if (bars.Count == 0 || bars.GetTime(bars.Count - 1) != barTime)
+				AddBar(bars, open, high, low, close, barTime, volume, isRealtime);
+			else
+				UpdateBar(bars, open, high, low, close, barTime, volume, isRealtime);
 		}
 		public override PeriodType BuiltFrom
 		{
 			get
 			{
-				return default(PeriodType);
+				return PeriodType.Day;
 			}
 		}
 		public override string ChartDataBoxDate(DateTime time)
 		{
-			return "";
+			return time.ToString("yyyy-MM-dd");
 		}
 		public override string ChartLabel(ChartControl chartControl, DateTime time)
 		{
-			return "";
+			return time.ToString("MMM d");
 		}
 		public override object Clone()
 		{
-			return null;
+			return new DayBarsType();
 		}
 		public override int DaysBack
 		{
 			get
 			{
-				return 0;
+				return 365;
 			}
 		}
 		public override int DefaultValue
 		{
 			get
 			{
-				return 0;
+				return 1;
 			}
 		}
 		public override string DisplayName
 		{
 			get
 			{
-				return "";
+				return Custom.Resource.NinjaScriptDay;
 			}
 		}
 		public override bool IsIntraday
 		{
 			get
 			{
-				return true;
+				return false;
 			}
 		}
 		public override bool IsTimeBased
@@ -301,38 +324,40 @@ namespace NinjaTrader.Data
 		{
 			get
 			{
-				return 0;
+				return 36500;
 			}
 		}
 		public override int MaxValue
 		{
 			get
 			{
-				return 0;
+				return 365;
 			}
 		}
 		public override double GetPercentComplete(Bars bars, DateTime now)
 		{
-			return 0;
+			if (bars.Count == 0)
+				return 0;
+			return Math.Min(1, Math.Max(0, 1 - (bars.GetTime(bars.Count - 1).AddDays(1) - now).TotalDays / bars.Period.Value));
 		}
 		public override int SortOrder
 		{
 			get
 			{
-				return 0;
+				return 7;
 			}
 		}
 		/// <summary>
 		/// The day type overrides the base TimeToBarTime hook instead of declaring a private helper
-		/// like the minute and month types. It returns the default date.
+		/// like the minute and month types. It returns the first day of the span of days the time falls in.
 		/// </summary>
 		protected override System.DateTime TimeToBarTime(System.DateTime time, System.DateTime periodStart, int periodValue)
 		{
-			return default(DateTime);
+			return periodStart.AddDays((time.Date - periodStart).Days / periodValue * periodValue);
 		}
 		public override string ToString(Period period)
 		{
-			return "";
+			return period.Value + " " + DisplayName;
 		}
 		static DayBarsType()
 		{
