@@ -25,7 +25,7 @@ namespace NinjaTrader.Gui.Chart
 		///<returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new CandleStyle();
 		}
 		
 		/// <summary>
@@ -50,7 +50,7 @@ namespace NinjaTrader.Gui.Chart
 		/// <returns></returns>
 		public override int GetBarPaintWidth(int barWidth)
 		{
-			return 0;
+			return barWidth;
 		}
 		#region system generated
 
@@ -64,7 +64,15 @@ namespace NinjaTrader.Gui.Chart
 		/// <param name="max">Chart maximum.</param>
 		/// <param name="min">Chart minimum.</param>
 		public override void PaintBar(ChartControl chartControl, Graphics graphics, Bars bars, int idx, Rectangle bounds, double max, double min)
-		{ }
+		{
+			int x = chartControl.GetXByBarIdx(idx), w = chartControl.BarWidth;
+			int open = ChartControl.GetYByValue(bounds, min, max, bars.GetOpen(idx));
+			int close = ChartControl.GetYByValue(bounds, min, max, bars.GetClose(idx));
+			graphics.DrawLine(Pen, x, ChartControl.GetYByValue(bounds, min, max, bars.GetHigh(idx)), x, ChartControl.GetYByValue(bounds, min, max, bars.GetLow(idx)));
+			using (SolidBrush brush = new SolidBrush(bars.GetClose(idx) >= bars.GetOpen(idx) ? UpColor : DownColor))
+				graphics.FillRectangle(brush, x - w / 2, Math.Min(open, close), w, Math.Abs(open - close));
+			graphics.DrawRectangle(Pen, x - w / 2, Math.Min(open, close), w - 1, Math.Abs(open - close));
+		}
 		#endregion
 	}
 }

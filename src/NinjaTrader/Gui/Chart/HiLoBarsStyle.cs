@@ -29,7 +29,7 @@ namespace NinjaTrader.Gui.Chart
 		///<returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new HiLoBarsStyle();
 		}
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace NinjaTrader.Gui.Chart
 		/// <returns></returns>
 		public override int GetBarPaintWidth(int barWidth)
 		{
-			return 0;
+			return (int)Math.Ceiling(Pen.Width);
 		}
 		
 		#region system generated
@@ -68,7 +68,10 @@ namespace NinjaTrader.Gui.Chart
 		/// <param name="max">Chart maximum.</param>
 		/// <param name="min">Chart minimum.</param>
 		public override void PaintBar(ChartControl chartControl, Graphics graphics, Bars bars, int idx, Rectangle bounds, double max, double min)
-		{ }
+		{
+			int x = chartControl.GetXByBarIdx(idx), high = ChartControl.GetYByValue(bounds, min, max, bars.GetHigh(idx));
+			graphics.DrawLine(Pen, x, high, x, Math.Max(high + 1, ChartControl.GetYByValue(bounds, min, max, bars.GetLow(idx))));
+		}
 		#endregion
 	}
 }

@@ -29,7 +29,7 @@ namespace NinjaTrader.Gui.Chart
 		///<returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new LineOnCloseStyle();
 		}
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace NinjaTrader.Gui.Chart
 		/// <returns></returns>
 		public override int GetBarPaintWidth(int barWidth)
 		{
-			return 0;
+			return barWidth;
 		}
 
 		#region system generated
@@ -68,7 +68,10 @@ namespace NinjaTrader.Gui.Chart
 		/// <param name="max">Chart maximum.</param>
 		/// <param name="min">Chart minimum.</param>
 		public override void PaintBar(ChartControl chartControl, Graphics graphics, Bars bars, int idx, Rectangle bounds, double max, double min)
-		{ }
+		{
+			if (idx > 0)
+				graphics.DrawLine(Pen, chartControl.GetXByBarIdx(idx - 1), ChartControl.GetYByValue(bounds, min, max, bars.GetClose(idx - 1)), chartControl.GetXByBarIdx(idx), ChartControl.GetYByValue(bounds, min, max, bars.GetClose(idx)));
+		}
 		#endregion
 	}
 }

@@ -29,7 +29,7 @@ namespace NinjaTrader.Gui.Chart
 		///<returns></returns>
 		public override object Clone()
 		{
-			return null;
+			return new OhlcStyle();
 		}		
 		
 		/// <summary>
@@ -54,7 +54,7 @@ namespace NinjaTrader.Gui.Chart
 		/// <returns></returns>
 		public override int GetBarPaintWidth(int barWidth)
 		{
-			return 0;
+			return barWidth / 2 * 2 + 1;
 		}
 
 		#region system generated
@@ -69,7 +69,17 @@ namespace NinjaTrader.Gui.Chart
 		/// <param name="max">Chart maximum.</param>
 		/// <param name="min">Chart minimum.</param>
 		public override void PaintBar(ChartControl chartControl, Graphics graphics, Bars bars, int idx, Rectangle bounds, double max, double min)
-		{ }
+		{
+			int x = chartControl.GetXByBarIdx(idx), w = chartControl.BarWidth / 2;
+			int open = ChartControl.GetYByValue(bounds, min, max, bars.GetOpen(idx));
+			int close = ChartControl.GetYByValue(bounds, min, max, bars.GetClose(idx));
+			using (Pen pen = new Pen(bars.GetClose(idx) >= bars.GetOpen(idx) ? UpColor : DownColor, Pen.Width))
+			{
+				graphics.DrawLine(pen, x, ChartControl.GetYByValue(bounds, min, max, bars.GetHigh(idx)), x, ChartControl.GetYByValue(bounds, min, max, bars.GetLow(idx)));
+				graphics.DrawLine(pen, x - w, open, x, open);
+				graphics.DrawLine(pen, x, close, x + w, close);
+			}
+		}
 		#endregion
 	}
 }
