@@ -65,7 +65,7 @@ namespace NinjaTrader.Indicator
 		    if (CurrentBar <= period)
 		    return;
 
-		    up.Set(Close[0] - Close[1]);
+		    up.Set(Input[0] - Input[1]);
 		    rsiUp.Set(up[0] <= 0 ? 0.0 : up[0]);
 		    rsiDn.Set(up[0] > 0 ? 0.0 : -up[0]);
 
