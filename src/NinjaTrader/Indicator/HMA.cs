@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class HMA : Indicator
 	{
 		#region Variables
+		private DataSeries diff;
 		private int period = 21;
 		#endregion
 
@@ -25,6 +26,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			diff = new DataSeries(this);
+			Add(new Plot(Color.Orange, "HMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +36,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The WMA over sqrt(period) bars of twice the WMA over half the period less the WMA over the period.
+			diff.Set(2 * WMA(Input, Period / 2)[0] - WMA(Input, Period)[0]);
+			Value.Set(WMA(diff, (int)Math.Sqrt(Period))[0]);
 		}
 
 		#region Properties

@@ -45,6 +45,7 @@ namespace NinjaTrader.Indicator
 		public MAX MAX(IDataSeries input, int period) { return GetIndicator<MAX>(this, children, input, period); }
 		public MIN MIN(int period) { return MIN(Input, period); }
 		public MIN MIN(IDataSeries input, int period) { return GetIndicator<MIN>(this, children, input, period); }
+		public RSI RSI(IDataSeries input, int period, int smooth) { return GetIndicator<RSI>(this, children, input, period, smooth); }
 		public SMA SMA(int period) { return SMA(Input, period); }
 		public SMA SMA(IDataSeries input, int period) { return GetIndicator<SMA>(this, children, input, period); }
 		public StdDev StdDev(int period) { return StdDev(Input, period); }

@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class KeltnerChannel : Indicator
 	{
 		#region Variables
+		private DataSeries range;
 		private double offsetMultiplier = 1.5;
 		private int period = 10;
 		#endregion
@@ -26,6 +27,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			range = new DataSeries(this);
+			Add(new Plot(Color.DarkBlue, "Midline"));
+			Add(new Plot(Color.Blue, "Upper"));
+			Add(new Plot(Color.Blue, "Lower"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -33,6 +39,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			range.Set(High[0] - Low[0]);
+			double mid = SMA(Typical, Period)[0], offset = OffsetMultiplier * SMA(range, Period)[0];
+			Values[0].Set(mid);
+			Values[1].Set(mid + offset);
+			Values[2].Set(mid - offset);
 		}
 
 		#region Properties

@@ -28,6 +28,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(new Pen(Color.Red, 2), PlotStyle.Bar, "Trigger"));
 		}
 
 		/// <summary>
@@ -35,6 +36,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Each of the last barCount bars closes below the close before it and, as asked, below its own open, with a lower high and a lower low than the bar before.
+			bool down = CurrentBar >= BarCount;
+			for (int i = 0; down && i < BarCount; i++)
+				down = Close[i] < Close[i + 1] && (!BarDown || Close[i] < Open[i]) && (!LowerHigh || High[i] < High[i + 1]) && (!LowerLow || Low[i] < Low[i + 1]);
+			Value.Set(down ? 1 : 0);
 		}
 
 		#region Properties

@@ -28,6 +28,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(new Pen(Color.Green, 2), PlotStyle.Bar, "Trigger"));
 		}
 
 		/// <summary>
@@ -35,6 +36,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Each of the last barCount bars closes above the close before it and, as asked, above its own open, with a higher high and a higher low than the bar before.
+			bool up = CurrentBar >= BarCount;
+			for (int i = 0; up && i < BarCount; i++)
+				up = Close[i] > Close[i + 1] && (!BarUp || Close[i] > Open[i]) && (!HigherHigh || High[i] > High[i + 1]) && (!HigherLow || Low[i] > Low[i + 1]);
+			Value.Set(up ? 1 : 0);
 		}
 
 		#region Properties

@@ -27,6 +27,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "PPO"));
+			Add(new Plot(Color.DarkViolet, "Smoothed"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -34,6 +37,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double slowEma = EMA(Slow)[0];
+			Value.Set((EMA(Fast)[0] - slowEma) / slowEma * 100);
+			Values[1].Set(EMA(Value, Smooth)[0]);
 		}
 
 		#region Properties

@@ -17,6 +17,8 @@ namespace NinjaTrader.Indicator
 	public class RIND : Indicator
 	{
 		#region Variables
+		private DataSeries ratio;
+		private DataSeries stoch;
 		private int periodQ = 3;
 		private int smooth = 10;
 		#endregion
@@ -26,6 +28,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			ratio = new DataSeries(this);
+			stoch = new DataSeries(this);
+			Add(new Plot(Color.Blue, "RIND"));
 		}
 
 		/// <summary>
@@ -33,6 +38,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The true range, over the close's rise when the close rose; its stochastic over periodQ bars, smoothed.
+			double prior = CurrentBar == 0 ? Close[0] : Close[1];
+			double trueRange = Math.Max(High[0], prior) - Math.Min(Low[0], prior);
+			ratio.Set(Close[0] > prior ? trueRange / (Close[0] - prior) : trueRange);
+			double lowest = MIN(ratio, PeriodQ)[0], highest = MAX(ratio, PeriodQ)[0];
+			stoch.Set(highest > lowest ? (ratio[0] - lowest) / (highest - lowest) * 100 : 0);
+			Value.Set(EMA(stoch, Smooth)[0]);
 		}
 
 		#region Properties

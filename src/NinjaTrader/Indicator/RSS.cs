@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class RSS : Indicator
 	{
 		#region Variables
+		private DataSeries spread;
 		private int eMA1 = 10;
 		private int eMA2 = 40;
 		private int length = 5;
@@ -27,6 +28,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			spread = new DataSeries(this);
+			Add(new Plot(Color.Blue, "RSS"));
+			Add(new Line(Color.DarkGray, 70, "Upper"));
+			Add(new Line(Color.DarkGray, 30, "Lower"));
 		}
 
 		/// <summary>
@@ -34,6 +39,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The RSI over length bars of the spread between the two EMAs, averaged over 5 bars.
+			spread.Set(EMA(EMA1)[0] - EMA(EMA2)[0]);
+			Value.Set(SMA(RSI(spread, Length, 1), 5)[0]);
 		}
 
 		#region Properties

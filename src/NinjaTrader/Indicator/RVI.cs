@@ -17,6 +17,8 @@ namespace NinjaTrader.Indicator
 	public class RVI : Indicator
 	{
 		#region Variables
+		private DataSeries up;
+		private DataSeries down;
 		private int period = 14;
 		#endregion
 
@@ -25,6 +27,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			up = new DataSeries(this);
+			down = new DataSeries(this);
+			Add(new Plot(Color.Green, "RVI"));
+			Add(new Line(Color.DarkGray, 50, "Mid line"));
 		}
 
 		/// <summary>
@@ -32,6 +38,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The 10-bar standard deviation counts as up on a rising close and down on a falling one; each is
+			// smoothed the Wilder way over period bars (an EMA over 2 * period - 1), and RVI = 100 * up / (up + down).
+			double sd = StdDev(10)[0];
+			up.Set(CurrentBar > 0 && Input[0] > Input[1] ? sd : 0);
+			down.Set(CurrentBar > 0 && Input[0] < Input[1] ? sd : 0);
+			double u = EMA(up, 2 * Period - 1)[0], d = EMA(down, 2 * Period - 1)[0];
+			Value.Set(u + d == 0 ? 50 : 100 * u / (u + d));
 		}
 
 		#region Properties

@@ -25,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "StochRSI"));
+			Add(new Line(Color.DarkViolet, 0.2, "Lower"));
+			Add(new Line(Color.YellowGreen, 0.8, "Upper"));
 		}
 
 		/// <summary>
@@ -32,6 +35,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Where the RSI stands in its range over period bars (0.5 where its high and low meet).
+			RSI rsi = RSI(Input, Period, 1);
+			double lowest = MIN(rsi, Period)[0], highest = MAX(rsi, Period)[0];
+			Value.Set(highest > lowest ? (rsi[0] - lowest) / (highest - lowest) : 0.5);
 		}
 
 		#region Properties

@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class Stochastics : Indicator
 	{
 		#region Variables
+		private DataSeries fastK;
 		private int periodD = 7;
 		private int periodK = 14;
 		private int smooth = 3;
@@ -27,6 +28,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			fastK = new DataSeries(this);
+			Add(new Plot(Color.Green, "D"));
+			Add(new Plot(Color.Orange, "K"));
+			Add(new Line(Color.DarkViolet, 20, "Lower"));
+			Add(new Line(Color.YellowGreen, 80, "Upper"));
 		}
 
 		/// <summary>
@@ -34,6 +40,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Fast %K over periodK bars (50 where high and low meet); %K its average over smooth bars, %D that of %K over periodD.
+			double lowest = MIN(Low, PeriodK)[0], highest = MAX(High, PeriodK)[0];
+			fastK.Set(highest > lowest ? 100 * (Close[0] - lowest) / (highest - lowest) : 50);
+			Values[1].Set(SMA(fastK, Smooth)[0]);
+			Values[0].Set(SMA(Values[1], PeriodD)[0]);
 		}
 
 		#region Properties

@@ -26,6 +26,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "D"));
+			Add(new Plot(Color.Orange, "K"));
+			Add(new Line(Color.DarkViolet, 20, "Lower"));
+			Add(new Line(Color.YellowGreen, 80, "Upper"));
 		}
 
 		/// <summary>
@@ -33,6 +37,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// %K: where the close stands in the range of periodK bars (50 where high and low meet); %D its average over periodD bars.
+			double lowest = MIN(Low, PeriodK)[0], highest = MAX(High, PeriodK)[0];
+			Values[1].Set(highest > lowest ? 100 * (Close[0] - lowest) / (highest - lowest) : 50);
+			Values[0].Set(SMA(Values[1], PeriodD)[0]);
 		}
 
 		#region Properties

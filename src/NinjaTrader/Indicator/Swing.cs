@@ -25,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkCyan, PlotStyle.Dot, "SwingHigh"));
+			Add(new Plot(Color.Goldenrod, PlotStyle.Dot, "SwingLow"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +35,20 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The bar strength bars ago is a swing high (low) when the strength bars on each side are all lower
+			// (higher); its level holds from that bar on until the next swing.
+			for (int k = 0; k < 2; k++)
+			{
+				IDataSeries price = k == 0 ? High : Low;
+				bool swing = CurrentBar >= 2 * Strength;
+				for (int i = 0; swing && i <= 2 * Strength; i++)
+					swing = i == Strength || (k == 0 ? price[i] < price[Strength] : price[i] > price[Strength]);
+				if (swing)
+					for (int i = Strength; i >= 0; i--)
+						Values[k].Set(i, price[Strength]);
+				else if (Values[k].ContainsValue(1))
+					Values[k].Set(Values[k][1]);
+			}
 		}
 
 		#region Properties
