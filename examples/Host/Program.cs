@@ -164,6 +164,7 @@ static class Program
 
 	static string LastValues(IndicatorBase indicator)
 	{
+		indicator.Update();
 		if (indicator.CurrentBar < 0)
 			return "(no bars)";
 		return string.Join(", ", indicator.Plots.Select((p, i) => p.Name + "=" +
