@@ -25,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkGreen, "ADX"));
+			Add(new Line(Color.DarkViolet, 25, "Lower"));
+			Add(new Line(Color.DarkViolet, 75, "Upper"));
 		}
 
 		/// <summary>
@@ -32,6 +35,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// DM computes the ADX with +DI and -DI.
+			Value.Set(DM(Period)[0]);
 		}
 
 		#region Properties

@@ -26,6 +26,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkGreen, "ADXR"));
 		}
 
 		/// <summary>
@@ -33,6 +34,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			Value.Set((ADX(Period)[0] + ADX(Period)[Math.Min(CurrentBar, Interval)]) / 2);
 		}
 
 		#region Properties

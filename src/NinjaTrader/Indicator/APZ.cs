@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class APZ : Indicator
 	{
 		#region Variables
+		private DataSeries range;
 		private double bandPct = 2;
 		private int period = 20;
 		#endregion
@@ -26,6 +27,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Crimson, "Lower"));
+			Add(new Plot(Color.Crimson, "Upper"));
+			range = new DataSeries(this);
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -33,6 +38,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Double-smoothed EMAs over the square root of Period, of the price and of the bar's range.
+			int n = (int)Math.Round(Math.Sqrt(Period));
+			range.Set(High[0] - Low[0]);
+			double middle = EMA(EMA(n), n)[0];
+			double band = BandPct * EMA(EMA(range, n), n)[0];
+			Values[0].Set(middle - band);
+			Values[1].Set(middle + band);
 		}
 
 		#region Properties

@@ -25,6 +25,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "ATR"));
 		}
 
 		/// <summary>
@@ -32,6 +33,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Wilder's smoothing of the true range: the average of the bars there are up to Period, then
+			// each bar moves it by 1 / Period of the difference.
+			double trueRange = CurrentBar == 0 ? High[0] - Low[0] : Math.Max(High[0], Close[1]) - Math.Min(Low[0], Close[1]);
+			Value.Set(CurrentBar == 0 ? trueRange : Value[1] + (trueRange - Value[1]) / Math.Min(Period, CurrentBar + 1));
 		}
 
 		#region Properties

@@ -26,6 +26,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "Upper"));
+			Add(new Plot(Color.Orange, "Middle"));
+			Add(new Plot(Color.Orange, "Lower"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -33,6 +37,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double middle = SMA(Period)[0];
+			double band = NumStdDev * StdDev(Period)[0];
+			Values[0].Set(middle + band);
+			Values[1].Set(middle);
+			Values[2].Set(middle - band);
 		}
 
 		#region Properties

@@ -17,6 +17,11 @@ namespace NinjaTrader.Indicator
 	public class BuySellPressure : Indicator
 	{
 		#region Variables
+		private double ask;
+		private int bar = -1;
+		private double bid;
+		private double buys;
+		private double sells;
 		#endregion
 
 		/// <summary>
@@ -24,6 +29,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkGreen, "BuyPressure"));
+			Add(new Plot(Color.Red, "SellPressure"));
+			CalculateOnBarClose = false;
 		}
 
 		/// <summary>
@@ -31,6 +39,35 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Only a bar whose trades were seen live gets values.
+			if (CurrentBar != bar)
+				return;
+			Values[0].Set(100 * buys / Volume[0]);
+			Values[1].Set(100 * sells / Volume[0]);
+		}
+
+		/// <summary>
+		/// Keeps the last bid and ask, and adds each trade's volume to the buys (at the ask or higher) or
+		/// the sells (at the bid or lower) of the bar it went into.
+		/// </summary>
+		protected override void OnMarketData(MarketDataEventArgs e)
+		{
+			if (e.MarketDataType == MarketDataType.Ask)
+				ask = e.Price;
+			else if (e.MarketDataType == MarketDataType.Bid)
+				bid = e.Price;
+			else
+			{
+				if (bar != Bars.Count - 1)
+				{
+					bar = Bars.Count - 1;
+					buys = sells = 0;
+				}
+				if (e.Price >= ask)
+					buys += e.Volume;
+				else if (e.Price <= bid)
+					sells += e.Volume;
+			}
 		}
 
 		#region Properties

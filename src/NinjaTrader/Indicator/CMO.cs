@@ -17,6 +17,8 @@ namespace NinjaTrader.Indicator
 	public class CMO : Indicator
 	{
 		#region Variables
+		private DataSeries down;
+		private DataSeries up;
 		private int period = 14;
 		#endregion
 
@@ -25,6 +27,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "CMO"));
+			down = new DataSeries(this);
+			up = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -32,6 +37,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The sum of the rises less the sum of the falls over Period, over their total, in percent.
+			double change = CurrentBar == 0 ? 0 : Input[0] - Input[1];
+			up.Set(Math.Max(0, change));
+			down.Set(Math.Max(0, -change));
+			double rises = SUM(up, Period)[0];
+			double falls = SUM(down, Period)[0];
+			Value.Set(rises + falls == 0 ? 0 : 100 * (rises - falls) / (rises + falls));
 		}
 
 		#region Properties

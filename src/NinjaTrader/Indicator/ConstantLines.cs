@@ -28,6 +28,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "Line1"));
+			Add(new Plot(Color.Green, "Line2"));
+			Add(new Plot(Color.Gray, "Line3"));
+			Add(new Plot(Color.Red, "Line4"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -35,6 +40,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			Values[0].Set(Line1Value);
+			Values[1].Set(Line2Value);
+			Values[2].Set(Line3Value);
+			Values[3].Set(Line4Value);
 		}
 
 		#region Properties

@@ -24,6 +24,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, PlotStyle.Square, "CurrentOpen"));
+			Add(new Plot(Color.Green, PlotStyle.Square, "CurrentHigh"));
+			Add(new Plot(Color.Red, PlotStyle.Square, "CurrentLow"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -31,6 +35,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The first bar of each calendar day starts the session.
+			bool first = CurrentBar == 0 || Time[0].Date != Time[1].Date;
+			Values[0].Set(first ? Open[0] : Values[0][1]);
+			Values[1].Set(first ? High[0] : Math.Max(High[0], Values[1][1]));
+			Values[2].Set(first ? Low[0] : Math.Min(Low[0], Values[2][1]));
 		}
 
 		#region Properties

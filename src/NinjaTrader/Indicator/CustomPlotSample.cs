@@ -24,6 +24,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "Plot0"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -31,6 +33,22 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			Value.Set(Input[0]);
+		}
+
+		/// <summary>
+		/// Paints the plot its own way: one polyline through its values on the visible bars.
+		/// </summary>
+		public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+			int first = ChartControl.FirstBarPainted;
+			int last = Math.Min(ChartControl.LastBarPainted, CurrentBar);
+			if (last <= first)
+				return;
+			Point[] points = new Point[last - first + 1];
+			for (int i = first; i <= last; i++)
+				points[i - first] = new Point(ChartControl.GetXByBarIdx(i), ChartControl.GetYByValue(bounds, min, max, Value.GetValueAt(i)));
+			graphics.DrawLines(Plots[0].Pen, points);
 		}
 
 		#region Properties

@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkGreen, "DMI"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -32,6 +34,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// +DI less -DI over their sum, in percent.
+			double diPlus = DM(Period).Values[1][0];
+			double diMinus = DM(Period).Values[2][0];
+			Value.Set(diPlus + diMinus == 0 ? 0 : 100 * (diPlus - diMinus) / (diPlus + diMinus));
 		}
 
 		#region Properties

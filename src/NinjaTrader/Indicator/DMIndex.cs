@@ -25,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "DMIndex"));
+			Add(new Line(Color.DarkViolet, 70, "Upper"));
+			Add(new Line(Color.DarkViolet, 30, "Lower"));
 		}
 
 		/// <summary>
@@ -32,6 +35,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The RSI's period is 14 over the volatility (the standard deviation over 5 bars against its
+			// average over 10), within 5 to 30; without deviation, 30.
+			double deviation = StdDev(5)[0];
+			int period = deviation == 0 ? 30 : (int)Math.Max(5, Math.Min(30, 14 * SMA(StdDev(5), 10)[0] / deviation));
+			Value.Set(RSI(Input, period, Smooth)[0]);
 		}
 
 		#region Properties

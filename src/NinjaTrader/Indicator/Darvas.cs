@@ -17,6 +17,11 @@ namespace NinjaTrader.Indicator
 	public class Darvas : Indicator
 	{
 		#region Variables
+		private double bottom;
+		private bool boxed;
+		private int count;
+		private int start;
+		private double top;
 		#endregion
 
 		/// <summary>
@@ -24,6 +29,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "Upper"));
+			Add(new Plot(Color.Red, "Lower"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -31,6 +39,30 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// A new high, or a break below the box, starts a new top; the lowest low of the bars after it
+			// is the bottom. Once no new high came and the bottom held for three bars, the box stands and
+			// is plotted from its top's bar until a bar breaks out of it.
+			if (CurrentBar == 0 || High[0] > top || boxed && Low[0] < bottom)
+			{
+				top = High[0];
+				bottom = double.MaxValue;
+				boxed = false;
+				start = CurrentBar;
+				return;
+			}
+			if (!boxed)
+			{
+				count = Low[0] < bottom ? 0 : count + 1;
+				bottom = Math.Min(bottom, Low[0]);
+				if (count < 3)
+					return;
+				boxed = true;
+			}
+			for (; start <= CurrentBar; start++)
+			{
+				Values[0].Set(CurrentBar - start, top);
+				Values[1].Set(CurrentBar - start, bottom);
+			}
 		}
 
 		#region Properties

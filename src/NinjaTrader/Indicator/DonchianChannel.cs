@@ -25,6 +25,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "Mean"));
+			Add(new Plot(Color.Blue, "Upper"));
+			Add(new Plot(Color.Blue, "Lower"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +36,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double upper = MAX(High, Period)[0];
+			double lower = MIN(Low, Period)[0];
+			Values[0].Set((upper + lower) / 2);
+			Values[1].Set(upper);
+			Values[2].Set(lower);
 		}
 
 		#region Properties

@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class EaseOfMovement : Indicator
 	{
 		#region Variables
+		private DataSeries emv;
 		private int smoothing = 14;
 		private int volumeDivisor = 10000;
 		#endregion
@@ -26,6 +27,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "EaseOfMovement"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			emv = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -33,6 +37,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The midpoint's move over the box ratio (volume / VolumeDivisor over the range), smoothed by an EMA.
+			double move = CurrentBar == 0 ? 0 : Median[0] - Median[1];
+			emv.Set(Volume[0] == 0 ? 0 : move * (High[0] - Low[0]) * VolumeDivisor / Volume[0]);
+			Value.Set(EMA(emv, Smoothing)[0]);
 		}
 
 		#region Properties

@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "FOSC"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -32,6 +34,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The close against the forecast made for it one bar before, in percent of the close.
+			Value.Set(100 * (Input[0] - TSF(Input, 1, Period)[Math.Min(CurrentBar, 1)]) / Input[0]);
 		}
 
 		#region Properties

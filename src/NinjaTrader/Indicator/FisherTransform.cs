@@ -17,6 +17,7 @@ namespace NinjaTrader.Indicator
 	public class FisherTransform : Indicator
 	{
 		#region Variables
+		private DataSeries place;
 		private int period = 10;
 		#endregion
 
@@ -25,6 +26,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DodgerBlue, PlotStyle.Bar, "FisherTransform"));
+			place = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -32,6 +35,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The median price's place in its range over Period, from -1 to 1, smoothed and kept inside
+			// +-0.999; its Fisher transform 0.5 ln((1 + x) / (1 - x)), plus half the last value.
+			double high = MAX(Median, Period)[0];
+			double low = MIN(Median, Period)[0];
+			double x = 0.66 * (high == low ? 0 : (Median[0] - low) / (high - low) - 0.5) + 0.67 * (CurrentBar == 0 ? 0 : place[1]);
+			place.Set(Math.Max(-0.999, Math.Min(0.999, x)));
+			Value.Set(0.5 * Math.Log((1 + place[0]) / (1 - place[0])) + 0.5 * (CurrentBar == 0 ? 0 : Value[1]));
 		}
 
 		#region Properties

@@ -35,8 +35,14 @@ namespace NinjaTrader.Indicator
 			PlotObjects.AddLine(tag, startBarsAgo, startY, endBarsAgo, endY, color);
 		}
 
+		public ADX ADX(int period) { return ADX(Input, period); }
+		public ADX ADX(IDataSeries input, int period) { return GetIndicator<ADX>(this, children, input, period); }
+		public ATR ATR(int period) { return ATR(Input, period); }
+		public ATR ATR(IDataSeries input, int period) { return GetIndicator<ATR>(this, children, input, period); }
 		public CCI CCI(int period) { return CCI(Input, period); }
 		public CCI CCI(IDataSeries input, int period) { return GetIndicator<CCI>(this, children, input, period); }
+		public DM DM(int period) { return DM(Input, period); }
+		public DM DM(IDataSeries input, int period) { return GetIndicator<DM>(this, children, input, period); }
 		public EMA EMA(int period) { return EMA(Input, period); }
 		public EMA EMA(IDataSeries input, int period) { return GetIndicator<EMA>(this, children, input, period); }
 		public LinReg LinReg(int period) { return LinReg(Input, period); }
@@ -45,12 +51,14 @@ namespace NinjaTrader.Indicator
 		public MAX MAX(IDataSeries input, int period) { return GetIndicator<MAX>(this, children, input, period); }
 		public MIN MIN(int period) { return MIN(Input, period); }
 		public MIN MIN(IDataSeries input, int period) { return GetIndicator<MIN>(this, children, input, period); }
+		public RSI RSI(IDataSeries input, int period, int smooth) { return GetIndicator<RSI>(this, children, input, period, smooth); }
 		public SMA SMA(int period) { return SMA(Input, period); }
 		public SMA SMA(IDataSeries input, int period) { return GetIndicator<SMA>(this, children, input, period); }
 		public StdDev StdDev(int period) { return StdDev(Input, period); }
 		public StdDev StdDev(IDataSeries input, int period) { return GetIndicator<StdDev>(this, children, input, period); }
 		public SUM SUM(int period) { return SUM(Input, period); }
 		public SUM SUM(IDataSeries input, int period) { return GetIndicator<SUM>(this, children, input, period); }
+		public TSF TSF(IDataSeries input, int forecast, int period) { return GetIndicator<TSF>(this, children, input, forecast, period); }
 		public WMA WMA(int period) { return WMA(Input, period); }
 		public WMA WMA(IDataSeries input, int period) { return GetIndicator<WMA>(this, children, input, period); }
 

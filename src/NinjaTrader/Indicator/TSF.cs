@@ -26,6 +26,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "TSF"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -33,6 +35,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The regression line passes through the mean halfway along its n bars, so its slope is
+			// (LinReg - SMA) / ((n - 1) / 2); followed Forecast bars past the current bar.
+			int n = Math.Min(Period, CurrentBar + 1);
+			double linReg = LinReg(Period)[0];
+			Value.Set(n == 1 ? linReg : linReg + (linReg - SMA(Period)[0]) * 2 * Forecast / (n - 1));
 		}
 
 		#region Properties
