@@ -155,9 +155,14 @@ namespace NinjaTrader.Indicator
 				AlertRaised(this, new AlertEventArgs { Id = id, Priority = priority, Message = message, Time = Bars.GetTime(Math.Max(0, CurrentBar)) });
 		}
 
-		/// <summary>Widens min and max to the indicator's values on the visible bars.</summary>
+		/// <summary>Widens min and max to the indicator's lines and its values on the visible bars.</summary>
 		public virtual void GetMinMaxValues(ChartControl chartControl, ref double min, ref double max)
 		{
+			foreach (Line line in lines)
+			{
+				min = Math.Min(min, line.Value);
+				max = Math.Max(max, line.Value);
+			}
 			for (int i = chartControl.FirstBarPainted; i <= Math.Min(chartControl.LastBarPainted, CurrentBar); i++)
 				foreach (DataSeries series in values)
 					if (series.ContainsValue(CurrentBar - i))
