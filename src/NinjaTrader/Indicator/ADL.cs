@@ -3,8 +3,10 @@
  * entry of Values.
  */
 using System.ComponentModel;
+using System.Drawing;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Indicator
 {
@@ -16,6 +18,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "AD"));
 		}
 
 		/// <summary>
@@ -23,6 +26,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double range = High[0] - Low[0];
+			AD.Set((CurrentBar == 0 ? 0 : AD[1]) + (range == 0 ? 0 : (Close[0] - Low[0] - (High[0] - Close[0])) / range * Volume[0]));
 		}
 
 		#region Properties

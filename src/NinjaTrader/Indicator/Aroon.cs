@@ -4,6 +4,7 @@
  * reads: Up is Values[0] and Down is Values[1].
  */
 using System.Drawing;
+using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
@@ -42,6 +43,16 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			int back = Math.Min(Period, CurrentBar), n = Math.Max(1, back), sinceHigh = 0, sinceLow = 0;
+			for (int i = 1; i <= back; i++)
+			{
+				if (High[i] > High[sinceHigh])
+					sinceHigh = i;
+				if (Low[i] < Low[sinceLow])
+					sinceLow = i;
+			}
+			Up.Set(100.0 * (n - sinceHigh) / n);
+			Down.Set(100.0 * (n - sinceLow) / n);
 		}
 
 		#region Properties

@@ -3,7 +3,9 @@
  * Parameters in the property grid.
  */
 using System.ComponentModel;
+using System.Drawing;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Indicator
 {
@@ -22,6 +24,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "AroonOscillator"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -29,6 +33,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			Value.Set(Aroon(Period).Up[0] - Aroon(Period).Down[0]);
 		}
 
 		#region Properties

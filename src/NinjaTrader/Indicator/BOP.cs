@@ -3,9 +3,11 @@
  * length. A private rawValues DataSeries holds one value per bar, aligned with the chart's bars.
  */
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Indicator
 {
@@ -26,6 +28,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, PlotStyle.Bar, "BOP"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			rawValues = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -33,6 +38,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			rawValues.Set(High[0] == Low[0] ? 0 : (Close[0] - Open[0]) / (High[0] - Low[0]));
+			Value.Set(SMA(rawValues, Smooth)[0]);
 		}
 
 		#region Properties

@@ -3,7 +3,9 @@
  * that stores one value per bar.
  */
 using System.ComponentModel;
+using System.Drawing;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Indicator
 {
@@ -23,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, PlotStyle.Bar, "CMF"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			moneyFlow = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -30,6 +35,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			moneyFlow.Set(High[0] == Low[0] ? 0 : (Close[0] - Low[0] - (High[0] - Close[0])) / (High[0] - Low[0]) * Volume[0]);
+			Value.Set(SUM(moneyFlow, Period)[0] / SUM(Volume, Period)[0]);
 		}
 
 		#region Properties

@@ -3,9 +3,11 @@
  * default 10. Private cumulative and moneyFlow DataSeries each store one value per bar.
  */
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 
 namespace NinjaTrader.Indicator
 {
@@ -25,6 +27,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Red, "ChaikinOscillator"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			cumulative = new DataSeries(this);
+			moneyFlow = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -32,6 +38,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			moneyFlow.Set(High[0] == Low[0] ? 0 : (Close[0] - Low[0] - (High[0] - Close[0])) / (High[0] - Low[0]) * Volume[0]);
+			cumulative.Set((CurrentBar == 0 ? 0 : cumulative[1]) + moneyFlow[0]);
+			Value.Set(SMA(cumulative, Fast)[0] - SMA(cumulative, Slow)[0]);
 		}
 
 		#region Properties

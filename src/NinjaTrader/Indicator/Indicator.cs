@@ -35,6 +35,8 @@ namespace NinjaTrader.Indicator
 			PlotObjects.AddLine(tag, startBarsAgo, startY, endBarsAgo, endY, color);
 		}
 
+		public Aroon Aroon(int period) { return Aroon(Input, period); }
+		public Aroon Aroon(IDataSeries input, int period) { return GetIndicator<Aroon>(this, children, input, period); }
 		public CCI CCI(int period) { return CCI(Input, period); }
 		public CCI CCI(IDataSeries input, int period) { return GetIndicator<CCI>(this, children, input, period); }
 		public EMA EMA(int period) { return EMA(Input, period); }

@@ -6,9 +6,11 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 #endregion
 
@@ -32,6 +34,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.DarkCyan, "Upper"));
+			Add(new Plot(Color.DarkCyan, "Middle"));
+			Add(new Plot(Color.DarkCyan, "Lower"));
+			Overlay = true;
+			seMid = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -39,6 +46,23 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The least-squares line over the bars there are, x counting from the oldest; its residuals'
+			// sum of squares over n - 2 degrees of freedom (at least one) is the squared error.
+			int n = Math.Min(Period, CurrentBar + 1);
+			double meanX = (n - 1) / 2.0, meanY = SMA(Period)[0], sxy = 0, sxx = 0, sum = 0;
+			for (int i = 0; i < n; i++)
+			{
+				sxy += (n - 1 - i - meanX) * (Input[i] - meanY);
+				sxx += (n - 1 - i - meanX) * (n - 1 - i - meanX);
+			}
+			double slope = sxx == 0 ? 0 : sxy / sxx;
+			for (int i = 0; i < n; i++)
+				sum += Math.Pow(Input[i] - meanY - slope * (n - 1 - i - meanX), 2);
+			double error = Math.Sqrt(sum / Math.Max(1, n - 2));
+			seMid.Set(meanY + slope * meanX);
+			Upper.Set(seMid[0] + error);
+			Values[1].Set(seMid[0]);
+			Lower.Set(seMid[0] - error);
 		}
 
 		#region Properties

@@ -6,9 +6,11 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 #endregion
 
@@ -35,6 +37,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Orange, "TEMA"));
+			Overlay = true;
+			ema1 = new DataSeries(this);
+			ema2 = new DataSeries(this);
+			ema3 = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -42,6 +49,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			ema1.Set(EMA(Period)[0]);
+			ema2.Set(EMA(ema1, Period)[0]);
+			ema3.Set(EMA(ema2, Period)[0]);
+			Value.Set(3 * ema1[0] - 3 * ema2[0] + ema3[0]);
 		}
 
 		#region Properties

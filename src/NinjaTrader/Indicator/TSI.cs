@@ -6,9 +6,11 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 #endregion
 
@@ -36,6 +38,12 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "TSI"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			ema1 = new DataSeries(this);
+			ema2 = new DataSeries(this);
+			ema3 = new DataSeries(this);
+			ema4 = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -43,6 +51,15 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// The momentum (zero on the first bar) and its size, each smoothed by the slow EMA and then
+			// the fast one; each EMA starts at its first value.
+			bool first = CurrentBar == 0;
+			double slow = 2.0 / (1 + Slow), fast = 2.0 / (1 + Fast), m = first ? 0 : Input[0] - Input[1];
+			ema1.Set(first ? m : slow * m + (1 - slow) * ema1[1]);
+			ema2.Set(first ? ema1[0] : fast * ema1[0] + (1 - fast) * ema2[1]);
+			ema3.Set(first ? Math.Abs(m) : slow * Math.Abs(m) + (1 - slow) * ema3[1]);
+			ema4.Set(first ? ema3[0] : fast * ema3[0] + (1 - fast) * ema4[1]);
+			Value.Set(ema4[0] == 0 ? 0 : 100 * ema2[0] / ema4[0]);
 		}
 
 		#region Properties

@@ -1,10 +1,12 @@
 #region Using declarations
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 #endregion
 
 // This namespace holds Indicators in this folder and is required. Do not change it. 
@@ -24,7 +26,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
-
+			Add(new Plot(Color.Blue, "VolumeOscillator"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -32,7 +35,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			 
+			Value.Set(SMA(Volume, Fast)[0] - SMA(Volume, Slow)[0]);
 		}
 		#region Properties
 		[Description("Number of bars for fast SMA")]

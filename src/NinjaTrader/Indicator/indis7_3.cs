@@ -36,10 +36,24 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Blue, "KAMA"));
+            Overlay = true;
+            diffSeries = new DataSeries(this);
         }
 
         protected override void OnBarUpdate()
         {
+            diffSeries.Set(CurrentBar == 0 ? 0 : Math.Abs(Input[0] - Input[1]));
+            if (CurrentBar == 0)
+            {
+                Value.Set(Input[0]);
+                return;
+            }
+            double noise = SUM(diffSeries, Period)[0];
+            double er = noise == 0 ? 0 : Math.Abs(Input[0] - Input[Math.Min(Period, CurrentBar)]) / noise;
+            double fastSc = 2.0 / (Math.Max(1, Fast) + 1), slowSc = 2.0 / (Math.Max(1, Slow) + 1);
+            double sc = Math.Pow(er * (fastSc - slowSc) + slowSc, 2);
+            Value.Set(Value[1] + sc * (Input[0] - Value[1]));
         }
 
         [Description("Fast Length."), Category("Parameters")]
@@ -95,10 +109,12 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Red, PlotStyle.Bar, "KeyReversalDown"));
         }
 
         protected override void OnBarUpdate()
         {
+            Value.Set(CurrentBar > 0 && High[0] > MAX(High, Period)[1] && Close[0] < Close[1] ? 1 : 0);
         }
 
         [Category("Parameters"), Description("Look back period.")]
@@ -124,10 +140,12 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Green, PlotStyle.Bar, "KeyReversalUp"));
         }
 
         protected override void OnBarUpdate()
         {
+            Value.Set(CurrentBar > 0 && Low[0] < MIN(Low, Period)[1] && Close[0] > Close[1] ? 1 : 0);
         }
 
         [Category("Parameters"), Description("Look back period.")]
@@ -211,10 +229,21 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Green, "Macd"));
+            Add(new Plot(Color.Navy, PlotStyle.Bar, "Diff"));
+            Add(new Plot(Color.DarkViolet, "Avg"));
+            Add(new Line(Color.DarkGray, 0, "Zero line"));
+            fastEma = new DataSeries(this);
+            slowEma = new DataSeries(this);
         }
 
         protected override void OnBarUpdate()
         {
+            fastEma.Set(EMA(Fast)[0]);
+            slowEma.Set(EMA(Slow)[0]);
+            Default.Set(fastEma[0] - slowEma[0]);
+            Avg.Set(EMA(Default, Smooth)[0]);
+            Diff.Set(Default[0] - Avg[0]);
         }
 
         /// <summary>
@@ -336,10 +365,20 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Orange, "MFI"));
+            Add(new Line(Color.DarkViolet, 20, "Lower"));
+            Add(new Line(Color.YellowGreen, 80, "Upper"));
+            negativeFlow = new DataSeries(this);
+            positiveFlow = new DataSeries(this);
         }
 
         protected override void OnBarUpdate()
         {
+            double change = CurrentBar == 0 ? 0 : Typical[0] - Typical[1];
+            positiveFlow.Set(change > 0 ? Typical[0] * Volume[0] : 0);
+            negativeFlow.Set(change < 0 ? Typical[0] * Volume[0] : 0);
+            double up = SUM(positiveFlow, Period)[0], down = SUM(negativeFlow, Period)[0];
+            Value.Set(up + down == 0 ? 50 : 100 * up / (up + down));
         }
 
         [Category("Parameters"), Description("Numbers of bars used for calculations")]
@@ -396,10 +435,13 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Green, "Momentum"));
+            Add(new Line(Color.DarkViolet, 0, "Zero line"));
         }
 
         protected override void OnBarUpdate()
         {
+            Value.Set(Input[0] - Input[Math.Min(Period, CurrentBar)]);
         }
 
         [Category("Parameters"), Description("Numbers of bars used for calculations")]
@@ -425,10 +467,15 @@ namespace NinjaTrader.Indicator
     {
         protected override void Initialize()
         {
+            Add(new Plot(Color.Blue, "OBV"));
         }
 
         protected override void OnBarUpdate()
         {
+            if (CurrentBar == 0)
+                Value.Set(0);
+            else
+                Value.Set(Value[1] + (Close[0] > Close[1] ? Volume[0] : Close[0] < Close[1] ? -Volume[0] : 0));
         }
     }
 
@@ -453,10 +500,39 @@ namespace NinjaTrader.Indicator
 
         protected override void Initialize()
         {
+            Add(new Plot(Color.Orange, PlotStyle.Dot, "ParabolicSAR"));
+            Overlay = true;
         }
 
         protected override void OnBarUpdate()
         {
+            if (CurrentBar == 0)
+            {
+                // Starts long at the first bar's low.
+                isLong = true;
+                extremePoint = High[0];
+                accelerationFactor = Acceleration;
+                Value.Set(Low[0]);
+                return;
+            }
+            double sar = Value[1] + accelerationFactor * (extremePoint - Value[1]);
+            int back = Math.Min(2, CurrentBar);
+            // The stop never goes inside the prior two bars' range.
+            sar = isLong ? Math.Min(sar, Math.Min(Low[1], Low[back])) : Math.Max(sar, Math.Max(High[1], High[back]));
+            if (isLong ? Low[0] < sar : High[0] > sar)
+            {
+                // Reversal: the stop jumps to the trend's extreme point.
+                isLong = !isLong;
+                sar = extremePoint;
+                extremePoint = isLong ? High[0] : Low[0];
+                accelerationFactor = Acceleration;
+            }
+            else if (isLong ? High[0] > extremePoint : Low[0] < extremePoint)
+            {
+                extremePoint = isLong ? High[0] : Low[0];
+                accelerationFactor = Math.Min(accelerationFactor + AccelerationStep, AccelerationMax);
+            }
+            Value.Set(sar);
         }
 
         [Category("Parameters"), Description("The initial acceleration factor")]
