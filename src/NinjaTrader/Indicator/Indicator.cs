@@ -37,6 +37,8 @@ namespace NinjaTrader.Indicator
 
 		public ADX ADX(int period) { return ADX(Input, period); }
 		public ADX ADX(IDataSeries input, int period) { return GetIndicator<ADX>(this, children, input, period); }
+		public Aroon Aroon(int period) { return Aroon(Input, period); }
+		public Aroon Aroon(IDataSeries input, int period) { return GetIndicator<Aroon>(this, children, input, period); }
 		public ATR ATR(int period) { return ATR(Input, period); }
 		public ATR ATR(IDataSeries input, int period) { return GetIndicator<ATR>(this, children, input, period); }
 		public CCI CCI(int period) { return CCI(Input, period); }
