@@ -140,8 +140,11 @@ namespace NinjaTrader.Gui.Chart
 				PaintPanel(g, new Rectangle(CanvasLeft, area.Top + panelHeight + p * sub, CanvasRight - CanvasLeft, sub), new List<IndicatorBase> { panels[p] }, false);
 		}
 
+		/// <summary>Paints one panel in its own coordinates: its top is y 0 for the indicators, the chart style and PanelV.</summary>
 		private void PaintPanel(Graphics g, Rectangle panel, List<IndicatorBase> indicators, bool withBars)
 		{
+			g.TranslateTransform(0, panel.Top);
+			panel.Y = 0;
 			Rectangle bounds = Rectangle.Inflate(panel, 0, -8);
 			PanelV = panel.Height;
 			double min = double.MaxValue, max = double.MinValue;
@@ -154,7 +157,9 @@ namespace NinjaTrader.Gui.Chart
 			foreach (IndicatorBase indicator in indicators)
 			{
 				indicator.Update();
-				indicator.GetMinMaxValues(this, ref min, ref max);
+				if (indicator.AutoScale)
+					indicator.GetMinMaxValues(this, ref min, ref max);
+				indicator.GetDrawObjectsMinMax(this, ref min, ref max);
 			}
 			if (min > max)
 			{
@@ -165,13 +170,17 @@ namespace NinjaTrader.Gui.Chart
 			g.DrawString(max.ToString("0.####"), SystemFonts.DefaultFont, System.Drawing.Brushes.Black, panel.Right + 2, bounds.Top - 6);
 			g.DrawString(min.ToString("0.####"), SystemFonts.DefaultFont, System.Drawing.Brushes.Black, panel.Right + 2, bounds.Bottom - 6);
 			Region clip = g.Clip;
-			g.SetClip(panel);
+			g.SetClip(new Rectangle(panel.Left, panel.Top, panel.Width + ScaleWidth, panel.Height));
 			if (withBars && ChartStyle != null)
 				for (int i = FirstBarPainted; i <= LastBarPainted; i++)
 					ChartStyle.PaintBar(this, g, Bars, i, bounds, max, min);
 			foreach (IndicatorBase indicator in indicators)
+			{
 				indicator.Plot(g, bounds, min, max);
+				indicator.PlotDrawObjects(g, bounds, min, max);
+			}
 			g.Clip = clip;
+			g.ResetTransform();
 		}
 	}
 }

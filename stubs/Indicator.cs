@@ -213,6 +213,12 @@ namespace NinjaTrader.Indicator
 			}
 		}
 
+		/// <summary>Widens min and max to what the indicator drew besides its plots; the chart asks it after GetMinMaxValues.</summary>
+		public virtual void GetDrawObjectsMinMax(ChartControl chartControl, ref double min, ref double max) { }
+
+		/// <summary>Paints what the indicator drew besides its plots; the chart calls it after Plot.</summary>
+		public virtual void PlotDrawObjects(Graphics graphics, Rectangle bounds, double min, double max) { }
+
 		public virtual void Dispose()
 		{
 			if (Bars != null && Bars.Instrument != null)

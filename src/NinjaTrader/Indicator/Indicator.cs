@@ -30,9 +30,50 @@ namespace NinjaTrader.Indicator
 			get { return plotObjects ?? (plotObjects = new PlotObjects(this, ChartControl)); }
 		}
 
+		/// <summary>
+		/// The chart asks for the drawing objects' range and paints them after the plots.
+		/// </summary>
+		public override void GetDrawObjectsMinMax(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
+		{
+			if (plotObjects == null)
+				return;
+			plotObjects.Attach(this, chartControl);
+			plotObjects.GetMinMaxValues(chartControl, ref min, ref max);
+		}
+
+		public override void PlotDrawObjects(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+			if (plotObjects != null)
+				plotObjects.DrawPlots(graphics, bounds, min, max);
+		}
+
+		/// <summary>
+		/// An arrow pointing down at y from above.
+		/// </summary>
+		public void DrawArrowDown(string tag, int barsAgo, double y, Color color)
+		{
+			PlotObjects.AddAboveMarker(tag, "", barsAgo, y, true, 0, 0).PlotColor = color;
+		}
+
+		/// <summary>
+		/// An arrow pointing up at y from below.
+		/// </summary>
+		public void DrawArrowUp(string tag, int barsAgo, double y, Color color)
+		{
+			PlotObjects.AddBelowMarkerAt(tag, "", barsAgo, y, true, 0, 0).PlotColor = color;
+		}
+
 		public void DrawLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
 		{
 			PlotObjects.AddLine(tag, startBarsAgo, startY, endBarsAgo, endY, color);
+		}
+
+		/// <summary>
+		/// Text centred on its bar at y, moved yPixelOffset pixels (up when negative).
+		/// </summary>
+		public void DrawText(string tag, string text, int barsAgo, double y, int yPixelOffset, Color color, Font font)
+		{
+			PlotObjects.AddStyledText(tag, text, barsAgo, y, color, font, StringAlignment.Center, Color.Empty, Color.Empty, 0).OffsetY = yPixelOffset;
 		}
 
 		public CCI CCI(int period) { return CCI(Input, period); }

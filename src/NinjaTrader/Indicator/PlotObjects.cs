@@ -43,10 +43,15 @@ namespace NinjaTrader.Indicator
 
         internal PlotObjects(Indicator ind, NinjaTrader.Gui.Chart.ChartControl chartControl)
         {
+			Reset();
+			Attach(ind, chartControl);
 		}
 		
 		internal PlotObjects(IBarInfo barInfo, NinjaTrader.Gui.Chart.ChartControl chartControl)
 		{
+			Reset();
+			this.barInfo = barInfo;
+			chart = chartControl;
 		}
 		
 		#endregion
@@ -70,6 +75,7 @@ namespace NinjaTrader.Indicator
 		
 		internal void	UpdateBar(int bar)
 		{
+			currentBar = bar;
 		}
 		
 		#endregion
@@ -78,14 +84,21 @@ namespace NinjaTrader.Indicator
 		
 		internal void	Attach(Indicator indicator, NinjaTrader.Gui.Chart.ChartControl chartControl)
 		{
+			barInfo = new IndicatorBarInfo(indicator);
+			chart = chartControl;
 		}
 		
 		internal void	Reset()
 		{
+			PlotsByTag = new Dictionary<string, PlotObject>();
+			allPlots = new List<PlotObject>();
 		}
 		
 		internal void	RemoveByTag(string tag)
 		{
+			PlotObject plot;
+			if (PlotsByTag.TryGetValue(tag, out plot))
+				Remove(plot);
 		}
 		
 		internal PlotObject GetPlot(string tag)
@@ -95,7 +108,8 @@ namespace NinjaTrader.Indicator
 
         internal int GetBarOffset(int barsAgo)
         {
-            return barsAgo;
+            UpdateBar(barInfo.LastBar);
+            return barInfo.GetBarValue(barsAgo);
         }
 
         internal DashedLinePlot AddLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
@@ -188,6 +202,9 @@ namespace NinjaTrader.Indicator
 
         public void RemoveEntry()
         {
+            string prefix = NativeLoader.DecodeBase64Unicode("RQBOAFQAUgBZADoA") + currentBar.ToString();
+            foreach (PlotObject plot in allPlots.FindAll(p => p.Tag.Length == prefix.Length + 1 && p.Tag.StartsWith(prefix)))
+                Remove(plot);
         }
 
         internal MarkerPlot AddBelowMarker(string text, int barsAgo, double y, bool flag, double value1, double value2)
@@ -204,10 +221,16 @@ namespace NinjaTrader.Indicator
 
         internal void Remove(PlotObject plot)
         {
+            PlotsByTag.Remove(plot.Tag);
+            allPlots.Remove(plot);
         }
 
         internal void Register(PlotObject plot)
         {
+            plot.Owner = this;
+            RemoveByTag(plot.Tag);
+            PlotsByTag[plot.Tag] = plot;
+            allPlots.Add(plot);
         }
 
         private int GetLookbackStart()
@@ -215,8 +238,23 @@ namespace NinjaTrader.Indicator
             return 0;
         }
 
+        /// <summary>
+        /// Stacks the markers of one side of a bar: each gets its place counted from the bar out.
+        /// </summary>
         public void AdjustMarkers()
         {
+            barIndexMap = new Dictionary<long, long>();
+            foreach (PlotObject plot in allPlots)
+            {
+                MarkerPlot marker = plot as MarkerPlot;
+                if (marker == null)
+                    continue;
+                long key = marker.StartBars * 2L + (marker is AboveMarker ? 1 : 0);
+                long count;
+                barIndexMap.TryGetValue(key, out count);
+                marker.Position = (int)count;
+                barIndexMap[key] = count + 1;
+            }
         }
 		
 		#endregion
@@ -225,10 +263,16 @@ namespace NinjaTrader.Indicator
 		
 		public void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
 		{
+			AdjustMarkers();
+			foreach (PlotObject plot in allPlots)
+				plot.GetMinMaxValues(chartControl, ref min, ref max);
 		}
 		
 		internal void	DrawPlots(Graphics graphics, Rectangle bounds, double min, double max)
 		{
+			AdjustMarkers();
+			foreach (PlotObject plot in allPlots)
+				plot.Render(graphics, bounds, min, max);
 		}
 
 		#endregion
@@ -254,6 +298,8 @@ namespace NinjaTrader.Indicator
 			internal	PlotObjects	Owner;
             internal bool		IsSelected;
             internal bool		IsHovered;
+			internal int		X;
+			internal int		Y;
 			#endregion
 			
 			#region Constructor + Destructor
@@ -274,6 +320,10 @@ namespace NinjaTrader.Indicator
 			
 			public virtual void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
 			{
+				if (!Visible)
+					return;
+				min = Math.Min(min, StartY);
+				max = Math.Max(max, StartY);
 			}
 			
 			#region Refresh
@@ -282,13 +332,13 @@ namespace NinjaTrader.Indicator
 			{
                 if (!IsSelected)
                 {
-                    StartBars = GetXPos(StartOffset);
+                    X = GetXPos(StartBars);
                     IsEnabled = true;
                 }
 
                 if (!IsHovered)
                 {
-                    StartY = GetYPos(Height);
+                    Y = GetYPos(StartY);
                     IsScaled = true;
                 }
 			}
@@ -297,6 +347,12 @@ namespace NinjaTrader.Indicator
 
 			internal void	Render(Graphics graphics, Rectangle bounds, double min, double max)
 			{
+				Bounds = bounds;
+				MinValue = min;
+				MaxValue = max;
+				IsScaled = false;
+				Prepare();
+				Draw(graphics);
 			}
 			
 			internal virtual void	Prepare()
@@ -309,12 +365,12 @@ namespace NinjaTrader.Indicator
 		    
 		    protected int	GetYPos(double price)
 		    {
-		        return 0;
+		        return NinjaTrader.Gui.Chart.ChartControl.GetYByValue(Bounds, MinValue, MaxValue, price);
 		    }
 		    
 		    protected int GetXPos(int barNo)
 		    {
-				return 0;
+				return Owner.chart.GetXByBarIdx(barNo);
 		    }
 			
 			internal int	ToPixelX(int bar)
@@ -338,6 +394,7 @@ namespace NinjaTrader.Indicator
 			
 			internal bool	Visible
 			{
+			    get { return StartBars >= Owner.chart.FirstBarPainted && StartBars <= Owner.chart.LastBarPainted; }
 			    set { }
 			}
 			
@@ -361,12 +418,12 @@ namespace NinjaTrader.Indicator
 
 		    public	int	LastBar
 		    {
-		        get { return 0; }
+		        get { return SourceIndicator.CurrentBar; }
 		    }
 
 		    public	int	GetBarValue(int period)
 		    {
-		        return 0;
+		        return LastBar - period;
 		    }
 
 		    #endregion
@@ -421,8 +478,18 @@ namespace NinjaTrader.Indicator
 			{
 			}
 
+			/// <summary>
+			/// Aligns the text on its bar as Alignment says; a pixel offset up puts the text's
+			/// bottom there, one down its top, none its middle.
+			/// </summary>
 			internal override void	Draw(Graphics graphics)
 			{
+				if (!IsScaled)
+				    Refresh();
+				SizeF size = graphics.MeasureString(Text, TextFont);
+				float x = X - (Alignment == StringAlignment.Center ? size.Width / 2 : Alignment == StringAlignment.Far ? size.Width : 0);
+				using (TextBrush = new SolidBrush(TextColor))
+					graphics.DrawString(Text, TextFont, TextBrush, x, Y + OffsetY - (OffsetY < 0 ? size.Height : OffsetY > 0 ? 0 : size.Height / 2));
 			}
 		}
 		
@@ -487,6 +554,10 @@ namespace NinjaTrader.Indicator
 			public override void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
 			{
 			    base.GetMinMaxValues(chartControl, ref min, ref max);
+			    if (EndBars < chartControl.FirstBarPainted || EndBars > chartControl.LastBarPainted)
+			        return;
+			    min = Math.Min(min, EndY);
+			    max = Math.Max(max, EndY);
 			}
 
 			#region Properties
@@ -530,6 +601,8 @@ namespace NinjaTrader.Indicator
 			{
 			    if (!this.IsScaled)
 			        this.Refresh();
+			    using (StrokePen = new Pen(PlotColor, StrokeWidth) { DashStyle = Dash })
+			        graphics.DrawLine(StrokePen, X, Y, GetXPos(EndBars), GetYPos(EndY));
 			}
 		}
 
@@ -662,14 +735,39 @@ namespace NinjaTrader.Indicator
 		    
 			internal override void	Prepare()
 			{
+				Size = Math.Max(7, Owner.chart.BarWidth);
+			}
+
+			/// <summary>
+			/// Counts the marker's pixels beyond its price too, at the panel's scale so far.
+			/// </summary>
+			public override void	GetMinMaxValues(NinjaTrader.Gui.Chart.ChartControl chartControl, ref double min, ref double max)
+			{
+				base.GetMinMaxValues(chartControl, ref min, ref max);
+				if (!Visible)
+					return;
+				int pixels = 3 + (Position + 1) * (Math.Max(7, chartControl.BarWidth) + 2);
+				double room = (max - min) * pixels / Math.Max(1, chartControl.PanelV - pixels);
+				min = Math.Min(min, this is AboveMarker ? StartY : StartY - room);
+				max = Math.Max(max, this is AboveMarker ? StartY + room : StartY);
 			}
 			
+			/// <summary>
+			/// An above marker points down at its price from above, a below marker up from below;
+			/// stacked ones sit further out.
+			/// </summary>
 		    internal override void	Draw(Graphics graphics)
 		    {
 				if (!this.IsScaled)
 				    this.Refresh();
 				
 				CopyFrom(this);
+				int side = this is AboveMarker ? -1 : 1;
+				int tip = Y + side * (3 + Position * (Size + 2));
+				Points = new Point[] { new Point(X, tip), new Point(X - Size / 2, tip + side * Size), new Point(X + Size / 2, tip + side * Size) };
+				using (FillBrush = new SolidBrush(PlotColor))
+					graphics.FillPolygon(FillBrush, Points);
+				graphics.DrawPolygon(Pens.Black, Points);
 			}
 		}
 		
