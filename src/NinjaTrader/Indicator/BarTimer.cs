@@ -36,6 +36,11 @@ namespace NinjaTrader.Indicator
 		/// thread as chart painting.
 		/// </summary>
 		private System.Windows.Forms.Timer timer;
+		/// <summary>
+		/// The host's clock runs at the time of the market data: this is how far it is from the
+		/// machine's clock.
+		/// </summary>
+		private TimeSpan clockOffset;
 		#endregion
 
 		/// <summary>
@@ -47,6 +52,14 @@ namespace NinjaTrader.Indicator
 			// panel.
 			Overlay				= true;
 			DrawOnPricePanel	= true;
+			CalculateOnBarClose	= false;
+			textFont			= new Font("Arial", 10);
+			textBrush			= new SolidBrush(Color.Black);
+			stringFormat		= new StringFormat();
+			stringFormat.Alignment		= StringAlignment.Far;
+			stringFormat.LineAlignment	= StringAlignment.Far;
+			marginX				= 5;
+			marginY				= 5;
 		}
 
 		/// <summary>
@@ -54,6 +67,17 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			if (timer != null || Historical)
+				return;
+			timer = new System.Windows.Forms.Timer();
+			timer.Interval = 1000;
+			timer.Tick += OnTimerTick;
+			timer.Start();
+		}
+
+		protected override void OnMarketData(MarketDataEventArgs e)
+		{
+			clockOffset = e.Time - DateTime.Now;
 		}
 
 		/// <summary>
@@ -61,10 +85,22 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
 		{
+			if (CanDisplay())
+			{
+				// Bars of n minutes end on the whole multiples of n minutes of the day.
+				long period = TimeSpan.FromMinutes(BarsPeriod.Value).Ticks;
+				TimeSpan left = TimeSpan.FromSeconds(Math.Round(TimeSpan.FromTicks(period - CurrentTime.TimeOfDay.Ticks % period).TotalSeconds));
+				remainingText = string.Format("Time remaining = {0:00}:{1:00}:{2:00}", (int)left.TotalHours, left.Minutes, left.Seconds);
+			}
+			graphics.DrawString(statusText ?? remainingText, textFont, textBrush, bounds.Right - marginX, bounds.Bottom - marginY, stringFormat);
 		}
 
 		private bool CanDisplay()
 		{
+			statusText = BarsPeriod.Id != PeriodType.Minute ? "Bar timer only works on minute based bars"
+				: Historical ? "Bar timer waiting for real time data" : null;
+			if (statusText != null)
+				return false;
 			return true;
 		}
 
@@ -74,17 +110,26 @@ namespace NinjaTrader.Indicator
 		#region Dispose
 		public override void Dispose()
 		{
+			if (timer != null)
+			{
+				timer.Stop();
+				timer.Dispose();
+				timer = null;
+			}
+			base.Dispose();
 		}
 		#endregion
 
 		private void OnTimerTick(object sender, EventArgs e)
 		{
+			if (ChartControl != null)
+				ChartControl.Invalidate();
 		}
 
 		#region Properties
 		private DateTime CurrentTime
 		{
-			get { return DateTime.MinValue; }
+			get { return DateTime.Now + clockOffset; }
 		}
 		#endregion
 	}

@@ -4,10 +4,12 @@
  * options cover up and down arrow colors and an optional text label with its own font, color and
  * offset. An alerts flag is kept as well.
  */
+using System;
 using System.Drawing;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using NinjaTrader.Data;
+using NinjaTrader.Gui.Chart;
 using NinjaTrader.Indicator;
 
 namespace NinjaTrader.Indicator
@@ -37,6 +39,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Transparent, "Pattern Found"));
+			Overlay		= true;
+			// PatternFound's 0 and 1 are no prices: the price panel does not scale to them.
+			AutoScale	= false;
 		}
 
 		/// <summary>
@@ -44,10 +50,110 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{   
+			bool up = true, found = false;
+			switch (pattern)
+			{
+				case ChartPattern.BearishBeltHold:
+					up = false; found = Trend(1, true) && Open[0] > Close[1] && Open[0] == High[0] && Black(0); break;
+				case ChartPattern.BearishEngulfing:
+					up = false; found = Trend(1, true) && White(1) && Black(0) && Open[0] > Close[1] && Close[0] < Open[1]; break;
+				case ChartPattern.BearishHarami:
+					up = false; found = Trend(1, true) && White(1) && Black(0) && Open[0] < Close[1] && Close[0] > Open[1]; break;
+				case ChartPattern.BearishHaramiCross:
+					up = false; found = Trend(1, true) && White(1) && Doji(0) && Top(0) < Close[1] && Bottom(0) > Open[1]; break;
+				case ChartPattern.BullishBeltHold:
+					found = Trend(1, false) && Open[0] < Close[1] && Open[0] == Low[0] && White(0); break;
+				case ChartPattern.BullishEngulfing:
+					found = Trend(1, false) && Black(1) && White(0) && Open[0] < Close[1] && Close[0] > Open[1]; break;
+				case ChartPattern.BullishHarami:
+					found = Trend(1, false) && Black(1) && White(0) && Open[0] > Close[1] && Close[0] < Open[1]; break;
+				case ChartPattern.BullishHaramiCross:
+					found = Trend(1, false) && Black(1) && Doji(0) && Top(0) < Open[1] && Bottom(0) > Close[1]; break;
+				case ChartPattern.DarkCloudCover:
+					up = false; found = Trend(1, true) && White(1) && Open[0] > High[1] && Close[0] < (Open[1] + Close[1]) / 2 && Close[0] > Open[1]; break;
+				// Undecided: marked over the bar.
+				case ChartPattern.Doji:
+					up = false; found = Doji(0); break;
+				case ChartPattern.DownsideTasukiGap:
+					up = false; found = Trend(2, false) && Black(2) && Black(1) && High[1] < Low[2]
+						&& White(0) && Open[0] < Open[1] && Open[0] > Close[1] && Close[0] > High[1] && Close[0] < Low[2]; break;
+				case ChartPattern.EveningStar:
+					up = false; found = Trend(2, true) && White(2) && Bottom(1) > Close[2] && Black(0) && Close[0] < (Open[2] + Close[2]) / 2; break;
+				case ChartPattern.FallingThreeMethods:
+					up = false; found = Trend(4, false) && Black(4) && Inside(3) && Inside(2) && Inside(1) && Black(0) && Close[0] < Close[4]; break;
+				case ChartPattern.Hammer:
+					found = Trend(0, false) && Bottom(0) - Low[0] > 2 * Body(0) && High[0] - Top(0) <= Body(0); break;
+				case ChartPattern.HangingMan:
+					up = false; found = Trend(0, true) && Bottom(0) - Low[0] > 2 * Body(0) && High[0] - Top(0) <= Body(0); break;
+				case ChartPattern.InvertedHammer:
+					found = Trend(0, false) && High[0] - Top(0) > 2 * Body(0) && Bottom(0) - Low[0] <= Body(0); break;
+				case ChartPattern.MorningStar:
+					found = Trend(2, false) && Black(2) && Top(1) < Close[2] && White(0) && Close[0] > (Open[2] + Close[2]) / 2; break;
+				case ChartPattern.PiercingLine:
+					found = Trend(1, false) && Black(1) && Open[0] < Low[1] && Close[0] > (Open[1] + Close[1]) / 2 && Close[0] < Open[1]; break;
+				case ChartPattern.RisingThreeMethods:
+					found = Trend(4, true) && White(4) && Inside(3) && Inside(2) && Inside(1) && White(0) && Close[0] > Close[4]; break;
+				case ChartPattern.ShootingStar:
+					up = false; found = Trend(0, true) && High[0] - Top(0) > 2 * Body(0) && Bottom(0) - Low[0] <= Body(0); break;
+				case ChartPattern.StickSandwich:
+					found = Trend(2, false) && Black(2) && White(1) && Low[1] > Close[2] && Black(0) && Close[0] == Close[2]; break;
+				case ChartPattern.ThreeBlackCrows:
+					up = false; found = Trend(2, true) && Black(2) && Black(1) && Black(0) && Close[1] < Close[2] && Close[0] < Close[1]
+						&& Open[1] < Open[2] && Open[1] > Close[2] && Open[0] < Open[1] && Open[0] > Close[1]; break;
+				case ChartPattern.ThreeWhiteSoldiers:
+					found = Trend(2, false) && White(2) && White(1) && White(0) && Close[1] > Close[2] && Close[0] > Close[1]
+						&& Open[1] > Open[2] && Open[1] < Close[2] && Open[0] > Open[1] && Open[0] < Close[1]; break;
+				case ChartPattern.UpsideGapTwoCrows:
+					up = false; found = Trend(2, true) && White(2) && Black(1) && Close[1] > Close[2]
+						&& Black(0) && Open[0] > Open[1] && Close[0] < Close[1] && Close[0] > Close[2]; break;
+				case ChartPattern.UpsideTasukiGap:
+					found = Trend(2, true) && White(2) && White(1) && Low[1] > High[2]
+						&& Black(0) && Open[0] < Close[1] && Open[0] > Open[1] && Close[0] < Low[1] && Close[0] > High[2]; break;
+			}
+			PatternFound.Set(found ? 1 : 0);
+			if (found)
+				MarkPattern(up);
 		}
 
-		private void MarkPattern()
+		/// <summary>
+		/// True when the trendStrength closes before the oldest bar the pattern reads (first bars
+		/// ago) each rose (up) or fell on the one before, and when the bars are there.
+		/// </summary>
+		private bool Trend(int first, bool up)
 		{
+			if (CurrentBar < first + (trendStrength > 0 ? trendStrength + 1 : 0))
+				return false;
+			for (int i = first + 1; i <= first + trendStrength; i++)
+				if (up ? Close[i] <= Close[i + 1] : Close[i] >= Close[i + 1])
+					return false;
+			return true;
+		}
+
+		private bool White(int barsAgo) { return Close[barsAgo] > Open[barsAgo]; }
+		private bool Black(int barsAgo) { return Close[barsAgo] < Open[barsAgo]; }
+		private double Body(int barsAgo) { return Math.Abs(Close[barsAgo] - Open[barsAgo]); }
+		private double Top(int barsAgo) { return Math.Max(Open[barsAgo], Close[barsAgo]); }
+		private double Bottom(int barsAgo) { return Math.Min(Open[barsAgo], Close[barsAgo]); }
+		// A doji's body is at most a tenth of its range.
+		private bool Doji(int barsAgo) { return Body(barsAgo) <= (High[barsAgo] - Low[barsAgo]) / 10; }
+		// Within the range of the first bar of a three methods pattern (4 bars ago).
+		private bool Inside(int barsAgo) { return High[barsAgo] < High[4] && Low[barsAgo] > Low[4]; }
+
+		/// <summary>
+		/// An up arrow under the bar's low or a down arrow over its high, the pattern's name on the
+		/// other side textMove pixels away, and an alert.
+		/// </summary>
+		private void MarkPattern(bool up)
+		{
+			string tag = "CandleStickPattern" + CurrentBar;
+			if (up)
+				DrawArrowUp(tag, 0, Low[0], UpArrow);
+			else
+				DrawArrowDown(tag, 0, High[0], arrowsDown);
+			if (drawText)
+				DrawText(tag + "Text", pattern.ToString(), 0, up ? High[0] : Low[0], up ? -textMove : textMove, textColor, textFont);
+			if (EnableAlerts)
+				Alert(tag, NinjaTrader.Cbi.Priority.Medium, pattern + " pattern", "", 0, Color.White, Color.Black);
 		}
 
 		#region ToString override
@@ -56,7 +162,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		public override string ToString()
 		{  
-			return "";                     
+			return Name + "(" + pattern + ", " + trendStrength + ")";
 		}
 		#endregion
 

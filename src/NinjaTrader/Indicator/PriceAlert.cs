@@ -32,6 +32,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Overlay				= true;
+			CalculateOnBarClose	= false;
 		}
 
 		/// <summary>
@@ -39,6 +41,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Until the level is reached, the side the price comes from is where the prior bar
+			// closed (the first bar's open on the first bar).
+			if (!triggered)
+				prevGetLower = (CurrentBar > 0 ? Close[1] : Open[0]) < Price;
 			if ((prevGetLower && High[0] > Price) || (!prevGetLower && Low[0] < Price))
 			{
 			    if (!triggered)

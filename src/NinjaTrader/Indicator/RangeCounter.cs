@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
+using NinjaTrader.Gui.Chart;
 #endregion
 
 // This namespace holds all indicators and is required. Do not change it.
@@ -48,6 +49,7 @@ namespace NinjaTrader.Indicator
 			PaintPriceMarkers	= false;
 
 			font	= new Font("Arial", 10.5f);
+			Add(new Plot(Color.Transparent, "RangeCount"));
 
 			CalculateOnBarClose = false;
 		}
@@ -57,9 +59,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			if (Count > 0)
+			// The ticks of range the current bar has.
+			int count = (int)System.Math.Round((High[0] - Low[0]) / TickSize);
+			if (count > 0)
 			{
-				Value.Set(Count);
+				Value.Set(count);
 				display = true;
 			}
 			else
@@ -68,7 +72,7 @@ namespace NinjaTrader.Indicator
 			}
 			
 			if (CountDown)
-				Value.Set(BarsPeriod.Value - Count);
+				Value.Set(BarsPeriod.Value - count);
 		}
 		#endregion
 
@@ -76,6 +80,11 @@ namespace NinjaTrader.Indicator
 
 		public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
 		{
+			if (!display)
+				return;
+			fx = bounds.Left + bounds.Width / 2f;
+			fy = bounds.Top + (bounds.Height - font.Height) / 2f;
+			graphics.DrawString(Value[0].ToString(), font, b, fx, fy, fmt);
 		}
 		#endregion
 

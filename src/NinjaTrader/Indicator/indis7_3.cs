@@ -562,14 +562,75 @@ namespace NinjaTrader.Indicator
         private double userDefinedClose;
         private double userDefinedHigh;
         private double userDefinedLow;
-        private int width;
+        private int width = 20;
 
         protected override void Initialize()
         {
+            this.Add(new Plot(Color.Red, "R1"));
+            this.Add(new Plot(Color.Red, "R2"));
+            this.Add(new Plot(Color.Red, "R3"));
+            this.Add(new Plot(Color.Blue, "PP"));
+            this.Add(new Plot(Color.Green, "S1"));
+            this.Add(new Plot(Color.Green, "S2"));
+            this.Add(new Plot(Color.Green, "S3"));
+            this.Overlay = true;
+            this.textFont = new Font("Arial", 8);
+            this.brushes = new SolidBrush[7];
+            for (int i = 0; i < 7; i++)
+                this.brushes[i] = new SolidBrush(this.Plots[i].Pen.Color);
         }
 
+        /// <summary>
+        /// On the first bar of each period the levels come from the prior period's high, low and
+        /// close: those the chart's bars made (the day's bars for DailyBars too, as the daily bars
+        /// are built from the same data), or the user defined ones.
+        /// </summary>
         protected override void OnBarUpdate()
         {
+            DateTime date = this.PeriodStart(this.Time[0]);
+            if (date != this.currentDate)
+            {
+                if (this.priorDayHlc == HLCCalculationMode.UserDefinedValues)
+                    this.SetLevels(this.userDefinedHigh, this.userDefinedLow, this.userDefinedClose);
+                else if (this.currentDate != DateTime.MinValue)
+                    this.SetLevels(this.currentHigh, this.currentLow, this.currentClose);
+                this.currentDate = date;
+                this.currentHigh = this.High[0];
+                this.currentLow = this.Low[0];
+            }
+            this.currentHigh = Math.Max(this.currentHigh, this.High[0]);
+            this.currentLow = Math.Min(this.currentLow, this.Low[0]);
+            this.currentClose = this.Close[0];
+            if (!this.isInitialized)
+                return;
+            this.R1.Set(this.r1);
+            this.R2.Set(this.r2);
+            this.R3.Set(this.r3);
+            this.PP.Set(this.pp);
+            this.S1.Set(this.s1);
+            this.S2.Set(this.s2);
+            this.S3.Set(this.s3);
+        }
+
+        private DateTime PeriodStart(DateTime time)
+        {
+            if (this.pivotRangeType == PivotRange.Weekly)
+                return time.Date.AddDays(-(int)time.DayOfWeek);
+            if (this.pivotRangeType == PivotRange.Monthly)
+                return new DateTime(time.Year, time.Month, 1);
+            return time.Date;
+        }
+
+        private void SetLevels(double high, double low, double close)
+        {
+            this.pp = (high + low + close) / 3;
+            this.r1 = 2 * this.pp - low;
+            this.s1 = 2 * this.pp - high;
+            this.r2 = this.pp + (high - low);
+            this.s2 = this.pp - (high - low);
+            this.r3 = high + 2 * (this.pp - low);
+            this.s3 = low - 2 * (high - this.pp);
+            this.isInitialized = true;
         }
 
         /// <summary>
@@ -578,6 +639,17 @@ namespace NinjaTrader.Indicator
         /// </summary>
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
         {
+            int last = Math.Min(this.ChartControl.LastBarPainted, this.CurrentBar);
+            int x0 = this.ChartControl.GetXByBarIdx(last - this.width + 1) - this.ChartControl.BarSpace / 2;
+            int x1 = this.ChartControl.GetXByBarIdx(last) + this.ChartControl.BarSpace / 2;
+            for (int i = 0; i < this.Values.Count; i++)
+            {
+                if (!this.Values[i].ContainsValue(this.CurrentBar - last))
+                    continue;
+                int y = ChartControl.GetYByValue(bounds, min, max, this.Values[i].GetValueAt(last));
+                graphics.DrawLine(this.Plots[i].Pen, x0, y, x1, y);
+                graphics.DrawString(this.Plots[i].Name, this.textFont, this.brushes[i], x0, y - this.textFont.Height);
+            }
         }
 
         [Description("Type of period for pivot points."), Category("Parameters")]
