@@ -746,7 +746,8 @@ namespace NinjaTrader.Indicator
 				base.GetMinMaxValues(chartControl, ref min, ref max);
 				if (!Visible)
 					return;
-				int pixels = 3 + (Position + 1) * (Math.Max(7, chartControl.BarWidth) + 2);
+				Prepare();
+				int pixels = 3 + (Position + 1) * (Size + 2);
 				double room = (max - min) * pixels / Math.Max(1, chartControl.PanelV - pixels);
 				min = Math.Min(min, this is AboveMarker ? StartY : StartY - room);
 				max = Math.Max(max, this is AboveMarker ? StartY + room : StartY);
