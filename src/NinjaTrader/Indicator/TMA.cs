@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "TMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +34,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// An SMA of an SMA, whose periods together span Period bars.
+			Value.Set(SMA(SMA(Input, Period / 2 + 1), (Period + 1) / 2)[0]);
 		}
 
 		#region Properties

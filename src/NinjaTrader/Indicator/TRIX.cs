@@ -26,6 +26,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "TRIX"));
+			Add(new Plot(Color.DarkViolet, "Signal"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
 		}
 
 		/// <summary>
@@ -33,6 +36,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			EMA triple = EMA(EMA(EMA(Input, Period), Period), Period);
+			Value.Set(CurrentBar == 0 ? 0 : 100 * (triple[0] - triple[1]) / triple[1]);
+			Values[1].Set(EMA(Value, SignalPeriod)[0]);
 		}
 
 		#region Properties

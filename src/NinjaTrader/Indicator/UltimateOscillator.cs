@@ -20,6 +20,8 @@ namespace NinjaTrader.Indicator
 		private int fast = 7;
 		private int intermediate = 14;
 		private int slow = 28;
+		private DataSeries buyingPressure;
+		private DataSeries trueRange;
 		#endregion
 
 		/// <summary>
@@ -27,6 +29,11 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "UltimateOscillator"));
+			Add(new Line(Color.DarkGray, 30, "Lower"));
+			Add(new Line(Color.DarkGray, 70, "Upper"));
+			buyingPressure = new DataSeries(this);
+			trueRange = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -34,6 +41,17 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Buying pressure and true range against the prior close; the three averages weigh 4, 2 and 1.
+			double priorClose = CurrentBar == 0 ? Close[0] : Close[1];
+			buyingPressure.Set(Close[0] - Math.Min(Low[0], priorClose));
+			trueRange.Set(Math.Max(High[0], priorClose) - Math.Min(Low[0], priorClose));
+			Value.Set(100 * (4 * Average(Fast) + 2 * Average(Intermediate) + Average(Slow)) / 7);
+		}
+
+		private double Average(int period)
+		{
+			double range = SUM(trueRange, period)[0];
+			return range == 0 ? 0 : SUM(buyingPressure, period)[0] / range;
 		}
 
 		#region Properties

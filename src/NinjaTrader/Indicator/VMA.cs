@@ -26,6 +26,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Green, "VMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -33,6 +35,20 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			if (CurrentBar == 0)
+			{
+				Value.Set(Input[0]);
+				return;
+			}
+			// The volatility index: the absolute Chande momentum over VolatilityPeriod changes, 0 to 1.
+			double up = 0, down = 0;
+			for (int i = 0; i < Math.Min(VolatilityPeriod, CurrentBar); i++)
+			{
+				up += Math.Max(0, Input[i] - Input[i + 1]);
+				down += Math.Max(0, Input[i + 1] - Input[i]);
+			}
+			double k = 2.0 / (1 + Period) * (up + down == 0 ? 0 : Math.Abs(up - down) / (up + down));
+			Value.Set(k * Input[0] + (1 - k) * Value[1]);
 		}
 
 		#region Properties

@@ -24,6 +24,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(new Pen(Color.Blue, 2), PlotStyle.Bar, "Volume"));
 		}
 
 		/// <summary>
@@ -31,6 +32,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			Value.Set(Volume[0]);
 		}
 
 		#region Properties

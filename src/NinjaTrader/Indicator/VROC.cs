@@ -19,6 +19,7 @@ namespace NinjaTrader.Indicator
 		#region Variables
 		private int period = 14;
 		private int smooth = 3;
+		private DataSeries rateOfChange;
 		#endregion
 
 		/// <summary>
@@ -26,6 +27,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "VROC"));
+			Add(new Line(Color.DarkGray, 0, "Zero line"));
+			rateOfChange = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -33,6 +37,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double prior = Volume[Math.Min(Period, CurrentBar)];
+			rateOfChange.Set(100 * (Volume[0] - prior) / prior);
+			Value.Set(SMA(rateOfChange, Smooth)[0]);
 		}
 
 		#region Properties

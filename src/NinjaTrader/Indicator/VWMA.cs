@@ -25,6 +25,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "VWMA"));
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -32,6 +34,13 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double sum = 0, volume = 0;
+			for (int i = 0; i < Math.Min(Period, CurrentBar + 1); i++)
+			{
+				sum += Input[i] * Volume[i];
+				volume += Volume[i];
+			}
+			Value.Set(sum / volume);
 		}
 
 		#region Properties

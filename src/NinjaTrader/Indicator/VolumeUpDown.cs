@@ -24,6 +24,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(new Pen(Color.Green, 2), PlotStyle.Bar, "UpVolume"));
+			Add(new Plot(new Pen(Color.Red, 2), PlotStyle.Bar, "DownVolume"));
 		}
 
 		/// <summary>
@@ -31,6 +33,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			int up = Close[0] >= Open[0] ? 0 : 1;
+			Values[up].Set(Volume[0]);
+			Values[1 - up].Reset();
 		}
 
 		#region Properties

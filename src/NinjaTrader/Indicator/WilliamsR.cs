@@ -25,6 +25,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Blue, "Williams %R"));
+			Add(new Line(Color.DarkGray, -20, "Upper"));
+			Add(new Line(Color.DarkGray, -80, "Lower"));
 		}
 
 		/// <summary>
@@ -32,6 +35,8 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double high = MAX(High, Period)[0], range = high - MIN(Low, Period)[0];
+			Value.Set(range == 0 ? 0 : -100 * (high - Close[0]) / range);
 		}
 
 		#region Properties
