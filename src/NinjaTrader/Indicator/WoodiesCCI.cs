@@ -33,6 +33,20 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Black, "CCI"));
+			Add(new Plot(Color.Orange, "Turbo"));
+			Add(new Plot(new Pen(Color.Blue, 2), PlotStyle.Bar, "TrendUp"));
+			Add(new Plot(new Pen(Color.Red, 2), PlotStyle.Bar, "TrendDown"));
+			Add(new Plot(new Pen(Color.Gray, 2), PlotStyle.Bar, "Neutral"));
+			Add(new Plot(new Pen(Color.Lime, ChopIndicatorWidth), PlotStyle.Hash, "ChopZoneUp"));
+			Add(new Plot(new Pen(Color.Red, ChopIndicatorWidth), PlotStyle.Hash, "ChopZoneDown"));
+			Add(new Plot(new Pen(Color.Lime, SideWinderWidth), PlotStyle.Hash, "SideWinderTrending"));
+			Add(new Plot(new Pen(Color.Yellow, SideWinderWidth), PlotStyle.Hash, "SideWinderNormal"));
+			Add(new Plot(new Pen(Color.Red, SideWinderWidth), PlotStyle.Hash, "SideWinderFlat"));
+			Add(new Line(Color.DarkGray, 200, "Level 2"));
+			Add(new Line(Color.DarkGray, 100, "Level 1"));
+			Add(new Line(Color.DarkGray, -100, "Level -1"));
+			Add(new Line(Color.DarkGray, -200, "Level -2"));
 		}
 
 		/// <summary>
@@ -40,6 +54,33 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			double cci = CCI(Period)[0];
+			Value.Set(cci);
+			Values[1].Set(CCI(PeriodTurbo)[0]);
+			// The histogram shows a trend once CCI has kept its side of zero for more than NeutralBars bars.
+			int n = 0;
+			while (n <= NeutralBars && n <= CurrentBar && Value[n] * cci > 0)
+				n++;
+			Show(2, 4, n > NeutralBars ? (cci > 0 ? 2 : 3) : 4, cci);
+			// The chop zone on the zero line follows the EMA's slope; the sidewinder at 200 the sum of both slopes in degrees.
+			double ema = Angle(EMA(PeriodEma));
+			Show(5, 6, ema >= 0 ? 5 : 6, 0);
+			double slopes = Math.Abs(ema) + Math.Abs(Angle(LinReg(PeriodLinReg)));
+			Show(7, 9, slopes >= SideWinderLimit0 ? 7 : slopes >= SideWinderLimit1 ? 8 : 9, 200);
+		}
+
+		private double Angle(IDataSeries series)
+		{
+			return CurrentBar == 0 ? 0 : Math.Atan((series[0] - series[1]) / TickSize) * 180 / Math.PI;
+		}
+
+		private void Show(int from, int to, int plot, double value)
+		{
+			for (int i = from; i <= to; i++)
+				if (i == plot)
+					Values[i].Set(value);
+				else
+					Values[i].Reset();
 		}
 
 		#region Properties
