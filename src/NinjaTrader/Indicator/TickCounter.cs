@@ -17,6 +17,10 @@ namespace NinjaTrader.Indicator
 	public class TickCounter : Indicator
 	{
 		#region Variables
+		private int bar = -1;
+		private int ticks;
+		private readonly Font font = new Font("Arial", 10.5f);
+		private readonly StringFormat format = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Far };
 		#endregion
 
 		/// <summary>
@@ -24,6 +28,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Add(new Plot(Color.Black, "Tick count"));
+			PaintPriceMarkers = false;
+			CalculateOnBarClose = false;
 		}
 
 		/// <summary>
@@ -31,6 +38,26 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			// Called once per tick of the current bar, as CalculateOnBarClose is false.
+			if (CurrentBar != bar)
+			{
+				bar = CurrentBar;
+				ticks = 0;
+			}
+			Value.Set(++ticks);
+		}
+
+		/// <summary>
+		/// Writes the count, and on tick bars the ticks left, at the panel's bottom right.
+		/// </summary>
+		public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+			if (!Value.ContainsValue(0))
+				return;
+			string text = "Tick count = " + Value[0];
+			if (BarsPeriod.Id == PeriodType.Tick)
+				text += "\nTicks remaining = " + (BarsPeriod.Value - Value[0]);
+			graphics.DrawString(text, font, System.Drawing.Brushes.Black, bounds, format);
 		}
 
 		#region Properties
