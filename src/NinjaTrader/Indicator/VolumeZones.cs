@@ -1,5 +1,6 @@
 #region Using declarations
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Xml.Serialization;
@@ -27,6 +28,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
+			Overlay = true;
 		}
 
 		/// <summary>
@@ -34,6 +36,17 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+		}
+
+		/// <summary>
+		/// Paints the volume of the last BarCount bars at their closes, up where a bar closed at or above its open.
+		/// </summary>
+		public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
+		{
+			Dictionary<long, double[]> rows = new Dictionary<long, double[]>();
+			for (int i = 0; i < Math.Min(BarCount, CurrentBar + 1); i++)
+				VolumeProfile.AddVolume(rows, Close[i], TickSize, Close[i] >= Open[i], Volume[i]);
+			VolumeProfile.Paint(graphics, bounds, min, max, rows, TickSize, BarSpacing, Transparency);
 		}
 
 		#region Properties
