@@ -168,6 +168,9 @@ namespace NinjaTrader.Data
 		public int FromIndex { get { return 0; } }
 		public int ToIndex { get { return bars.Count - 1; } }
 		public bool IsRealtime { get; set; }
+		/// <summary>The times of day that the trading session begins and ends; equal times make it the whole day.</summary>
+		public TimeSpan SessionBegin { get; set; }
+		public TimeSpan SessionEnd { get; set; }
 		/// <summary>Counts the changes to the bars, so that scripts see when the last bar changed.</summary>
 		public int Revision { get; private set; }
 		/// <summary>Each bar's volume, by bar index.</summary>

@@ -1,7 +1,7 @@
 /*
  * Single-color painter on FootprintPainterBase that keeps one solid fill brush and a text brush.
- * It reports zero width for each level, and its PaintSeries override paints no fill and no text
- * for any session or period.
+ * It reports zero width for each level, and its PaintSeries override paints a cell's bid x ask
+ * numbers.
  */
 namespace Footprint.BrushPainters
 {
@@ -18,8 +18,10 @@ namespace Footprint.BrushPainters
 		private SolidBrush solidBrush;
 		private Brush textBrush;
 
-		internal SolidBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		internal SolidBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
+			solidBrush = new SolidBrush(Color.White);
+			textBrush = Brushes.Black;
 		}
 
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
@@ -29,6 +31,9 @@ namespace Footprint.BrushPainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
+			graphics.FillRectangle(solidBrush, bounds);
+			graphics.DrawString(level.SellVolume + " x " + level.BuyVolume, LabelFont, textBrush, bounds, TextFormat);
+			graphics.DrawRectangle(SeparatorPen, bounds);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 /*
  * Cell-fill painter on FootprintPainterBase that adds its own brush array for normal cell
- * backgrounds. It reports zero width for each level, and its PaintSeries override paints nothing.
+ * backgrounds. It reports zero width for each level, and its PaintSeries override colours a cell
+ * by its delta.
  */
 namespace Footprint.CellPainters
 {
@@ -14,14 +15,12 @@ namespace Footprint.CellPainters
 
 	internal partial class CellBrushPainter : FootprintPainterBase
 	{
-		/// <summary>
-		/// Not assigned anywhere in the code shown, so it is null unless another part of the class
-		/// sets it.
-		/// </summary>
 		private SolidBrush[] normalBgPlus;
 
-		internal CellBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		internal CellBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
+			normalBgPlus = CreateBrushes(255, ind.BaseUpColor);
+			DeltaBrushes = CreateBrushes(255, ind.BaseDownColor);
 		}
 
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
@@ -31,6 +30,9 @@ namespace Footprint.CellPainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
+			Brush text = LabelBrush;
+			graphics.FillRectangle(SelectBrush(level.BuyVolume - level.SellVolume, period.MaxLevel, DeltaBrushes, normalBgPlus, ref text), bounds);
+			graphics.DrawString(level.ComputeTotal().ToString(), LabelFont, text, bounds, TextFormat);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 /*
  * Text-label painter built on FootprintPainterBase that keeps its own brush and format string for
  * drawing numbers. It reports zero width for every level, and its PaintSeries override draws
- * nothing.
+ * a cell's delta.
  */
 namespace Footprint.LabelPainters
 {
@@ -18,8 +18,10 @@ namespace Footprint.LabelPainters
 		private Brush formatBrush;
 		private string fmt;
 
-		internal LabelPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		internal LabelPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
+			formatBrush = Brushes.Black;
+			fmt = "+0;-0;0";
 		}
 
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
@@ -29,6 +31,8 @@ namespace Footprint.LabelPainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
+			graphics.DrawString((level.BuyVolume - level.SellVolume).ToString(fmt), LabelFont, formatBrush, bounds, TextFormat);
+			graphics.DrawRectangle(SeparatorPen, bounds);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Level-color painter on FootprintPainterBase that keeps a private brush array for per-level
- * fills. GetLevelWidth returns zero for every level, and PaintSeries paints nothing.
+ * fills. GetLevelWidth returns zero for every level, and PaintSeries shades a cell by its volume.
  */
 namespace Footprint.LevelPainters
 {
@@ -14,14 +14,11 @@ namespace Footprint.LevelPainters
 
 	internal partial class LevelBrushPainter : FootprintPainterBase
 	{
-		/// <summary>
-		/// Never assigned in the code shown, so it stays null unless another part of the class sets
-		/// it.
-		/// </summary>
 		private SolidBrush[] brushes;
 
-		internal LevelBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		internal LevelBrushPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
+			brushes = CreateBrushes(255, ind.BaseVolumeColor);
 		}
 
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
@@ -31,6 +28,9 @@ namespace Footprint.LevelPainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
+			Brush text = LabelBrush;
+			graphics.FillRectangle(SelectBrush(level.ComputeTotal(), period.MaxLevel, brushes, brushes, ref text), bounds);
+			graphics.DrawString(level.ComputeTotal().ToString(), LabelFont, text, bounds, TextFormat);
 		}
 	}
 }

@@ -3,8 +3,7 @@
  * brush arrays that subclasses draw with, along with a VolumeFootprint indicator reference and a
  * VolumeProfileCalculator context. Subclasses override GetLevelWidth, PaintSeries, PaintLabel and
  * PaintHighlight. The protected DrawLevels, DrawHeader and DrawBackground helpers and the static
- * HSL color helpers are available to all of them. As written, the value members return zero, null,
- * true or Color.Empty, and the void members draw nothing.
+ * HSL color helpers are available to all of them.
  */
 namespace Footprint.PainterBase
 {
@@ -42,11 +41,17 @@ namespace Footprint.PainterBase
         protected int BarWidth;
 
         /// <summary>
-        /// The constructor body is empty, so every pen, brush, font and array field starts out
-        /// null. The align and width arguments are not stored.
+        /// Keeps the footprint, its calculator, font and frame pen, the text alignment and the width.
         /// </summary>
         internal FootprintPainterBase(NinjaTrader.Indicator.VolumeFootprint ind, StringAlignment align, int width)
 		{
+			Footprint = ind;
+			ChartContext = ind.tpoData.Profile;
+			BarWidth = width;
+			LabelFont = ind.Font;
+			LabelBrush = Brushes.Black;
+			SeparatorPen = new Pen(ind.FrameColor);
+			TextFormat = new StringFormat { Alignment = align, LineAlignment = StringAlignment.Center };
 		}
 
 		/// <summary>
@@ -57,13 +62,13 @@ namespace Footprint.PainterBase
 		}
 
 		/// <summary>
-		/// Returns zero whatever width was passed to the constructor.
+		/// The width passed to the constructor.
 		/// </summary>
 		public int Width
 		{
 			get
 			{
-				return 0;
+				return BarWidth;
 			}
 		}
 
@@ -79,11 +84,14 @@ namespace Footprint.PainterBase
 		}
 
 		/// <summary>
-		/// Returns null for any position and arrays, and leaves the caller's ref pen unchanged.
+		/// The shade of xpos out of len, from leftPlus when negative, else from rightPlus; pen
+		/// becomes the text brush that reads on it.
 		/// </summary>
 		public SolidBrush SelectBrush(int xpos, int len, SolidBrush[] leftPlus, SolidBrush[] rightPlus, ref Brush pen)
 		{
-			return null;
+			SolidBrush brush = (xpos < 0 ? leftPlus : rightPlus)[Footprint.GetColor(System.Math.Abs(xpos), 0, len)];
+			pen = brush.Color.GetBrightness() < 0.4f ? Brushes.White : Brushes.Black;
+			return brush;
 		}
 
 		public virtual int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
@@ -109,6 +117,7 @@ namespace Footprint.PainterBase
 
 		public virtual void PaintHighlight(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, bool isMagnetMode, Graphics graphics, Rectangle bounds, RectangleF clip, int index)
 		{
+			graphics.DrawRectangle(Footprint.HighlightFramePen, bounds);
 		}
 
 		protected void DrawBackground(Graphics graphics, Rectangle bounds)
@@ -116,11 +125,17 @@ namespace Footprint.PainterBase
 		}
 
 		/// <summary>
-		/// Returns null for any alpha and color, so callers receive no brush array.
+		/// The footprint's colorRange shades of color, from the palest to the color itself.
 		/// </summary>
 		protected SolidBrush[] CreateBrushes(int alpha, Color color)
 		{
-			return null;
+			SolidBrush[] brushes = new SolidBrush[Footprint.colorRange];
+			for (int i = 0; i < brushes.Length; i++)
+			{
+				int k = (i + 1) * ColorMax / brushes.Length;
+				brushes[i] = new SolidBrush(Color.FromArgb(alpha, ColorMax - (ColorMax - color.R) * k / ColorMax, ColorMax - (ColorMax - color.G) * k / ColorMax, ColorMax - (ColorMax - color.B) * k / ColorMax));
+			}
+			return brushes;
 		}
 
 		/// <summary>

@@ -1,6 +1,6 @@
 /*
  * Text overlay painter on FootprintPainterBase that keeps its own brush and format string. Its
- * PaintSeries override writes no text.
+ * PaintSeries override writes a cell's delta as a percent of its volume.
  */
 namespace Footprint.TextOverlayPainters
 {
@@ -21,11 +21,15 @@ namespace Footprint.TextOverlayPainters
 		/// The last parameter, named x, receives the value the base calls rowHeight.
 		/// </summary>
 
-		internal TextOverlayPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
+		internal TextOverlayPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
+			formatBrush = Brushes.Black;
+			fmt = "+0'%';-0'%';0'%'";
 		}
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int x)
 		{
+			graphics.DrawString((100.0 * (level.BuyVolume - level.SellVolume) / level.ComputeTotal()).ToString(fmt), LabelFont, formatBrush, bounds, TextFormat);
+			graphics.DrawRectangle(SeparatorPen, bounds);
 		}
 	}
 }

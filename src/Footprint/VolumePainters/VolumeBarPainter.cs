@@ -1,6 +1,7 @@
 /*
  * Volume-bar painter on FootprintPainterBase that overrides the width and series steps.
- * GetLevelWidth returns zero for every level whatever maxWidth is, and PaintSeries draws no bars.
+ * GetLevelWidth returns zero for every level whatever maxWidth is, and PaintSeries draws a bar as
+ * long as the cell's volume is of the bar's largest row.
  */
 namespace Footprint.VolumePainters
 {
@@ -17,6 +18,7 @@ namespace Footprint.VolumePainters
 
 		internal VolumeBarPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
 		{
+			AccentBrush = new SolidBrush(ind.BaseVolumeColor);
 		}
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
@@ -25,6 +27,8 @@ namespace Footprint.VolumePainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
+			graphics.FillRectangle(AccentBrush, bounds.X, bounds.Y + 1, bounds.Width * level.ComputeTotal() / period.MaxLevel, bounds.Height - 2);
+			graphics.DrawString(level.ComputeTotal().ToString(), LabelFont, LabelBrush, bounds, TextFormat);
 		}
 	}
 }

@@ -69,13 +69,24 @@ namespace Indicators.VolumeProfile
 		internal ProfileBar ActiveBar;
 		private int rangeStart;
 		private int rangeEnd;
+		private double lastPrice;
+		private bool isBuy;
 
 		internal VolumeProfileCalculator(Indicator ind, double tickSize, int pricesPerRow, Bars basedBars, TimeSpan sessionBegin, TimeSpan sessionEnd, DeltaCalculationType daltaCalculationType, ActionBarType actionBarType, int maxContinuationBarSize)
 		{
+			indicator = ind;
+			this.tickSize = tickSize;
+			PricesPerRow = pricesPerRow;
+			bars = basedBars;
+			this.sessionBegin = sessionBegin;
+			this.sessionEnd = sessionEnd;
+			deltaCalculationType = daltaCalculationType;
+			periodsByIndex = new Dictionary<int, ProfilePeriod>();
+			SessionsByDate = new Dictionary<DateTime, ProfileSession>();
 		}
 		private int PriceToTicks(double price)
 		{
-			return 0;
+			return (int)Math.Round(price / tickSize);
 		}
 		/// <summary>
 		/// Reuses the cached period when the time equals its StartTime. On a miss, it finds the bar
@@ -140,6 +151,7 @@ namespace Indicators.VolumeProfile
 				{
 					cachedSession = new ProfileSession(sessionDate, 0);
 					SessionsByDate.Add(sessionDate, cachedSession);
+					Sessions.Insert(Sessions.FindLastIndex(s => s.StartTime < sessionDate) + 1, cachedSession);
 				}
 				else
 				{
@@ -177,9 +189,13 @@ namespace Indicators.VolumeProfile
 			return null;
 		}
 
+		/// <summary>
+		/// The start of the session that a time falls in: the last session begin at or before it.
+		/// </summary>
 		private DateTime GetSessionDate(DateTime time)
 		{
-			return default(DateTime);
+			DateTime start = time.Date + sessionBegin;
+			return time < start ? start.AddDays(-1) : start;
 		}
 
 		internal void Reset()
@@ -190,15 +206,56 @@ namespace Indicators.VolumeProfile
 		}
 		internal void AddTradeData(int barIndex, DateTime time, double price, int volume, double bid, double ask)
 		{
+			if (!IsInSession(time))
+			{
+				return;
+			}
+			currentSession = GetOrCreateSession(time);
+			AddTradeToPeriod(GetOrCreatePeriod(barIndex, time), time, price, volume, bid, ask);
 		}
 
+		/// <summary>
+		/// Counts the trade as buy or sell volume at its price row, in the bar's period and in the
+		/// session. An unchanged tick, or a trade between bid and ask, keeps the last side.
+		/// </summary>
 		private void AddTradeToPeriod(ProfilePeriod period, DateTime time, double price, int volume, double bid, double ask)
 		{
+			if (deltaCalculationType == DeltaCalculationType.BidAsk)
+			{
+				isBuy = price >= ask ? true : price <= bid ? false : isBuy;
+			}
+			else
+			{
+				isBuy = price > lastPrice ? true : price < lastPrice ? false : isBuy;
+			}
+			lastPrice = price;
+			int row = (int)Math.Floor((double)PriceToTicks(price) / PricesPerRow);
+			foreach (ProfilePeriod target in new ProfilePeriod[] { period, currentSession })
+			{
+				ProfileLevel level = target.GetLevel(row);
+				level.PriceTicks = row * PricesPerRow;
+				if (isBuy)
+				{
+					level.BuyVolume += volume;
+					target.BuyVolume += volume;
+				}
+				else
+				{
+					level.SellVolume += volume;
+					target.SellVolume += volume;
+				}
+				target.TotalVolume += volume;
+				target.MaxLevel = Math.Max(target.MaxLevel, level.ComputeTotal());
+			}
 		}
 
+		/// <summary>
+		/// A session runs from its begin for the span to its end; equal times make it a whole day.
+		/// </summary>
 		private bool IsInSession(DateTime time)
 		{
-			return true;
+			TimeSpan length = sessionEnd - sessionBegin;
+			return time - GetSessionDate(time) < (length > TimeSpan.Zero ? length : length + TimeSpan.FromDays(1));
 		}
 
 		internal void Finish()
@@ -225,7 +282,7 @@ namespace Indicators.VolumeProfile
 			internal int SellVolume;
 			internal int ComputeTotal()
 			{
-				return 0;
+				return BuyVolume + SellVolume;
 			}
 
 			internal void SetKind(int index, LevelKind kind)
@@ -251,12 +308,15 @@ namespace Indicators.VolumeProfile
 			internal DateTime Start { get { return StartTime; } }
 			internal ProfileSession(DateTime time, int index) : base(time, index)
 			{
+				Levels = Items;
 			}
 			internal void Populate(bool rebuild, int start, int end, LevelKind kind, ProfilePeriod source, ProfileLevel level, int count)
 			{
 			}
 			protected override void Expand(int index)
 			{
+				base.Expand(index);
+				levelStart = FirstIndex;
 			}
 			/// <summary>
 			/// Unlike ProfilePeriod.GetLevel, this never grows the list. For example, with
@@ -304,6 +364,9 @@ namespace Indicators.VolumeProfile
 			internal bool IsSelected;
 			internal ProfilePeriod(DateTime time, int index)
 			{
+				StartTime = time;
+				BarNumber = index;
+				Items = new List<ProfileLevel>();
 			}
 			internal void InitPeriod(int index, LevelKind kind, ProfileLevel level, int count)
 			{
@@ -314,6 +377,7 @@ namespace Indicators.VolumeProfile
 			}
 			internal void LinkTo(ProfilePeriod previous, VolumeProfileCalculator owner)
 			{
+				Previous = previous;
 			}
 			internal void Trim(int count)
 			{
@@ -340,8 +404,23 @@ namespace Indicators.VolumeProfile
 				}
 				return Items[index - FirstIndex];
 			}
+			/// <summary>
+			/// Grows Items with empty levels until it covers the index.
+			/// </summary>
 			protected virtual void Expand(int index)
 			{
+				if (Items.Count == 0)
+				{
+					FirstIndex = index;
+				}
+				for (; index < FirstIndex; FirstIndex--)
+				{
+					Items.Insert(0, new ProfileLevel());
+				}
+				while (index >= FirstIndex + Items.Count)
+				{
+					Items.Add(new ProfileLevel());
+				}
 			}
 			internal bool Contains(int index, int low, int high)
 			{

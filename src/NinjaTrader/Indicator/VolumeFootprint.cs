@@ -45,13 +45,13 @@ namespace NinjaTrader.Indicator
         private string[] _tpoChars;
         internal List<TotalType> totalTypes;
         internal Color gridColor;
-        internal Pen gridPen;
+        internal Pen gridPen = new Pen(Color.LightGray);
         internal Color frameColor = Color.Gray;
         internal List<SolidBrush> frameBrushCache; 
         internal Font smallFont;
         internal Font boldFont;
-        private Font font;
-        private Font boldFloatFont;
+        private Font font = new Font(FontFamily.GenericSansSerif, 8f);
+        private Font boldFloatFont = new Font(FontFamily.GenericSansSerif, 8f, FontStyle.Bold);
         private string tradeLines;
         private string askLines;
         private Brush hlLinesBrush;
@@ -61,7 +61,7 @@ namespace NinjaTrader.Indicator
         internal bool isDrawCandles;
         internal bool isDrawLabels = true;
         internal bool roundPriceToTick;
-        private int pricesPerRow;
+        private int pricesPerRow = 1;
         [XmlIgnore]
         internal TpoData tpoData;
         internal Pen upPen;
@@ -113,7 +113,7 @@ namespace NinjaTrader.Indicator
         private ToolStripSplitButton rightValBar;
         private ToolStripSeparator sessionButton;
         #region Colors cache
-        private int colorRange = 7;
+        internal int colorRange = 7;
         private Color deltaNegHigh = Color.FromArgb(200, 0, 170);
         private Color deltaNegLow = Color.Fuchsia;
         private Color deltaPosHigh = Color.Lime;
@@ -142,6 +142,8 @@ namespace NinjaTrader.Indicator
         private int actionBarContinuationBarHeight = 16;
         private bool highlightChanged;
         private string font_Serialize;
+        private double lastBid;
+        private double lastAsk;
 
         #endregion  
         #endregion Variables - Private
@@ -153,6 +155,16 @@ namespace NinjaTrader.Indicator
         /// </summary>
         protected override void Initialize()
         {
+            Overlay = true;
+            CalculateOnBarClose = false;
+            comboBoxLines = new string[] { "Bid x Ask", "Bid/Ask Ladder", "Delta", "Delta %", "Graduated Volume", "Colored Volume", "High/Low Volume", "Histogram" };
+            upPen = new Pen(CandleUpColor);
+            downPen = new Pen(CandleDownColor);
+            backBrush = new SolidBrush(Color.White);
+            tpoData = new TpoData { Profile = new Indicators.VolumeProfile.VolumeProfileCalculator(this, TickSize, PricesPerRow, Bars, Bars.SessionBegin, Bars.SessionEnd, deltaCalcType, actionBarType, actionBarContinuationBarHeight) };
+            defaultValueMode = DefaultViewType;
+            mainColumn = AddActionBarButton(defaultValueMode, null);
+            Instrument.AddMarketDataHandler(OnMarketData);
         }
         private void CheckHighlights()
         {
@@ -162,9 +174,25 @@ namespace NinjaTrader.Indicator
         {
         }
 
+        /// <summary>
+        /// The bar that a live trade goes to: the last one, which the host has already updated.
+        /// </summary>
         private int checkBars(double tickPrice)
         {
-            return default(int);
+            return Bars.Count - 1;
+        }
+
+        private int BarColumnWidth
+        {
+            get { return mainColumn.Width + (isDrawCandles ? CellWidth + 2 : 0) + 2; }
+        }
+
+        /// <summary>
+        /// The y of a row's lower edge, which is the upper edge of the row below.
+        /// </summary>
+        private int RowY(int row, Rectangle bounds, double min, double max)
+        {
+            return ChartControl.GetYByValue(bounds, min, max, (row * PricesPerRow - 0.5) * TickSize);
         }
 
         /// <summary>
@@ -174,10 +202,77 @@ namespace NinjaTrader.Indicator
         /// </summary>
         public override void GetMinMaxValues(ChartControl chartControl, ref double min, ref double max)
         {
+            lastIndex = chartControl.LastBarPainted;
+            firstIndex = Math.Max(0, lastIndex - (chartControl.CanvasRight - chartControl.CanvasLeft) / BarColumnWidth + 1);
+            int lowRow = int.MaxValue, highRow = int.MinValue;
+            lock (tpoData)
+            {
+                for (int i = firstIndex; i <= lastIndex; i++)
+                {
+                    Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = tpoData.Profile.FindPeriod(i);
+                    if (period != null && period.Items.Count > 0)
+                    {
+                        lowRow = Math.Min(lowRow, period.FirstIndex);
+                        highRow = Math.Max(highRow, period.FirstIndex + period.Items.Count - 1);
+                    }
+                }
+            }
+            if (lowRow > highRow)
+                return;
+            min = (lowRow * PricesPerRow - 0.5) * TickSize;
+            max = ((highRow + 1) * PricesPerRow - 0.5) * TickSize;
         }
 
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
         {
+            lastBounds = bounds;
+            graphics.FillRectangle(backBrush, bounds);
+            int candleWidth = isDrawCandles ? CellWidth + 2 : 0;
+            int x = bounds.Right;
+            lock (tpoData)
+            {
+                for (int i = lastIndex; i >= firstIndex; i--)
+                {
+                    x -= BarColumnWidth;
+                    Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = tpoData.Profile.FindPeriod(i);
+                    if (period != null)
+                    {
+                        MarketAnalyzerSession session = tpoData.Profile.FindSession(period.StartTime);
+                        TPO best = null;
+                        Rectangle bestCell = Rectangle.Empty;
+                        Func<TPO, int> measure = l => defaultValueMode == ValueMode.Delta || defaultValueMode == ValueMode.DeltaPCT || defaultValueMode == ValueMode.ColoredVolume ? Math.Abs(l.BuyVolume - l.SellVolume) : l.ComputeTotal();
+                        for (int r = period.FirstIndex; r < period.FirstIndex + period.Items.Count; r++)
+                        {
+                            TPO level = period.Items[r - period.FirstIndex];
+                            int top = RowY(r + 1, bounds, min, max);
+                            Rectangle cell = new Rectangle(x + candleWidth, top, mainColumn.Width, RowY(r, bounds, min, max) - top);
+                            if (level.ComputeTotal() == 0)
+                                continue;
+                            mainColumn.PaintSeries(session, period, level, graphics, cell, bounds, cell.Height);
+                            if (best == null || measure(level) > measure(best))
+                            {
+                                best = level;
+                                bestCell = cell;
+                            }
+                        }
+                        if (best != null)
+                            mainColumn.PaintHighlight(session, period, best, false, graphics, bestCell, bounds, i);
+                    }
+                    if (isDrawCandles)
+                    {
+                        IBar bar = Bars.Get(i);
+                        Pen pen = bar.Close >= bar.Open ? upPen : downPen;
+                        int top = ChartControl.GetYByValue(bounds, min, max, Math.Max(bar.Open, bar.Close));
+                        graphics.DrawLine(pen, x + CellWidth / 2, ChartControl.GetYByValue(bounds, min, max, bar.High), x + CellWidth / 2, ChartControl.GetYByValue(bounds, min, max, bar.Low));
+                        graphics.FillRectangle(pen.Brush, x, top, CellWidth, Math.Max(1, ChartControl.GetYByValue(bounds, min, max, Math.Min(bar.Open, bar.Close)) - top));
+                    }
+                    if (isDrawGrid)
+                        graphics.DrawLine(gridPen, x - 1, bounds.Top, x - 1, bounds.Bottom);
+                }
+            }
+            if (isDrawGrid)
+                for (int r = (int)Math.Round((min / TickSize + 0.5) / PricesPerRow); r <= (int)Math.Round((max / TickSize + 0.5) / PricesPerRow); r++)
+                    graphics.DrawLine(gridPen, x - 1, RowY(r, bounds, min, max), bounds.Right, RowY(r, bounds, min, max));
         }
         private bool FIlterBars(TPO e, IBar bar)
         {
@@ -236,9 +331,15 @@ namespace NinjaTrader.Indicator
         {
         }
 
-        private int GetColor(int c, int MIN, int MAX)
+        /// <summary>
+        /// The shade, 0 to colorRange - 1, of a value between MIN and MAX, on a log scale with DevLogColors.
+        /// </summary>
+        internal int GetColor(int c, int MIN, int MAX)
         {
-            return 0;
+            if (MAX <= MIN)
+                return colorRange - 1;
+            double f = devLogColors ? Math.Log(1 + Math.Max(0, c - MIN)) / Math.Log(1 + MAX - MIN) : (double)(c - MIN) / (MAX - MIN);
+            return (int)Math.Round(Math.Max(0, Math.Min(1, f)) * (colorRange - 1));
         }
 
         private int calcScrollMax(int value)
@@ -253,6 +354,13 @@ namespace NinjaTrader.Indicator
 
         private bool OnMarketData(object sender, MarketDataEventArgs e)
         {
+            if (e.MarketDataType == MarketDataType.Bid)
+                lastBid = e.Price;
+            else if (e.MarketDataType == MarketDataType.Ask)
+                lastAsk = e.Price;
+            else
+                lock (tpoData)
+                    tpoData.Profile.AddTradeData(checkBars(e.Price), e.Time, e.Price, (int)e.Volume, lastBid, lastAsk);
             return true;
         }
 
@@ -504,35 +612,35 @@ namespace NinjaTrader.Indicator
         [XmlIgnore]
         [Description("Footprint - Up Color")]
         [Gui.Design.VisualizationOnly]
-        public Color BaseUpColor { get; set; } = Color.Transparent;
+        public Color BaseUpColor { get; set; } = Color.Green;
 
         [Gui.Design.DisplayName("Footprint - Down Color")]
         [Category("Display - Colors")]
         [XmlIgnore]
         [Description("Footprint - Down Color")]
         [Gui.Design.VisualizationOnly]
-        public Color BaseDownColor { get; set; } = Color.Transparent;
+        public Color BaseDownColor { get; set; } = Color.Red;
 
         [Gui.Design.DisplayName("Volume Color - Graduated & Totals")]
         [Category("Display - Colors")]
         [XmlIgnore]
         [Description("Color for graduated volume and volume barsTotalsMax")]
         [Gui.Design.VisualizationOnly]
-        public Color BaseVolumeColor { get; set; } = Color.Transparent;
+        public Color BaseVolumeColor { get; set; } = Color.RoyalBlue;
 
         [Gui.Design.DisplayName("Totals Area Background Color")]
         [Category("Display - Colors")]
         [XmlIgnore]
         [Description("Totals area background color")]
         [Gui.Design.VisualizationOnly]
-        public Color TotalsBackgroundColor { get; set; } = Color.Transparent;
+        public Color TotalsBackgroundColor { get; set; } = Color.WhiteSmoke;
         
         [Gui.Design.DisplayName("Cell Outline Color")]
         [Category("Display - Colors")]
         [XmlIgnore]
         [Description("Cell outline color")]
         [Gui.Design.VisualizationOnly]
-        public Color FrameColor { get; set; } = Color.Transparent;
+        public Color FrameColor { get; set; } = Color.Gray;
         
         [Category("Display - Controls")]
         [Gui.Design.DisplayName("Font - General")]
@@ -606,14 +714,14 @@ namespace NinjaTrader.Indicator
         [XmlIgnore]
         [Description("Candle Up Color")]
         [Gui.Design.VisualizationOnly]
-        public Color CandleUpColor { get; set; } = Color.Transparent;
+        public Color CandleUpColor { get; set; } = Color.Green;
 
         [Category("Display - Colors")]
         [Gui.Design.DisplayName("Candle - Down Color")]
         [XmlIgnore]
         [Description("Candle Down Color")]
         [Gui.Design.VisualizationOnly]
-        public Color CandleDownColor { get; set; } = Color.Transparent;
+        public Color CandleDownColor { get; set; } = Color.Red;
 
         #endregion
 
