@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
@@ -22,7 +23,9 @@ namespace NinjaTrader.Indicator
 
 		protected NinjaScriptBase() { CurrentBar = -1; }
 
+		[XmlIgnore]
 		public Bars Bars { get; private set; }
+		[XmlIgnore]
 		public int CurrentBar { get; protected set; }
 		/// <summary>The script whose current bar this one follows (the one that created it).</summary>
 		internal NinjaScriptBase Driver { get; set; }
@@ -82,8 +85,11 @@ namespace NinjaTrader.Indicator
 		/// <summary>Raised for each Alert call, so that the host can show it.</summary>
 		public static event EventHandler<AlertEventArgs> AlertRaised;
 
+		[XmlIgnore]
 		public List<Plot> Plots { get { return plots; } }
+		[XmlIgnore]
 		public List<Line> Lines { get { return lines; } }
+		[XmlIgnore]
 		public List<DataSeries> Values { get { return values; } }
 		public DataSeries Value { get { return values[0]; } }
 		public bool Overlay { get; set; }
@@ -94,6 +100,7 @@ namespace NinjaTrader.Indicator
 		public bool AutoScale { get; set; } = true;
 		public int BarsRequired { get; set; }
 		public ScaleJustification ScaleJustification { get; set; } = ScaleJustification.Right;
+		[XmlIgnore]
 		public ChartControl ChartControl { get; set; }
 		public ChartBars ChartBars { get { return ChartControl == null ? null : ChartControl.ChartBars; } }
 		/// <summary>Another chart that last showed these bars; none in this stand-in.</summary>

@@ -17,6 +17,10 @@ namespace MarketData
 	internal class MarketDataLoader
 	{
 		private const int BufferSlots = 11;
+		/// <summary>
+		/// A recorded item: its type (Int32), price (Double), volume (Int32) and time (DateTime).
+		/// </summary>
+		private const int RecordSize = 24;
 		private byte[] buffer;
 		private int bytesRead;
 		private int bufferLength;
@@ -33,26 +37,68 @@ namespace MarketData
 		private DateTime currentDate;
 		private int barsRequired;
 
+		/// <summary>
+		/// Reads the instrument's recording of the day, when there is one.
+		/// </summary>
 		internal MarketDataLoader(Instrument instrument, DateTime date)
 		{
+			this.instrument = instrument;
+			currentDate = date.Date;
+			string file = instrument.GetRecordingFile(currentDate);
+			buffer = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+			bufferLength = buffer.Length;
 		}
 
-		internal DateTime ReadTimestamp() {return DateTime.MinValue;}
+		/// <summary>
+		/// The time of the next record, which follows its type, price and volume.
+		/// </summary>
+		internal DateTime ReadTimestamp() {return DateTime.FromBinary(BitConverter.ToInt64(buffer, bytesRead + 16));}
 
+		/// <summary>
+		/// Hands the handler, in order, the recorded items of each day from one time to the other;
+		/// false when the handler stops it by answering false.
+		/// </summary>
 		internal static bool ShouldProcess(Instrument instrument, DateTime from, DateTime to, MarketDataItemEventHandlerEx handler)
 		{
+			for (DateTime day = from.Date; day <= to; day = day.AddDays(1))
+			{
+				MarketDataLoader loader = new MarketDataLoader(instrument, day);
+				try
+				{
+					while (loader.HasData() && loader.ReadTimestamp() <= to)
+					{
+						loader.Process();
+						if (loader.data.Time >= from && !handler(loader, loader.data))
+						{
+							return false;
+						}
+					}
+				}
+				finally
+				{
+					loader.Cleanup();
+				}
+			}
 			return true;
 		}
 
 		private string GetDescription() {return "";}
+		/// <summary>
+		/// Moves on to the next record.
+		/// </summary>
 		private void Update()
 		{
+			bytesRead += RecordSize;
 		}
+		/// <summary>
+		/// Takes the item that Process has read as the current one.
+		/// </summary>
 		internal void OnMarketData(object sender, MarketDataEventArgs e)
 		{
+			data = e;
 		}
-		private bool CanRead() {return true;}
-		internal bool HasData() {return true;}
+		private bool CanRead() {return bufferLength - bytesRead >= RecordSize;}
+		internal bool HasData() {return buffer != null && CanRead();}
 
 		/// <summary>
 		/// A negative leading Int32 marks an empty slot, so null comes back and nothing more is
@@ -70,8 +116,17 @@ namespace MarketData
 			return new ProfileSnapshot(reader, size);
 		}
 
+		/// <summary>
+		/// Reads the next record with VF_Bytes.
+		/// </summary>
 		private void Process()
 		{
+			VF_Bytes reader = new VF_Bytes();
+			byte[] record = new byte[RecordSize];
+			Buffer.BlockCopy(buffer, bytesRead, record, 0, RecordSize);
+			reader.Reset(record);
+			OnMarketData(this, new MarketDataEventArgs { MarketDataType = (MarketDataType)reader.ReadInt32(), Price = reader.ReadDouble(), Volume = reader.ReadInt32(), Time = reader.ReadDateTime(), Instrument = instrument });
+			Update();
 		}
 
 		/// <summary>
@@ -123,6 +178,8 @@ namespace MarketData
 		internal bool IsOpen() {return true;}
 		private void Cleanup()
 		{
+			buffer = null;
+			bufferLength = 0;
 		}
 	}
 }

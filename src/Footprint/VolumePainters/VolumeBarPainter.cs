@@ -1,7 +1,7 @@
 /*
  * Volume-bar painter on FootprintPainterBase that overrides the width and series steps.
  * GetLevelWidth returns zero for every level whatever maxWidth is, and PaintSeries draws a bar as
- * long as the cell's volume is of the bar's largest row.
+ * long as the cell's volume is of the bar's largest row: its bid part, then its ask part.
  */
 namespace Footprint.VolumePainters
 {
@@ -18,7 +18,7 @@ namespace Footprint.VolumePainters
 
 		internal VolumeBarPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Near, width)
 		{
-			AccentBrush = new SolidBrush(ind.BaseVolumeColor);
+			LevelBrushes = new SolidBrush[] { new SolidBrush(ind.BaseDownColor), new SolidBrush(ind.BaseUpColor) };
 		}
 		public override int GetLevelWidth(VolumeProfileCalculator.ProfileLevel level, int maxWidth)
 		{
@@ -27,7 +27,9 @@ namespace Footprint.VolumePainters
 
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int rowHeight)
 		{
-			graphics.FillRectangle(AccentBrush, bounds.X, bounds.Y + 1, bounds.Width * level.ComputeTotal() / period.MaxLevel, bounds.Height - 2);
+			int bid = bounds.Width * level.SellVolume / period.MaxLevel;
+			graphics.FillRectangle(LevelBrushes[0], bounds.X, bounds.Y + 1, bid, bounds.Height - 2);
+			graphics.FillRectangle(LevelBrushes[1], bounds.X + bid, bounds.Y + 1, bounds.Width * level.ComputeTotal() / period.MaxLevel - bid, bounds.Height - 2);
 			graphics.DrawString(level.ComputeTotal().ToString(), LabelFont, LabelBrush, bounds, TextFormat);
 		}
 	}

@@ -71,6 +71,8 @@ namespace Indicators.VolumeProfile
 		private int rangeEnd;
 		private double lastPrice;
 		private bool isBuy;
+		private ActionBarType actionBarType;
+		private int historyBarIndex;
 
 		internal VolumeProfileCalculator(Indicator ind, double tickSize, int pricesPerRow, Bars basedBars, TimeSpan sessionBegin, TimeSpan sessionEnd, DeltaCalculationType daltaCalculationType, ActionBarType actionBarType, int maxContinuationBarSize)
 		{
@@ -81,6 +83,8 @@ namespace Indicators.VolumeProfile
 			this.sessionBegin = sessionBegin;
 			this.sessionEnd = sessionEnd;
 			deltaCalculationType = daltaCalculationType;
+			this.actionBarType = actionBarType;
+			TicksPerBar = maxContinuationBarSize;
 			periodsByIndex = new Dictionary<int, ProfilePeriod>();
 			SessionsByDate = new Dictionary<DateTime, ProfileSession>();
 		}
@@ -201,8 +205,17 @@ namespace Indicators.VolumeProfile
 		internal void Reset()
 		{
 		}
+		/// <summary>
+		/// Adds a trade to the bar that its time falls in, as a replay of recorded data does.
+		/// </summary>
 		internal void AddBar(DateTime time, double price, int volume, double bid, double ask)
 		{
+			if (!IsInSession(time))
+			{
+				return;
+			}
+			GetPeriodAt(time, ref historyBarIndex);
+			AddTradeData(historyBarIndex, time, price, volume, bid, ask);
 		}
 		internal void AddTradeData(int barIndex, DateTime time, double price, int volume, double bid, double ask)
 		{
@@ -230,7 +243,12 @@ namespace Indicators.VolumeProfile
 			}
 			lastPrice = price;
 			int row = (int)Math.Floor((double)PriceToTicks(price) / PricesPerRow);
-			foreach (ProfilePeriod target in new ProfilePeriod[] { period, currentSession })
+			if (ActiveBar == null || !ActiveBar.Continues(row))
+			{
+				ActiveBar = new ProfileBar(time, ++barCounter, actionBarType, TicksPerBar, tickSize * PricesPerRow);
+				ActiveBar.Continues(row);
+			}
+			foreach (ProfilePeriod target in new ProfilePeriod[] { period, currentSession, ActiveBar })
 			{
 				ProfileLevel level = target.GetLevel(row);
 				level.PriceTicks = row * PricesPerRow;
@@ -246,7 +264,11 @@ namespace Indicators.VolumeProfile
 				}
 				target.TotalVolume += volume;
 				target.MaxLevel = Math.Max(target.MaxLevel, level.ComputeTotal());
+				target.MaxDelta = Math.Max(target.MaxDelta, target.BuyVolume - target.SellVolume);
+				target.MinDelta = Math.Min(target.MinDelta, target.BuyVolume - target.SellVolume);
 			}
+			period.CumDelta = currentSession.BuyVolume - currentSession.SellVolume;
+			period.CumVolume = currentSession.ComputeTotal();
 		}
 
 		/// <summary>
@@ -362,6 +384,7 @@ namespace Indicators.VolumeProfile
 			internal int Height;
 			internal int Depth;
 			internal bool IsSelected;
+			internal int MaxDelta, MinDelta, CumDelta, CumVolume;
 			internal ProfilePeriod(DateTime time, int index)
 			{
 				StartTime = time;
@@ -445,65 +468,91 @@ namespace Indicators.VolumeProfile
 			private int maxContinuationBarSize;
 			private int barStart;
 			private int barEnd;
-			internal ProfileBar(DateTime time, int index) : base(time, index)
+			internal ProfileBar(DateTime time, int index, ActionBarType actionBarType, int maxContinuationBarSize, double basePrice) : base(time, index)
 			{
+				this.actionBarType = actionBarType;
+				this.maxContinuationBarSize = maxContinuationBarSize;
+				this.basePrice = basePrice;
+			}
+			/// <summary>
+			/// Takes a trade's row as the new close while the bar goes on: a continuation bar ends
+			/// when its range would pass its size, a pullback bar, once it has moved from its open,
+			/// when price comes back its size from the extreme of its direction.
+			/// </summary>
+			internal bool Continues(int row)
+			{
+				if (Items.Count == 0)
+				{
+					barStart = row;
+				}
+				else if (actionBarType == ActionBarType.Continuation ? Math.Max(lastLevel, row) - Math.Min(firstLevel, row) > maxContinuationBarSize : barEnd > barStart ? row <= lastLevel - maxContinuationBarSize : barEnd < barStart && row >= firstLevel + maxContinuationBarSize)
+				{
+					return false;
+				}
+				barEnd = row;
+				return true;
 			}
 			internal void InitBar(int index, LevelKind kind, ProfilePeriod source, int start, int end)
 			{
 			}
 			private void UpdateRange()
 			{
+				firstLevel = FirstIndex;
+				lastLevel = FirstIndex + Items.Count - 1;
+				levelSpan = Items.Count;
 			}
 			protected override void Expand(int index)
 			{
+				base.Expand(index);
+				UpdateRange();
 			}
 			private void Recalculate()
 			{
 			}
 			private double GetLevelPrice(int index)
 			{
-				return 0;
+				return index * basePrice;
 			}
 			public double Close
 			{
 				get
 				{
-					return 0;
+					return GetLevelPrice(barEnd);
 				}
 			}
 			public double High
 			{
 				get
 				{
-					return 0;
+					return GetLevelPrice(lastLevel);
 				}
 			}
 			public double Low
 			{
 				get
 				{
-					return 0;
+					return GetLevelPrice(firstLevel);
 				}
 			}
 			public double Open
 			{
 				get
 				{
-					return 0;
+					return GetLevelPrice(barStart);
 				}
 			}
 			public DateTime Time
 			{
 				get
 				{
-					return default(DateTime);
+					return StartTime;
 				}
 			}
 			public int Volume
 			{
 				get
 				{
-					return 0;
+					return ComputeTotal();
 				}
 			}
 			public bool FirstBarOfSession

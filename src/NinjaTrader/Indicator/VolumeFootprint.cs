@@ -42,7 +42,7 @@ namespace NinjaTrader.Indicator
         private const bool OutlineCells = false;
         private const bool DevLogColorsDefault = false;
         private string[] comboBoxLines;
-        private string[] _tpoChars;
+        private string[] _tpoChars = { "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz" };
         internal List<TotalType> totalTypes;
         internal Color gridColor;
         internal Pen gridPen = new Pen(Color.LightGray);
@@ -90,7 +90,7 @@ namespace NinjaTrader.Indicator
         internal List<MarketAnalyzerColumn> currentColumns;
         internal List<MarketAnalyzerColumn> bidAskColumns;
         internal List<MarketAnalyzerColumn> candleBarColumns;
-        private Thread loadingThread;
+        internal Thread loadingThread;
         private bool exitLoadingStage;
         private bool sessionStart;
         private double historyProgress;
@@ -111,7 +111,7 @@ namespace NinjaTrader.Indicator
         private ToolStripSplitButton leftValBar;
         private ToolStripSplitButton centerValBar;
         private ToolStripSplitButton rightValBar;
-        private ToolStripSeparator sessionButton;
+        private ToolStripButton sessionButton;
         #region Colors cache
         internal int colorRange = 7;
         private Color deltaNegHigh = Color.FromArgb(200, 0, 170);
@@ -144,6 +144,14 @@ namespace NinjaTrader.Indicator
         private string font_Serialize;
         private double lastBid;
         private double lastAsk;
+        private MarketAnalyzerColumn leftColumn;
+        private int leftWidth;
+        private int rowCount;
+        private int visibleRows;
+        private int topRow;
+        private int bottomRow;
+        private const int PriceWidth = 50;
+        private const int VolumeWidth = 40;
 
         #endregion  
         #endregion Variables - Private
@@ -160,18 +168,46 @@ namespace NinjaTrader.Indicator
             comboBoxLines = new string[] { "Bid x Ask", "Bid/Ask Ladder", "Delta", "Delta %", "Graduated Volume", "Colored Volume", "High/Low Volume", "Histogram" };
             upPen = new Pen(CandleUpColor);
             downPen = new Pen(CandleDownColor);
+            outlinePen = new Pen(FrameColor, 2);
             backBrush = new SolidBrush(Color.White);
+            textBrush = new SolidBrush(Color.Black);
+            totalsBackBrush = new SolidBrush(TotalsBackgroundColor);
+            totalTypes = new List<TotalType>();
             tpoData = new TpoData { Profile = new Indicators.VolumeProfile.VolumeProfileCalculator(this, TickSize, PricesPerRow, Bars, Bars.SessionBegin, Bars.SessionEnd, deltaCalcType, actionBarType, actionBarContinuationBarHeight) };
             defaultValueMode = DefaultViewType;
-            mainColumn = AddActionBarButton(defaultValueMode, null);
             Instrument.AddMarketDataHandler(OnMarketData);
         }
         private void CheckHighlights()
         {
         }
 
+        /// <summary>
+        /// On the last historical bar, with LoadHistory, starts the thread that replays the
+        /// recorded market data of the chart's dates.
+        /// </summary>
         protected override void OnBarUpdate()
         {
+            if (!loadHistory || !Historical || loadingThread != null || CurrentBar < Bars.Count - 1)
+                return;
+            fromTime = Bars.GetTime(0).Date;
+            toTime = Bars.GetTime(CurrentBar);
+            historyLength = (toTime - fromTime).Ticks;
+            loadingThread = new Thread(() =>
+            {
+                try
+                {
+                    MarketData.MarketDataLoader.ShouldProcess(Instrument, fromTime, toTime, OnMarketData);
+                }
+                catch (Exception ex)
+                {
+                    loadingErrorMessage = ex.Message;
+                }
+                historyLoaded = true;
+                if (ChartControl != null && ChartControl.IsHandleCreated)
+                    ChartControl.BeginInvoke(new MethodInvoker(ChartControl.Invalidate));
+            });
+            loadingThread.IsBackground = true;
+            loadingThread.Start();
         }
 
         /// <summary>
@@ -190,9 +226,9 @@ namespace NinjaTrader.Indicator
         /// <summary>
         /// The y of a row's lower edge, which is the upper edge of the row below.
         /// </summary>
-        private int RowY(int row, Rectangle bounds, double min, double max)
+        private int RowY(int row)
         {
-            return ChartControl.GetYByValue(bounds, min, max, (row * PricesPerRow - 0.5) * TickSize);
+            return ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, (row * PricesPerRow - 0.5) * TickSize);
         }
 
         /// <summary>
@@ -202,14 +238,19 @@ namespace NinjaTrader.Indicator
         /// </summary>
         public override void GetMinMaxValues(ChartControl chartControl, ref double min, ref double max)
         {
+            if (!eventsAttached)
+                AttachControls();
+            foreach (TotalType totalType in Enum.GetValues(typeof(TotalType)))
+                UpdateTotal(mainColumn, totalType);
+            leftWidth = Math.Max((actionBarLeftPrice ? PriceWidth : 0) + (actionBarTickVolume ? VolumeWidth : 0) + (actionBarBidAskHistogram ? leftColumn.Width : 0), totalTypes.Count > 0 ? PriceWidth : 0);
             lastIndex = chartControl.LastBarPainted;
-            firstIndex = Math.Max(0, lastIndex - (chartControl.CanvasRight - chartControl.CanvasLeft) / BarColumnWidth + 1);
+            firstIndex = Math.Max(0, lastIndex - (chartControl.CanvasRight - chartControl.CanvasLeft - leftWidth - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0)) / BarColumnWidth + 1);
             int lowRow = int.MaxValue, highRow = int.MinValue;
             lock (tpoData)
             {
-                for (int i = firstIndex; i <= lastIndex; i++)
+                for (int i = firstIndex; i <= lastIndex + (showActionBar ? 1 : 0); i++)
                 {
-                    Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = tpoData.Profile.FindPeriod(i);
+                    Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = i > lastIndex ? tpoData.Profile.ActiveBar : tpoData.Profile.FindPeriod(i);
                     if (period != null && period.Items.Count > 0)
                     {
                         lowRow = Math.Min(lowRow, period.FirstIndex);
@@ -217,62 +258,120 @@ namespace NinjaTrader.Indicator
                     }
                 }
             }
-            if (lowRow > highRow)
+            rowCount = Math.Max(0, highRow - lowRow + 1);
+            if (rowCount == 0)
                 return;
-            min = (lowRow * PricesPerRow - 0.5) * TickSize;
-            max = ((highRow + 1) * PricesPerRow - 0.5) * TickSize;
+            visibleRows = Math.Max(1, CalcVisibleRows(lastBounds.IsEmpty ? new Rectangle(0, 0, 0, chartControl.PanelV) : lastBounds, font.Height + 4) - totalTypes.Count);
+            topRow = highRow - Math.Min(vScroll.Value, calcScrollMax(rowCount));
+            bottomRow = topRow - Math.Min(rowCount, visibleRows) + 1;
+            max = ((topRow + 1) * PricesPerRow - 0.5) * TickSize;
+            min = ((bottomRow - totalTypes.Count) * PricesPerRow - 0.5) * TickSize;
         }
 
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
         {
             lastBounds = bounds;
-            graphics.FillRectangle(backBrush, bounds);
+            scaleMin = min;
+            scaleMax = max;
+            if (rowCount > 0)
+            {
+                UpdateScroll();
+                graphics.FillRectangle(backBrush, bounds);
+            }
             int candleWidth = isDrawCandles ? CellWidth + 2 : 0;
-            int x = bounds.Right;
+            int x = bounds.Right - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0);
             lock (tpoData)
             {
+                if (rowCount > 0)
+                    DrawTpoVolume(graphics, new Rectangle(bounds.Left, bounds.Top, leftWidth, RowY(bottomRow) - bounds.Top), Bars.GetTime(firstIndex), bounds.Left + (actionBarLeftPrice ? PriceWidth : 0));
+                for (int k = 0; k < totalTypes.Count && rowCount > 0; k++)
+                    graphics.DrawString(totalTypes[k].ToString(), font, textBrush, bounds.Left, RowY(bottomRow - k) + 1);
+                if (showActionBar && tpoData.Profile.ActiveBar != null)
+                {
+                    DrawCandle(graphics, tpoData.Profile.ActiveBar, x + 2);
+                    PaintCells(graphics, actionBarColumn, tpoData.Profile.FindSession(DateTime.MaxValue), tpoData.Profile.ActiveBar, x + CellWidth + 4, true);
+                }
                 for (int i = lastIndex; i >= firstIndex; i--)
                 {
                     x -= BarColumnWidth;
                     Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = tpoData.Profile.FindPeriod(i);
+                    MarketAnalyzerSession session = tpoData.Profile.FindSession(Bars.GetTime(i));
                     if (period != null)
                     {
-                        MarketAnalyzerSession session = tpoData.Profile.FindSession(period.StartTime);
-                        TPO best = null;
-                        Rectangle bestCell = Rectangle.Empty;
-                        Func<TPO, int> measure = l => defaultValueMode == ValueMode.Delta || defaultValueMode == ValueMode.DeltaPCT || defaultValueMode == ValueMode.ColoredVolume ? Math.Abs(l.BuyVolume - l.SellVolume) : l.ComputeTotal();
-                        for (int r = period.FirstIndex; r < period.FirstIndex + period.Items.Count; r++)
+                        PaintCells(graphics, mainColumn, session, period, x + candleWidth, true);
+                        for (int k = 0; k < totalTypes.Count; k++)
                         {
-                            TPO level = period.Items[r - period.FirstIndex];
-                            int top = RowY(r + 1, bounds, min, max);
-                            Rectangle cell = new Rectangle(x + candleWidth, top, mainColumn.Width, RowY(r, bounds, min, max) - top);
-                            if (level.ComputeTotal() == 0)
-                                continue;
-                            mainColumn.PaintSeries(session, period, level, graphics, cell, bounds, cell.Height);
-                            if (best == null || measure(level) > measure(best))
-                            {
-                                best = level;
-                                bestCell = cell;
-                            }
+                            Rectangle cell = new Rectangle(x + candleWidth, RowY(bottomRow - k), mainColumn.Width, RowY(bottomRow - k - 1) - RowY(bottomRow - k));
+                            graphics.FillRectangle(totalsBackBrush, cell);
+                            graphics.DrawString(TotalText(totalTypes[k], period, session, Bars.GetTime(i)), font, textBrush, cell, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
                         }
-                        if (best != null)
-                            mainColumn.PaintHighlight(session, period, best, false, graphics, bestCell, bounds, i);
                     }
                     if (isDrawCandles)
-                    {
-                        IBar bar = Bars.Get(i);
-                        Pen pen = bar.Close >= bar.Open ? upPen : downPen;
-                        int top = ChartControl.GetYByValue(bounds, min, max, Math.Max(bar.Open, bar.Close));
-                        graphics.DrawLine(pen, x + CellWidth / 2, ChartControl.GetYByValue(bounds, min, max, bar.High), x + CellWidth / 2, ChartControl.GetYByValue(bounds, min, max, bar.Low));
-                        graphics.FillRectangle(pen.Brush, x, top, CellWidth, Math.Max(1, ChartControl.GetYByValue(bounds, min, max, Math.Min(bar.Open, bar.Close)) - top));
-                    }
+                        DrawCandle(graphics, Bars.Get(i), x);
                     if (isDrawGrid)
                         graphics.DrawLine(gridPen, x - 1, bounds.Top, x - 1, bounds.Bottom);
+                    if (sessionStart && i > 0 && session != tpoData.Profile.FindSession(Bars.GetTime(i - 1)))
+                        DrawTpoSessionLines(graphics, bounds, x, mainColumn);
                 }
             }
-            if (isDrawGrid)
-                for (int r = (int)Math.Round((min / TickSize + 0.5) / PricesPerRow); r <= (int)Math.Round((max / TickSize + 0.5) / PricesPerRow); r++)
-                    graphics.DrawLine(gridPen, x - 1, RowY(r, bounds, min, max), bounds.Right, RowY(r, bounds, min, max));
+            if (isDrawGrid && rowCount > 0)
+                for (int r = bottomRow; r <= topRow + 1; r++)
+                    graphics.DrawLine(gridPen, x - 1, RowY(r), bounds.Right, RowY(r));
+            if (loadingThread != null && !historyLoaded)
+                graphics.DrawString("Loading history " + (100 * historyProgress / Math.Max(1, historyLength)).ToString("0") + "%", font, textBrush, bounds.Left + 2, bounds.Top + 2);
+            if (loadingErrorMessage != null)
+                graphics.DrawString(loadingErrorMessage, font, textBrush, bounds.Left + 2, bounds.Top + 2);
+        }
+
+        /// <summary>
+        /// Paints the period's rows that are on screen with the column, framing the largest cell
+        /// (by delta for the delta views, else by volume) when highlight is set.
+        /// </summary>
+        private void PaintCells(Graphics graphics, MarketAnalyzerColumn column, MarketAnalyzerSession session, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, int x, bool highlight)
+        {
+            TPO best = null;
+            Rectangle bestCell = Rectangle.Empty;
+            Func<TPO, int> measure = l => column is Delta || column is DeltaPCT || column is ColorVolume ? Math.Abs(l.BuyVolume - l.SellVolume) : l.ComputeTotal();
+            for (int r = Math.Max(period.FirstIndex, bottomRow); r <= Math.Min(period.FirstIndex + period.Items.Count - 1, topRow); r++)
+            {
+                TPO level = period.Items[r - period.FirstIndex];
+                Rectangle cell = new Rectangle(x, RowY(r + 1), column.Width, RowY(r) - RowY(r + 1));
+                if (level.ComputeTotal() == 0)
+                    continue;
+                column.PaintSeries(session, period, level, graphics, cell, lastBounds, cell.Height);
+                if (highlight && (best == null || measure(level) > measure(best)))
+                {
+                    best = level;
+                    bestCell = cell;
+                }
+            }
+            if (best != null)
+                column.PaintHighlight(session, period, best, false, graphics, bestCell, lastBounds, period.BarNumber);
+        }
+
+        private void DrawCandle(Graphics graphics, IBar bar, int x)
+        {
+            Pen pen = bar.Close >= bar.Open ? upPen : downPen;
+            int top = ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, Math.Max(bar.Open, bar.Close));
+            graphics.DrawLine(pen, x + CellWidth / 2, ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, bar.High), x + CellWidth / 2, ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, bar.Low));
+            graphics.FillRectangle(pen.Brush, x, top, CellWidth, Math.Max(1, ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, Math.Min(bar.Open, bar.Close)) - top));
+        }
+
+        private string TotalText(TotalType totalType, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, MarketAnalyzerSession session, DateTime time)
+        {
+            switch (totalType)
+            {
+                case TotalType.SessionLetter: return TPOChars[RoundToTick(time - session.Start) % TPOChars.Length].ToString();
+                case TotalType.Ask: return period.BuyVolume.ToString();
+                case TotalType.Bid: return period.SellVolume.ToString();
+                case TotalType.Delta: return (period.BuyVolume - period.SellVolume).ToString();
+                case TotalType.MaxDelta: return period.MaxDelta.ToString();
+                case TotalType.MinDelta: return period.MinDelta.ToString();
+                case TotalType.CumDelta: return period.CumDelta.ToString();
+                case TotalType.CumDeltaVolumeRatio: return ((double)period.CumDelta / period.CumVolume).ToString("0.00");
+                case TotalType.Volume: return period.ComputeTotal().ToString();
+                default: return period.CumVolume.ToString();
+            }
         }
         private bool FIlterBars(TPO e, IBar bar)
         {
@@ -321,14 +420,33 @@ namespace NinjaTrader.Indicator
         private int tpoCacheIndex;
         #endregion
 
+        /// <summary>
+        /// The left area for the session on screen: each row's price up to vstart, then its
+        /// volume, then the session's rows in the left column.
+        /// </summary>
         private void DrawTpoVolume(Graphics g, Rectangle rect, DateTime time, int vstart)
-        {}
+        {
+            MarketAnalyzerSession session = LeftSession(time);
+            if (session == null)
+                return;
+            for (int r = Math.Max(session.FirstIndex, bottomRow); r <= Math.Min(session.FirstIndex + session.Items.Count - 1, topRow); r++)
+                DrawTpoPrice(g, rect, rect.Left, vstart, RowY(r + 1), r, session.LevelAt(r));
+            if (actionBarBidAskHistogram)
+                PaintCells(g, leftColumn, session, session, vstart + (actionBarTickVolume ? VolumeWidth : 0), false);
+        }
 
         private void DrawTpoSessionLines(Graphics g, Rectangle rect, int vstart, MarketAnalyzerColumn column)
-        {}
+        {
+            g.DrawLine(outlinePen, vstart - 2, rect.Top, vstart - 2, rect.Bottom);
+        }
 
         private void DrawTpoPrice(Graphics g, Rectangle rect, int x, int x1, int y, int tickIndex, TPO it)
         {
+            StringFormat format = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center };
+            if (actionBarLeftPrice)
+                g.DrawString((tickIndex * PricesPerRow * TickSize).ToString("0.####"), font, textBrush, new Rectangle(x, y, x1 - x - 4, RowY(tickIndex) - y), format);
+            if (actionBarTickVolume && it.ComputeTotal() > 0)
+                g.DrawString(it.ComputeTotal().ToString(), font, textBrush, new Rectangle(x1, y, VolumeWidth - 6, RowY(tickIndex) - y), format);
         }
 
         /// <summary>
@@ -342,14 +460,17 @@ namespace NinjaTrader.Indicator
             return (int)Math.Round(Math.Max(0, Math.Min(1, f)) * (colorRange - 1));
         }
 
+        /// <summary>
+        /// The furthest the rows can scroll when value rows are to be shown.
+        /// </summary>
         private int calcScrollMax(int value)
         {
-            return default(int);
+            return Math.Max(0, value - visibleRows);
         }
 
         private int CalcVisibleRows(Rectangle bounds, int rowHeight)
         {
-            return 0;
+            return bounds.Height / rowHeight;
         }
 
         private bool OnMarketData(object sender, MarketDataEventArgs e)
@@ -358,10 +479,16 @@ namespace NinjaTrader.Indicator
                 lastBid = e.Price;
             else if (e.MarketDataType == MarketDataType.Ask)
                 lastAsk = e.Price;
+            else if (sender is MarketData.MarketDataLoader)
+                lock (tpoData)
+                {
+                    tpoData.Profile.AddBar(e.Time, e.Price, (int)e.Volume, lastBid, lastAsk);
+                    historyProgress = (e.Time - fromTime).Ticks;
+                }
             else
                 lock (tpoData)
                     tpoData.Profile.AddTradeData(checkBars(e.Price), e.Time, e.Price, (int)e.Volume, lastBid, lastAsk);
-            return true;
+            return !exitLoadingStage;
         }
 
         private void tmp()
@@ -411,12 +538,23 @@ namespace NinjaTrader.Indicator
             return button;
         }
         
+        /// <summary>
+        /// Adds the total row when its Show setting is on (the left area's types are not rows).
+        /// </summary>
         private void SetupTotal(MarketAnalyzerColumn column, TotalType totalType)
         {
+            if (new bool[] { actionBarSessionLetter, actionBarTotalAsk, actionBarTotalBid, actionBarTotalDelta, actionBarTotalMaxDelta, actionBarTotalMinDelta, actionBarTotalComDelta, actionBarComRatio, actionBarTotalVolume, actionBarTotalComVolume, false, false, false }[(int)totalType])
+                totalTypes.Add(totalType);
         }
 
+        /// <summary>
+        /// Moves the total row to the end, or drops it, as its setting now says; called for each
+        /// type in TotalType's order, it keeps the rows in that order.
+        /// </summary>
         private void UpdateTotal(MarketAnalyzerColumn column, TotalType totalType)
         {
+            totalTypes.Remove(totalType);
+            SetupTotal(column, totalType);
         }
         #endregion
         #region Mouse click events
@@ -455,20 +593,69 @@ namespace NinjaTrader.Indicator
         {
         }
 
+        /// <summary>
+        /// Turns the lines between daily sessions on or off.
+        /// </summary>
         private void ToggleDailySessions_Click(object sender, EventArgs e)
         {
+            sessionStart = !sessionStart;
+            sessionButton.Checked = sessionStart;
+            ChartControl.Invalidate();
         }
 
+        /// <summary>
+        /// The tool strip with the views of the left area, the bars and the action bar, the session
+        /// button, and the scroll bar for the rows; and the columns of the views.
+        /// </summary>
         private void AttachControls()
         {
+            btnBar = new ToolStrip();
+            leftValBar = new ToolStripSplitButton();
+            centerValBar = new ToolStripSplitButton();
+            rightValBar = new ToolStripSplitButton();
+            foreach (ToolStripSplitButton bar in new ToolStripSplitButton[] { leftValBar, centerValBar, rightValBar })
+            {
+                for (int i = 0; i < comboBoxLines.Length; i++)
+                    bar.DropDownItems.Add(new ToolStripMenuItem(comboBoxLines[i], null, SetBorder_Click) { Tag = (ValueMode)i });
+                btnBar.Items.Add(bar);
+            }
+            leftColumn = AddActionBarButton(ValueMode.Histogram, leftValBar);
+            mainColumn = AddActionBarButton(defaultValueMode, centerValBar);
+            actionBarColumn = AddActionBarButton(DefaultPriceActionViewType, rightValBar);
+            sessionButton = new ToolStripButton("Sessions", null, ToggleDailySessions_Click);
+            btnBar.Items.Add(sessionButton);
+            vScroll = new VScrollBar { Dock = DockStyle.Right };
+            vScroll.Scroll += hScrollData_Scroll;
+            ChartControl.Controls.Add(btnBar);
+            ChartControl.Controls.Add(vScroll);
+            eventsAttached = true;
         }
 
         private void DetachControls()
         {
+            vScroll.Scroll -= hScrollData_Scroll;
+            ChartControl.Controls.Remove(btnBar);
+            ChartControl.Controls.Remove(vScroll);
+            btnBar.Dispose();
+            vScroll.Dispose();
+            eventsAttached = false;
         }
 
+        /// <summary>
+        /// A view picked from a split button's list becomes the view of that button's column.
+        /// </summary>
         private void SetBorder_Click(object sender, EventArgs e)
         {
+            ToolStripItem item = (ToolStripItem)sender;
+            ToolStripSplitButton bar = (ToolStripSplitButton)item.OwnerItem;
+            MarketAnalyzerColumn column = AddActionBarButton((ValueMode)item.Tag, bar);
+            if (bar == leftValBar)
+                leftColumn = column;
+            else if (bar == centerValBar)
+                mainColumn = column;
+            else
+                actionBarColumn = column;
+            ChartControl.Invalidate();
         }
 
         private void VolumeProfile_Load(object sender, EventArgs e)
@@ -479,23 +666,38 @@ namespace NinjaTrader.Indicator
         {
         }
 
+        /// <summary>
+        /// Shows the scroll bar when the rows do not fit, with a step for each row.
+        /// </summary>
         private void UpdateScroll()
         {
+            vScroll.LargeChange = visibleRows;
+            vScroll.Maximum = calcScrollMax(rowCount) + visibleRows - 1;
+            vScroll.Visible = rowCount > visibleRows;
         }
 
         private void hScrollData_Scroll(Object Sender, EventArgs e)
         {
+            ChartControl.Invalidate();
         }
         #endregion
 
         public override void Dispose()
         {
-
+            exitLoadingStage = true;
+            if (eventsAttached)
+                DetachControls();
+            if (Bars != null)
+                Instrument.RemoveMarketDataHandler(OnMarketData);
+            base.Dispose();
         }
 
+        /// <summary>
+        /// The half hour bracket, from 0, that a time since the session's start ends in.
+        /// </summary>
         internal int RoundToTick(TimeSpan time)
         {
-            return default(int);
+            return Math.Max(0, (int)((time.Ticks - 1) / TimeSpan.FromMinutes(30).Ticks));
         }
         #endregion 
         #region Properties
@@ -505,10 +707,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(BaseUpColor);
             }
             set
             {
+                BaseUpColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -517,10 +720,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(BaseDownColor);
             }
             set
             {
+                BaseDownColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -529,10 +733,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(BaseVolumeColor);
             }
             set
             {
+                BaseVolumeColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -541,10 +746,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(TotalsBackgroundColor);
             }
             set
             {
+                TotalsBackgroundColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -553,10 +759,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(FrameColor);
             }
             set
             {
+                FrameColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -565,10 +772,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return null;
+                return Gui.Design.SerializablePen.FromPen(gridPen);
             }
             set
             {
+                gridPen = value.ToPen();
             }
         }
 
@@ -577,10 +785,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(CandleUpColor);
             }
             set
             {
+                CandleUpColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
 
@@ -589,10 +798,11 @@ namespace NinjaTrader.Indicator
         {
             get
             {
-                return "";
+                return new ColorConverter().ConvertToInvariantString(CandleDownColor);
             }
             set
             {
+                CandleDownColor = (Color)new ColorConverter().ConvertFromInvariantString(value);
             }
         }
         #endregion
