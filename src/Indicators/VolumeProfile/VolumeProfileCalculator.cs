@@ -499,7 +499,6 @@ namespace Indicators.VolumeProfile
 			{
 				firstLevel = FirstIndex;
 				lastLevel = FirstIndex + Items.Count - 1;
-				levelSpan = Items.Count;
 			}
 			protected override void Expand(int index)
 			{

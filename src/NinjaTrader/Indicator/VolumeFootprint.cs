@@ -279,6 +279,7 @@ namespace NinjaTrader.Indicator
                 graphics.FillRectangle(backBrush, bounds);
             }
             int candleWidth = isDrawCandles ? CellWidth + 2 : 0;
+            StringFormat center = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
             int x = bounds.Right - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0);
             lock (tpoData)
             {
@@ -303,7 +304,7 @@ namespace NinjaTrader.Indicator
                         {
                             Rectangle cell = new Rectangle(x + candleWidth, RowY(bottomRow - k), mainColumn.Width, RowY(bottomRow - k - 1) - RowY(bottomRow - k));
                             graphics.FillRectangle(totalsBackBrush, cell);
-                            graphics.DrawString(TotalText(totalTypes[k], period, session, Bars.GetTime(i)), font, textBrush, cell, new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center });
+                            graphics.DrawString(TotalText(totalTypes[k], period, session, Bars.GetTime(i)), font, textBrush, cell, center);
                         }
                     }
                     if (isDrawCandles)
