@@ -4,4 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build examples/Host/Host.csproj -nologo -v q -clp:ErrorsOnly
 dotnet build tests/NinjaPlugins.Tests.csproj -nologo -v q -clp:ErrorsOnly
-xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/NinjaPlugins.Tests.dll -noshadow -parallel none
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/NinjaPlugins.Tests.dll -noshadow -parallel none
