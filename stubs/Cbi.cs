@@ -13,9 +13,6 @@ namespace NinjaTrader.Cbi
 	{
 		public string Name;
 		public double TickSize = 0.25;
-
-		/// <summary>Rounds a price to the nearest tick.</summary>
-		public double Round2TickSize(double price) { return Math.Round(price / TickSize) * TickSize; }
 	}
 
 	/// <summary>An instrument; market data played to it reaches every listener and is recorded.</summary>

@@ -117,13 +117,9 @@ namespace NinjaTrader.Data
 		DailyBar Daily { get; }
 	}
 
-	/// <summary>The high, low and close of one trading day.</summary>
+	/// <summary>A trading day's bar; the project only names the type.</summary>
 	public class DailyBar
 	{
-		public double High;
-		public double Low;
-		public double Close;
-		public DateTime Date;
 	}
 
 	public class Bar : IBar
@@ -177,7 +173,6 @@ namespace NinjaTrader.Data
 		public IList<double> Volumes { get { return volumes; } }
 		/// <summary>The number of pieces of data the last bar holds.</summary>
 		public int TickCount { get; private set; }
-		public event EventHandler BarAdded;
 
 		/// <summary>Feeds one piece of data through the bar type.</summary>
 		public void Add(double open, double high, double low, double close, DateTime time, int volume, bool isRealtime)
@@ -193,8 +188,6 @@ namespace NinjaTrader.Data
 			volumes.Add(volume);
 			TickCount = 1;
 			Revision++;
-			if (BarAdded != null)
-				BarAdded(this, EventArgs.Empty);
 		}
 
 		internal void UpdateBar(double high, double low, double close, DateTime time, int volume)

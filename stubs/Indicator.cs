@@ -98,7 +98,6 @@ namespace NinjaTrader.Indicator
 		public bool DisplayInDataBox { get; set; } = true;
 		public bool PaintPriceMarkers { get; set; } = true;
 		public bool AutoScale { get; set; } = true;
-		public int BarsRequired { get; set; }
 		public ScaleJustification ScaleJustification { get; set; } = ScaleJustification.Right;
 		[XmlIgnore]
 		public ChartControl ChartControl { get; set; }
