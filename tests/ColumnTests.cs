@@ -38,6 +38,14 @@ namespace NinjaPlugins.Tests
 		}
 
 		[Fact]
+		public void RocFollowsTheInputGiven()
+		{
+			Column column = NewColumn(TestHost.Bars(new[] { 1, 1, 1, 1, 100.0 }, new[] { 2, 2, 2, 2, 150.0 }));
+			// Volume 100 to 150: 50 %, where the close doubled.
+			Assert.Equal(50, column.ROC(column.Volume, 1)[0], 9);
+		}
+
+		[Fact]
 		public void EveryMethodSetsItsIndicatorToTheArgumentsGiven()
 		{
 			Column column = NewColumn(TestHost.Closes(1, 2, 4, 8));

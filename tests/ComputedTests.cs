@@ -127,15 +127,31 @@ namespace NinjaPlugins.Tests
 			Assert.Equal(expected, TestHost.Run((IndicatorBase)Activator.CreateInstance(type), TestHost.Closes(5, 5, 5, 5))[0], 9);
 		}
 
-		[Theory]
-		[InlineData(typeof(KAMA), 12)]
-		[InlineData(typeof(AroonOscillator), 0)]
-		[InlineData(typeof(ChaikinMoneyFlow), 1)]
-		public void ZeroSettingsActAsOneBar(Type type, double expected)
+		[Fact]
+		public void ParabolicSarTickByTickEndsAsBarByBar()
 		{
-			// Fields without defaults: KAMA follows the close, Aroon's window is one bar (both 100), and the money
-			// flow of the last bar alone is its close location 1.
-			Assert.Equal(expected, Last((IndicatorBase)Activator.CreateInstance(type)), 9);
+			// Three ticks a bar, each a new high: the factor steps once a bar. 5, 5, 5, 6.32, 6.32 + 0.08 * 30.68.
+			double[] prices = { 5, 6, 7, 15, 16, 17, 25, 26, 27, 35, 36, 37, 45, 46, 47 };
+			Bars live = new Bars(new NinjaTrader.Cbi.Instrument("TEST", 0.25), new Period(PeriodType.Minute, 1));
+			Bars closed = new Bars(new NinjaTrader.Cbi.Instrument("TEST", 0.25), new Period(PeriodType.Minute, 1));
+			ParabolicSAR tickByTick = TestHost.Run(new ParabolicSAR { CalculateOnBarClose = false }, live);
+			for (int i = 0; i < prices.Length; i++)
+			{
+				live.Add(prices[i], prices[i], prices[i], prices[i], TestHost.Start.AddSeconds(20 * i + 5), 1, true);
+				tickByTick.ProcessTick();
+				closed.Add(prices[i], prices[i], prices[i], prices[i], TestHost.Start.AddSeconds(20 * i + 5), 1, false);
+			}
+			Assert.Equal(8.7744, TestHost.Run(new ParabolicSAR(), closed)[0], 9);
+			Assert.Equal(8.7744, tickByTick[0], 9);
+		}
+
+		[Fact]
+		public void MacdWithoutSettingsIsMacd12_26_9()
+		{
+			Bars bars = TestHost.Closes(10, 12, 11, 15, 14, 18, 17, 16);
+			MACD macd = TestHost.Run(new MACD(), bars), set = TestHost.Run(new MACD { Fast = 12, Slow = 26, Smooth = 9 }, bars);
+			Assert.NotEqual(0, macd[0]);
+			Assert.Equal(set.Avg[0], macd.Avg[0], 9);
 		}
 
 		[Theory]

@@ -76,10 +76,9 @@ namespace NinjaPlugins.Tests
 		public void DynamicMomentumIndexPicksTheRsiLengthFromVolatility()
 		{
 			// Ten flat closes (no deviation: length 30, no RSI value yet), then 2: deviation over 5 = 0.4,
-			// its average over 10 = 0.04, 14 * 0.04 / 0.4 = 1.4, raised to 5. RSI(5, smooth 2) from bar 6:
-			// no moves gives 50, smoothed 25, 37.5, 43.75, 46.875; the rise gives 100: (100 + 46.875) / 2.
+			// its average over 10 = 0.04, 14 * 0.04 / 0.4 = 1.4, raised to 5. RSI(5) from bar 6: the rise gives 100.
 			DMIndex dmIndex = TestHost.Run(new DMIndex { Smooth = 2 }, TestHost.Closes(1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 2));
-			Assert.Equal(73.4375, dmIndex[0], 9);
+			Assert.Equal(100, dmIndex[0], 9);
 			Assert.Equal(0, dmIndex[1], 9);
 		}
 

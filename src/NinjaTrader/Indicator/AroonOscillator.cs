@@ -13,10 +13,7 @@ namespace NinjaTrader.Indicator
 	public class AroonOscillator : Indicator
 	{
 		#region Variables
-		/// <summary>
-		/// Has no initializer, so Period starts at zero until the user or saved settings set it.
-		/// </summary>
-		private int period;
+		private int period = 14;
 		#endregion
 
 		/// <summary>

@@ -13,10 +13,7 @@ namespace NinjaTrader.Indicator
 	public class ChaikinMoneyFlow : Indicator
 	{
 		#region Variables
-		/// <summary>
-		/// Has no initializer, so Period stays zero until it is set.
-		/// </summary>
-		private int period;
+		private int period = 21;
 		private DataSeries moneyFlow;
 		#endregion
 

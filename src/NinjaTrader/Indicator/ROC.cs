@@ -40,7 +40,7 @@ namespace NinjaTrader.Indicator
             if (CurrentBar < period)
                 return;
 
-			Value.Set(((Close[0] - Close[period]) / Close[period]) * 100);
+			Value.Set(((Input[0] - Input[period]) / Input[period]) * 100);
 		}
 		#endregion
 		

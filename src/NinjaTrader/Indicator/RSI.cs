@@ -76,7 +76,7 @@ namespace NinjaTrader.Indicator
 
 		    Avg.Set((t2 + (smooth-1) * Avg[1]) / smooth);
 
-			Value.Set(Avg[0]);
+			Value.Set(t2);
 		}
 		#endregion
 

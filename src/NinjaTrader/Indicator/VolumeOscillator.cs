@@ -18,8 +18,8 @@ namespace NinjaTrader.Indicator
 	[Description("The Volume Oscillator measures volume by calculating the difference of a fast and a slow moving average of volume. The Volume Oscillator can provide insight into the strength or weakness of a price trend. A positive value suggests there is enough market support to continue driving price activity in the direction of the current trend. A negative value suggests there is a lack of support, that prices may begin to become stagnant or reverse.")]
 	public class VolumeOscillator : Indicator
 	{		
-		private int fast;
-		private int slow;
+		private int fast = 12;
+		private int slow = 26;
 
 		/// <summary>
 		/// This method is used to configure the indicator and is called once before any bar data is loaded.

@@ -25,9 +25,9 @@ namespace NinjaTrader.Indicator
     [Description("Developed by Perry Kaufman, this indicator is an EMA using an Efficiency Ratio to modify the smoothing constant, which ranges from a minimum of Fast Length to a maximum of Slow Length. Since this moving average is adaptive it tends to follow prices more closely than other MA's.")]
     public class KAMA : Indicator
     {
-        private int period;
-        private int fast;
-        private int slow;
+        private int period = 10;
+        private int fast = 2;
+        private int slow = 30;
         /// <summary>
         /// A private DataSeries that is not one of the exposed outputs, so only this class can read
         /// or write it.
@@ -105,7 +105,7 @@ namespace NinjaTrader.Indicator
     [Description("Returns a value of 1 when the current close is less than the prior close after penetrating the highest high of the last n bars.")]
     public class KeyReversalDown : Indicator
     {
-        private int period;
+        private int period = 1;
 
         protected override void Initialize()
         {
@@ -136,7 +136,7 @@ namespace NinjaTrader.Indicator
     [Description("Returns a value of 1 when the current close is greater than the prior close after penetrating the lowest low of the last n bars.")]
     public class KeyReversalUp : Indicator
     {
-        private int period;
+        private int period = 1;
 
         protected override void Initialize()
         {
@@ -169,7 +169,7 @@ namespace NinjaTrader.Indicator
     [Description("The Linear Regression is an indicator that 'predicts' the value of a security's price.")]
     public class LinReg : Indicator
     {
-        private int period;
+        private int period = 14;
 
         protected override void Initialize()
         {
@@ -217,9 +217,9 @@ namespace NinjaTrader.Indicator
     [Description("The MACD (Moving Average Convergence/Divergence) is a trend following momentum indicator that shows the relationship between two moving averages of prices.")]
     public class MACD : Indicator
     {
-        private int smooth;
-        private int fast;
-        private int slow;
+        private int smooth = 9;
+        private int fast = 12;
+        private int slow = 26;
         /// <summary>
         /// fastEma and slowEma are private series held apart from the three outputs in Values, so
         /// callers cannot reach them.
@@ -322,7 +322,7 @@ namespace NinjaTrader.Indicator
     [Description("The Maximum shows the maximum of the last n bars.")]
     public class MAX : Indicator
     {
-        private int period;
+        private int period = 14;
 
         protected override void Initialize()
         {
@@ -355,7 +355,7 @@ namespace NinjaTrader.Indicator
     [Description("The MFI (Money Flow Index) is a momentum indicator that measures the strength of money flowing in and out of a security.")]
     public class MFI : Indicator
     {
-        private int period;
+        private int period = 14;
         /// <summary>
         /// negativeFlow and positiveFlow are a private pair of series, and neither is exposed
         /// through a property.
@@ -398,7 +398,7 @@ namespace NinjaTrader.Indicator
     [Description("The Minimum shows the minimum of the last n bars.")]
     public class MIN : Indicator
     {
-        private int period;
+        private int period = 14;
 
         protected override void Initialize()
         {
@@ -431,7 +431,7 @@ namespace NinjaTrader.Indicator
     [Description("The Momentum indicator measures the amount that a security's price has changed over a given time span.")]
     public class Momentum : Indicator
     {
-        private int period;
+        private int period = 14;
 
         protected override void Initialize()
         {
@@ -486,17 +486,21 @@ namespace NinjaTrader.Indicator
         /// These three doubles back the settings below and accept fractional values. Any value is
         /// stored, including an initial acceleration above AccelerationMax.
         /// </summary>
-        private double acceleration;
-        private double accelerationStep;
-        private double accelerationMax;
+        private double acceleration = 0.02;
+        private double accelerationStep = 0.02;
+        private double accelerationMax = 0.2;
         /// <summary>
         /// isLong, extremePoint and accelerationFactor sit behind no property, so they are neither
-        /// shown in the grid nor saved. As instance fields they keep their values from one
-        /// OnBarUpdate call to the next.
+        /// shown in the grid nor saved. Each call for a bar starts from their values at the end of
+        /// the bar before, which the three fields below keep while the bar updates tick by tick.
         /// </summary>
         private bool isLong;
         private double extremePoint;
         private double accelerationFactor;
+        private int stateBar = -1;
+        private bool priorIsLong;
+        private double priorExtremePoint;
+        private double priorAccelerationFactor;
 
         protected override void Initialize()
         {
@@ -515,6 +519,16 @@ namespace NinjaTrader.Indicator
                 Value.Set(Low[0]);
                 return;
             }
+            if (CurrentBar != stateBar)
+            {
+                stateBar = CurrentBar;
+                priorIsLong = isLong;
+                priorExtremePoint = extremePoint;
+                priorAccelerationFactor = accelerationFactor;
+            }
+            isLong = priorIsLong;
+            extremePoint = priorExtremePoint;
+            accelerationFactor = priorAccelerationFactor;
             double sar = Value[1] + accelerationFactor * (extremePoint - Value[1]);
             int back = Math.Min(2, CurrentBar);
             // The stop never goes inside the prior two bars' range.
