@@ -53,9 +53,10 @@ namespace NinjaPlugins.Tests
 			using (Bitmap bitmap = Paint(alert, bars))
 			{
 				// Bars at x 200 - (4 - i) * 16 - 8: 128, 144, 160, 176, 192. Range 99.5..102 over y
-				// 8..108: 101 at 108 - 1.5 / 2.5 * 100 = 48. Lines join bars 0-1, 1-2 and 3-4.
+				// 8..108: 101 at 108 - 1.5 / 2.5 * 100 = 48. Lines join bars 0-1, 2-3 and 3-4.
 				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 136, 48));
-				Assert.Equal(Color.White.ToArgb(), Argb(bitmap, 168, 48));
+				Assert.Equal(Color.White.ToArgb(), Argb(bitmap, 152, 48));
+				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 168, 48));
 				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 184, 48));
 			}
 		}
@@ -69,7 +70,7 @@ namespace NinjaPlugins.Tests
 			IndicatorBase.AlertRaised += handler;
 			TestHost.Run(alert, Crossing());
 			IndicatorBase.AlertRaised -= handler;
-			Assert.Equal(new[] { "PriceAlertAlert1", "PriceAlertAlert4" }, ids);
+			Assert.Equal(new[] { "PriceAlertAlert1", "PriceAlertAlert3", "PriceAlertAlert4" }, ids);
 		}
 
 		[Fact]

@@ -19,6 +19,7 @@ namespace NinjaTrader.Indicator
 		private	bool	prevGetLower;
 		private	bool	showTriggerLine;
 		private	bool	alerted;
+		private	int		bar		= -1;
 
 		#region Misc
 
@@ -41,6 +42,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
+			if (CurrentBar != bar)
+				triggered = false;
+			bar = CurrentBar;
 			// Until the level is reached, the side the price comes from is where the prior bar
 			// closed (the first bar's open on the first bar).
 			if (!triggered)
