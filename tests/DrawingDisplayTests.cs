@@ -201,16 +201,23 @@ namespace NinjaPlugins.Tests
 			Assert.Equal(shown, counter.Value[0]);
 		}
 
-		[Fact]
-		public void VolumeCounterShowsTheVolumeInItsOwnPanel()
+		// Counting down: minute bars have no volume target and show the bar's volume; Volume 30 bars
+		// show 30 - 13 left; percent of the average 15; range bars show the current bar's volume.
+		[Theory]
+		[InlineData(PeriodType.Minute, false, 250.0, 100.0, 200.0, 250.0)]
+		[InlineData(PeriodType.Volume, false, 17.0, 30.0, 13.0)]
+		[InlineData(PeriodType.Minute, true, 200.0, 10.0, 10.0, 10.0, 30.0)]
+		[InlineData(PeriodType.Range, false, 1.0, 5.0, 1.0)]
+		public void VolumeCounterShowsTheCountOnEveryPaint(PeriodType type, bool percent, double shown, params double[] volumes)
 		{
-			Bars bars = TestHost.Bars(new[] { 1, 1, 1, 1, 100.0 }, new[] { 1, 1, 1, 1, 200.0 }, new[] { 1, 1, 1, 1, 300.0 });
-			VolumeCounter counter = TestHost.Run(new VolumeCounter(), bars);
+			Bars bars = Make(type, 30, TestHost.Start, Array.ConvertAll(volumes, v => new[] { 1, 1, 1, 1, v }));
+			VolumeCounter counter = TestHost.Run(new VolumeCounter { ShowPercent = percent }, bars);
+			Assert.Equal(shown, counter.Values[0][0]);
+			Paint(counter, bars).Dispose();
 			using (Bitmap bitmap = Paint(counter, bars))
 			{
-				// Counting down: all volume so far less the bar's, 600 - 300. The label "300" is
-				// centred at x 200 - 10 / 2 and halfway down the panel below y 80 (of 40 pixels).
-				Assert.Equal(300, counter.Values[0][0]);
+				// On the second paint too, the label is centred at x 200 - 10 / 2 and halfway down
+				// the panel below y 80 (of 40 pixels).
 				bool cyan = false;
 				for (int x = 180; x < 210; x++)
 					for (int y = 92; y < 108; y++)

@@ -1,9 +1,8 @@
 /*
- * Draws a bar's volume as a number in its own panel, either the volume itself or the cumulative
- * sum minus that volume, and optionally as a ratio to a 20-bar average. Initialize sets up one
- * plot, the font, the brush and a centred text format. Plot does the real work: it reads the
- * volume and fills the plot value. It then draws the label only when volume moves far enough from
- * the level kept in prevVol across calls.
+ * Draws a bar's volume as a number in its own panel, either the volume itself or, on volume bars,
+ * the volume left to fill the bar, and optionally as a percent of a 20-bar average. Initialize sets
+ * up one plot, the font, the brush and a centred text format. OnBarUpdate fills the plot value with
+ * that number, and Plot draws it on each paint.
  */
 #region Using declarations
 using System;
@@ -34,19 +33,9 @@ namespace NinjaTrader.Indicator
 				private SolidBrush		brush;
 				private Font			font;
 				
-				/// <summary>
-				/// prevx stays 0 until the first draw, and Plot treats 0 or less as a reason to
-				/// draw.
-				/// </summary>
 				private float 	prevx = 0f;
 				private float	prevy = 0f;
-				/// <summary>
-				/// Reference level that each new volume is compared against to decide whether the
-				/// label is drawn again.
-				/// </summary>
-				private float	prevVol = 0f;
 				private float	prevVol2 = 0f;
-				private double	cumVol = 0;
 		#endregion
 
 		/// <summary>
@@ -76,12 +65,10 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			// Every tick stores zero in the plot, and the number shown on the chart is computed
-			// and drawn in Plot.
 			if( ShowPercent)
-				Values[0].Set(0);
+				Values[0].Set(SMA(Volume,20)[0] > 0 ? Volume[0] * 100 / SMA(Volume,20)[0] : 0);
 			else
-				Values[0].Set(0);		}
+				Values[0].Set(CountDown && BarsPeriod.Id == PeriodType.Volume ? BarsPeriod.Value - Volume[0] : Volume[0]);		}
 	
 		/// <summary>
 		/// Draws the indicator on screen.
@@ -94,58 +81,13 @@ namespace NinjaTrader.Indicator
 		{
 			if(Bars == null)
 				return;
-			double vol = 0;
-			if(ChartControl.OwnerChart == null)
-			{
-				// Tick, minute or Id 1 bar types use the current bar, while other types use the
-				// first bar shown on the chart.
-				int idx = BarsPeriod.IsSessionTicksOrMinutes || (int)BarsPeriod.Id == 1 ? CurrentBar : ChartBars.FromIndex;
-				// Clamps the index into the loaded range, so 60 with FromIndex 10 and ToIndex 50
-				// becomes 50.
-				idx = Math.Max(Bars.FromIndex, Math.Min(Bars.ToIndex, idx));
-				Bars b = RecentChart == null ? Bars : RecentChart.ChartBars.Bars;
-				vol = b.GetVolume(idx);
-			}
-			else
-				vol = ChartControl.OwnerChart.ChartBars.Volume;
-			if(CountDown)
-			{
-				cumVol = Calculate.Sum(Bars.Volumes, CurrentBar, 0);
-				Values[0].Set(cumVol-vol);
-			}
-			else
-				Values[0].Set( vol);
-			
-			if(ShowPercent)
-			{
-				// The average is taken at the last loaded bar. If it is zero or less, the ratio is
-				// set to 0 instead of dividing, and 1500 over an average of 1000 gives 1.5.
-				double avg = Calculate.Sma(Bars.Volumes,20)[Bars.ToIndex];
-				if(avg>0)
-					vol /= avg;
-				else
-					vol = 0;
-			}
-		
-			// Draws when nothing has been drawn yet, or when volume leaves the band of 80% to 125%
-			// of prevVol. With prevVol at 1000, that means below 800 or above 1250.
-			if(prevx<=0 || vol> prevVol*1.25  || vol < prevVol*0.80)
-			{
-				// The label is centred half a bar width left of the panel's right edge and halfway
-				// down the panel.
-				prevx = ChartControl.PanelR - ChartControl.BarWidth /2f ;
-				prevy = ChartControl.PanelV / 2f ;
-				brush.Color = Plots[0].Pen.Color;
-				graphics.DrawString(vol.ToString("N0"),font,brush,prevx,prevy,drawStyle);
-			}
-			
-			// Percent mode moves prevVol halfway toward the new ratio, and absolute mode keeps the
-			// highest value seen. With prevVol at 1000 and vol at 1200, this gives 1100 or 1200.
-			if(ShowPercent)
-				prevVol = (float) ((vol+prevVol)/2);
-			else
-				prevVol = (float) Math.Max(prevVol,vol);
-				
+			double vol = Values[0][0];
+			// The label is centred half a bar width left of the panel's right edge and halfway
+			// down the panel.
+			prevx = ChartControl.PanelR - ChartControl.BarWidth /2f ;
+			prevy = ChartControl.PanelV / 2f ;
+			brush.Color = Plots[0].Pen.Color;
+			graphics.DrawString(vol.ToString("N0"),font,brush,prevx,prevy,drawStyle);
 		}
 		#region Properties
 		/// <summary>
