@@ -140,6 +140,7 @@ namespace NinjaPlugins.Tests
 			counter.ProcessTick();
 			bars.UpdateBar(10, 10, 10, TestHost.Start, 1);
 			counter.ProcessTick();
+			Assert.Equal(3, TestHost.Run(new TickCounter(), bars)[0], 9);
 			bars.AddBar(10, 10, 10, 10, TestHost.Start.AddMinutes(1), 1);
 			counter.ProcessTick();
 			Assert.Equal(3, counter[1], 9);

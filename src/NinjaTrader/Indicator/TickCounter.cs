@@ -17,8 +17,6 @@ namespace NinjaTrader.Indicator
 	public class TickCounter : Indicator
 	{
 		#region Variables
-		private int bar = -1;
-		private int ticks;
 		private readonly Font font = new Font("Arial", 10.5f);
 		private readonly StringFormat format = new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Far };
 		#endregion
@@ -38,13 +36,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			// Called once per tick of the current bar, as CalculateOnBarClose is false.
-			if (CurrentBar != bar)
-			{
-				bar = CurrentBar;
-				ticks = 0;
-			}
-			Value.Set(++ticks);
+			Value.Set(Bars.TickCount);
 		}
 
 		/// <summary>
