@@ -44,6 +44,8 @@ namespace NinjaPlugins.Tests
 		// Volume 5: 2 + 3 of the 4 fill bar 1; its other 1 + 4 of the 6 fill bar 2; the last 2 carry into bar 3.
 		[InlineData(PeriodType.Volume, 5, "09:30:01 100 2, 09:30:02 101 4, 09:30:03 99 6",
 			"100/101/100/101/5@09:30:02 101/101/99/99/5@09:30:03 99/99/99/99/2@09:30:03")]
+		// Volume 0: nothing can be placed, so each tick leaves one empty bar.
+		[InlineData(PeriodType.Volume, 0, "09:30:01 100 2, 09:30:02 101 4", "100/100/100/100/0@09:30:01 101/101/101/101/0@09:30:02")]
 		// Range 4 ticks of 0.25 = 1.00: 100..101 is exactly the range and stays; 99.75 would make 1.25, so opens bar 2.
 		[InlineData(PeriodType.Range, 4, "09:30:01 100 1, 09:30:02 101 1, 09:30:03 100.5 1, 09:30:04 99.75 1, 09:30:05 99 1",
 			"100/101/100/100.5/3@09:30:03 99.75/99.75/99/99/2@09:30:05")]

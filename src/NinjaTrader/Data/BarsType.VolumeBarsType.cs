@@ -47,7 +47,7 @@ namespace NinjaTrader.Data
 					UpdateBar(bars, open, high, low, close, time, part, isRealtime);
 				volume -= part;
 			}
-			while (volume > 0);
+			while (volume > 0 && bars.Period.Value > 0);
 		}
 		
 		/// <summary>
