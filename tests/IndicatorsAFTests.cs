@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
@@ -47,6 +48,7 @@ namespace NinjaPlugins.Tests
 			APZ apz = TestHost.Run(new APZ { BandPct = 2, Period = 4 }, Four());
 			Assert.Equal(127 / 27.0, apz.Values[0][0], 9);
 			Assert.Equal(475 / 27.0, apz.Values[1][0], 9);
+			Assert.Contains("Adaptive Price Zone", ((DescriptionAttribute)Attribute.GetCustomAttribute(typeof(APZ), typeof(DescriptionAttribute))).Description);
 			// Closes 2, 4, 8: mean 14/3, population deviation sqrt(168/27).
 			Bollinger bollinger = TestHost.Run(new Bollinger { NumStdDev = 2, Period = 3 }, TestHost.Closes(1, 2, 4, 8));
 			Assert.Equal(14 / 3.0 + 2 * Math.Sqrt(168 / 27.0), bollinger.Values[0][0], 9);

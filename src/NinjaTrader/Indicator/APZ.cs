@@ -11,9 +11,9 @@ using NinjaTrader.Gui.Chart;
 namespace NinjaTrader.Indicator
 {
 	/// <summary>
-	/// The APZ (Adaptive Prize Zone) forms a steady channel based on double smoothed exponential moving averages around the average price.
+	/// The APZ (Adaptive Price Zone) forms a steady channel based on double smoothed exponential moving averages around the average price.
 	/// </summary>
-	[Description("The APZ (Adaptive Prize Zone) forms a steady channel based on double smoothed exponential moving averages around the average price.")]
+	[Description("The APZ (Adaptive Price Zone) forms a steady channel based on double smoothed exponential moving averages around the average price.")]
 	public class APZ : Indicator
 	{
 		#region Variables
