@@ -35,16 +35,6 @@ namespace NinjaTrader.Gui.Chart
 		public string Name { get; set; }
 	}
 
-	/// <summary>The bars a chart shows, with its visible range.</summary>
-	public class ChartBars
-	{
-		public Bars Bars;
-		public int FromIndex;
-		public int ToIndex;
-		/// <summary>The volume of the last visible bar.</summary>
-		public double Volume { get { return ToIndex >= 0 ? Bars.GetVolume(ToIndex) : 0; } }
-	}
-
 	/// <summary>Base of the chart styles: paints one bar its own way.</summary>
 	public abstract class ChartStyle : ICloneable
 	{
@@ -78,9 +68,6 @@ namespace NinjaTrader.Gui.Chart
 		public Bars Bars { get; private set; }
 		public ChartStyle ChartStyle { get; set; }
 		public List<IndicatorBase> Indicators { get; private set; }
-		/// <summary>The chart that owns this one when it is embedded; none in this stand-in.</summary>
-		public ChartControl OwnerChart { get { return null; } }
-		public ChartBars ChartBars { get; private set; }
 		public int BarSpace { get; private set; }
 		public int BarWidth { get; private set; }
 		public int FirstBarPainted { get; private set; }
@@ -130,7 +117,6 @@ namespace NinjaTrader.Gui.Chart
 			BarWidth = Math.Max(1, BarSpace * 2 / 3);
 			LastBarPainted = Bars.Count - 1;
 			FirstBarPainted = Math.Max(0, LastBarPainted - (CanvasRight - CanvasLeft) / BarSpace + 1);
-			ChartBars = new ChartBars { Bars = Bars, FromIndex = FirstBarPainted, ToIndex = LastBarPainted };
 			List<IndicatorBase> panels = Indicators.FindAll(i => !i.Overlay && !i.DrawOnPricePanel);
 			int panelHeight = panels.Count == 0 ? area.Height : area.Height * 2 / (panels.Count + 2);
 			Rectangle price = new Rectangle(CanvasLeft, area.Top, CanvasRight - CanvasLeft, panelHeight);

@@ -144,8 +144,6 @@ namespace NinjaTrader.Data
 
 		public Period(PeriodType id, int value) { Id = id; Value = value; BarsType = BarsType.GetInstance(id); }
 
-		public bool IsSessionTicksOrMinutes { get { return Id == PeriodType.Tick || Id == PeriodType.Minute; } }
-
 		public override string ToString() { return BarsType != null ? BarsType.ToString(this) : Value + " " + Id; }
 	}
 
@@ -153,7 +151,6 @@ namespace NinjaTrader.Data
 	public class Bars
 	{
 		private readonly List<Bar> bars = new List<Bar>();
-		private readonly List<double> volumes = new List<double>();
 
 		public Bars(Instrument instrument, Period period) { Instrument = instrument; Period = period; }
 
@@ -161,16 +158,12 @@ namespace NinjaTrader.Data
 		public Period Period { get; private set; }
 		public BarsType BarsType { get { return Period.BarsType; } }
 		public int Count { get { return bars.Count; } }
-		public int FromIndex { get { return 0; } }
-		public int ToIndex { get { return bars.Count - 1; } }
 		public bool IsRealtime { get; set; }
 		/// <summary>The times of day that the trading session begins and ends; equal times make it the whole day.</summary>
 		public TimeSpan SessionBegin { get; set; }
 		public TimeSpan SessionEnd { get; set; }
 		/// <summary>Counts the changes to the bars, so that scripts see when the last bar changed.</summary>
 		public int Revision { get; private set; }
-		/// <summary>Each bar's volume, by bar index.</summary>
-		public IList<double> Volumes { get { return volumes; } }
 		/// <summary>The number of pieces of data the last bar holds.</summary>
 		public int TickCount { get; private set; }
 
@@ -185,7 +178,6 @@ namespace NinjaTrader.Data
 		{
 			bool first = bars.Count == 0 || bars[bars.Count - 1].Time.Date != time.Date;
 			bars.Add(new Bar { Open = open, High = high, Low = low, Close = close, Time = time, Volume = volume, FirstBarOfSession = first });
-			volumes.Add(volume);
 			TickCount = 1;
 			Revision++;
 		}
@@ -198,7 +190,6 @@ namespace NinjaTrader.Data
 			bar.Close = close;
 			bar.Time = time;
 			bar.Volume += volume;
-			volumes[volumes.Count - 1] = bar.Volume;
 			TickCount++;
 			Revision++;
 		}

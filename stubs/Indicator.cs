@@ -101,9 +101,6 @@ namespace NinjaTrader.Indicator
 		public ScaleJustification ScaleJustification { get; set; } = ScaleJustification.Right;
 		[XmlIgnore]
 		public ChartControl ChartControl { get; set; }
-		public ChartBars ChartBars { get { return ChartControl == null ? null : ChartControl.ChartBars; } }
-		/// <summary>Another chart that last showed these bars; none in this stand-in.</summary>
-		public ChartControl RecentChart { get { return null; } }
 		public string Name { get { return GetType().Name; } }
 
 		/// <summary>The first plot's value, so that an indicator is a series too.</summary>
@@ -243,30 +240,5 @@ namespace NinjaTrader.Indicator
 		public Priority Priority;
 		public string Message;
 		public DateTime Time;
-	}
-
-	/// <summary>Host helpers over plain value lists.</summary>
-	public static class Calculate
-	{
-		/// <summary>The sum of the values from one index to another, both included.</summary>
-		public static double Sum(IList<double> values, int from, int to)
-		{
-			double sum = 0;
-			for (int i = Math.Min(from, to); i <= Math.Max(from, to) && i < values.Count; i++)
-				sum += values[i];
-			return sum;
-		}
-
-		/// <summary>The simple moving average of the values, per index.</summary>
-		public static double[] Sma(IList<double> values, int period)
-		{
-			double[] result = new double[values.Count];
-			for (int i = 0; i < values.Count; i++)
-			{
-				int n = Math.Min(period, i + 1);
-				result[i] = Sum(values, i - n + 1, i) / n;
-			}
-			return result;
-		}
 	}
 }
