@@ -53,9 +53,10 @@ namespace NinjaPlugins.Tests
 			using (Bitmap bitmap = Paint(alert, bars))
 			{
 				// Bars at x 200 - (4 - i) * 16 - 8: 128, 144, 160, 176, 192. Range 99.5..102 over y
-				// 8..108: 101 at 108 - 1.5 / 2.5 * 100 = 48. Lines join bars 0-1, 1-2 and 3-4.
+				// 8..108: 101 at 108 - 1.5 / 2.5 * 100 = 48. Lines join bars 0-1, 2-3 and 3-4.
 				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 136, 48));
-				Assert.Equal(Color.White.ToArgb(), Argb(bitmap, 168, 48));
+				Assert.Equal(Color.White.ToArgb(), Argb(bitmap, 152, 48));
+				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 168, 48));
 				Assert.Equal(Color.Black.ToArgb(), Argb(bitmap, 184, 48));
 			}
 		}
@@ -69,7 +70,7 @@ namespace NinjaPlugins.Tests
 			IndicatorBase.AlertRaised += handler;
 			TestHost.Run(alert, Crossing());
 			IndicatorBase.AlertRaised -= handler;
-			Assert.Equal(new[] { "PriceAlertAlert1", "PriceAlertAlert4" }, ids);
+			Assert.Equal(new[] { "PriceAlertAlert1", "PriceAlertAlert3", "PriceAlertAlert4" }, ids);
 		}
 
 		[Fact]
@@ -200,16 +201,23 @@ namespace NinjaPlugins.Tests
 			Assert.Equal(shown, counter.Value[0]);
 		}
 
-		[Fact]
-		public void VolumeCounterShowsTheVolumeInItsOwnPanel()
+		// Counting down: minute bars have no volume target and show the bar's volume; Volume 30 bars
+		// show 30 - 13 left; percent of the average 15; range bars show the current bar's volume.
+		[Theory]
+		[InlineData(PeriodType.Minute, false, 250.0, 100.0, 200.0, 250.0)]
+		[InlineData(PeriodType.Volume, false, 17.0, 30.0, 13.0)]
+		[InlineData(PeriodType.Minute, true, 200.0, 10.0, 10.0, 10.0, 30.0)]
+		[InlineData(PeriodType.Range, false, 1.0, 5.0, 1.0)]
+		public void VolumeCounterShowsTheCountOnEveryPaint(PeriodType type, bool percent, double shown, params double[] volumes)
 		{
-			Bars bars = TestHost.Bars(new[] { 1, 1, 1, 1, 100.0 }, new[] { 1, 1, 1, 1, 200.0 }, new[] { 1, 1, 1, 1, 300.0 });
-			VolumeCounter counter = TestHost.Run(new VolumeCounter(), bars);
+			Bars bars = Make(type, 30, TestHost.Start, Array.ConvertAll(volumes, v => new[] { 1, 1, 1, 1, v }));
+			VolumeCounter counter = TestHost.Run(new VolumeCounter { ShowPercent = percent }, bars);
+			Assert.Equal(shown, counter.Values[0][0]);
+			Paint(counter, bars).Dispose();
 			using (Bitmap bitmap = Paint(counter, bars))
 			{
-				// Counting down: all volume so far less the bar's, 600 - 300. The label "300" is
-				// centred at x 200 - 10 / 2 and halfway down the panel below y 80 (of 40 pixels).
-				Assert.Equal(300, counter.Values[0][0]);
+				// On the second paint too, the label is centred at x 200 - 10 / 2 and halfway down
+				// the panel below y 80 (of 40 pixels).
 				bool cyan = false;
 				for (int x = 180; x < 210; x++)
 					for (int y = 92; y < 108; y++)
