@@ -219,6 +219,17 @@ namespace NinjaPlugins.Tests
 			Assert.True(Shows(Paint(bars, fp, 400, 216), cell, g => g.DrawString("6", fp.Font, B.Black, cell, Format(StringAlignment.Far))));
 		}
 
+		[Fact]
+		public void WithAutoScaleOffTheCellsArePaintedInThePanelsRange()
+		{
+			Bars bars;
+			VolumeFootprint fp = TwoBars(Mode.BidAsk, out bars);
+			fp.AutoScale = false;
+			// The bars' range 100..100.25 fills y 208..8, so the row of 100 spans y 108..308; its visible part is checked.
+			Rectangle cell = new Rectangle(144, 108, 96, 200);
+			Assert.True(Shows(Paint(bars, fp, 400, 216), new Rectangle(144, 108, 96, 108), g => g.DrawString("5 x 5", fp.Font, B.Black, cell, Format(StringAlignment.Center))));
+		}
+
 		[Theory]
 		// Rows from 400, size 2. Continuation: 403 passes the range 400..402, a second bar runs 403, 404, 402.
 		// Pullback up: 402 is 2 below the high 404; down: 398 is 2 above the low 396.

@@ -271,6 +271,8 @@ namespace NinjaTrader.Indicator
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
         {
             lastBounds = bounds;
+            if (!AutoScale)
+                GetMinMaxValues(ChartControl, ref scaleMin, ref scaleMax);
             scaleMin = min;
             scaleMax = max;
             if (rowCount > 0)
