@@ -230,6 +230,21 @@ namespace NinjaPlugins.Tests
 			Assert.True(Shows(Paint(bars, fp, 400, 216), new Rectangle(144, 108, 96, 108), g => g.DrawString("5 x 5", fp.Font, B.Black, cell, Format(StringAlignment.Center))));
 		}
 
+		[Fact]
+		public void TheLeftAreaShowsTheLatestSessionOfThreeOnScreen()
+		{
+			Bars bars = new Bars(new Instrument("DAYS", 0.25), new Period(PeriodType.Minute, 1));
+			VolumeFootprint fp = TestHost.Run(new VolumeFootprint { ShowLeftPrice = false, ShowBidAskHistogram = false, ShowTickTotalVolume = true }, bars);
+			for (int day = 0; day < 3; day++)
+			{
+				bars.AddBar(100.25, 100.25, 100.25, 100.25, TestHost.Start.AddDays(day), 1);
+				Trade(bars.Instrument, day * 86400 - 30, 100.25, new[] { 5, 20, 7 }[day], 100, 100.25);
+			}
+			// All three bars fit in 500 px; one row and two totals rows of 50 px from y 8: the last day traded 7 at 100.25.
+			Rectangle cell = new Rectangle(0, 8, 34, 50);
+			Assert.True(Shows(Paint(bars, fp, 500, 166), cell, g => g.DrawString("7", fp.Font, B.Black, cell, Format(StringAlignment.Far))));
+		}
+
 		[Theory]
 		// Rows from 400, size 2. Continuation: 403 passes the range 400..402, a second bar runs 403, 404, 402.
 		// Pullback up: 402 is 2 below the high 404; down: 398 is 2 above the low 396.

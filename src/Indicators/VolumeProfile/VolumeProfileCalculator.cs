@@ -196,7 +196,7 @@ namespace Indicators.VolumeProfile
 		/// <summary>
 		/// The start of the session that a time falls in: the last session begin at or before it.
 		/// </summary>
-		private DateTime GetSessionDate(DateTime time)
+		internal DateTime GetSessionDate(DateTime time)
 		{
 			DateTime start = time.Date + sessionBegin;
 			return time < start ? start.AddDays(-1) : start;

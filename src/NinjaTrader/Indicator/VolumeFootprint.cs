@@ -286,7 +286,7 @@ namespace NinjaTrader.Indicator
             lock (tpoData)
             {
                 if (rowCount > 0)
-                    DrawTpoVolume(graphics, new Rectangle(bounds.Left, bounds.Top, leftWidth, RowY(bottomRow) - bounds.Top), Bars.GetTime(firstIndex), bounds.Left + (actionBarLeftPrice ? PriceWidth : 0));
+                    DrawTpoVolume(graphics, new Rectangle(bounds.Left, bounds.Top, leftWidth, RowY(bottomRow) - bounds.Top), tpoData.Profile.GetSessionDate(Bars.GetTime(lastIndex)), bounds.Left + (actionBarLeftPrice ? PriceWidth : 0));
                 for (int k = 0; k < totalTypes.Count && rowCount > 0; k++)
                     graphics.DrawString(totalTypes[k].ToString(), font, textBrush, bounds.Left, RowY(bottomRow - k) + 1);
                 if (showActionBar && tpoData.Profile.ActiveBar != null)
