@@ -295,6 +295,7 @@ namespace NinjaPlugins.Tests
 			try
 			{
 				Instrument played = new Instrument("HIST", 0.25);
+				Trade(played, -60, 100, 5, 99.75, 100);
 				Trade(played, -30, 100, 3, 99.75, 100);
 				Trade(played, 30, 100.25, 4, 100.25, 100.5);
 				Trade(played, 300, 100, 9, 99.75, 100);
@@ -303,7 +304,7 @@ namespace NinjaPlugins.Tests
 				bars.AddBar(100.25, 100.25, 100.25, 100.25, TestHost.Start.AddMinutes(1), 4);
 				VolumeFootprint fp = TestHost.Run(new VolumeFootprint { LoadHistory = true }, bars);
 				fp.loadingThread.Join();
-				// 9:29:30 goes to the 9:30 bar as ask 3, 9:30:30 to the 9:31 bar as bid 4; 9:35 is after the chart.
+				// 9:29 is in the bar before the chart; 9:29:30 goes to the 9:30 bar as ask 3, 9:30:30 to the 9:31 bar as bid 4; 9:35 is after the chart.
 				var profile = fp.tpoData.Profile;
 				Assert.Equal(new[] { 3, 4, 7 }, new[] { profile.FindPeriod(0).GetLevel(400).BuyVolume, profile.FindPeriod(1).GetLevel(401).SellVolume, profile.Sessions[0].ComputeTotal() });
 			}

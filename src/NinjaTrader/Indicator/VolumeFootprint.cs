@@ -183,13 +183,13 @@ namespace NinjaTrader.Indicator
 
         /// <summary>
         /// On the last historical bar, with LoadHistory, starts the thread that replays the
-        /// recorded market data of the chart's dates.
+        /// recorded market data from the start of the chart's first bar.
         /// </summary>
         protected override void OnBarUpdate()
         {
             if (!loadHistory || !Historical || loadingThread != null || CurrentBar < Bars.Count - 1)
                 return;
-            fromTime = Bars.GetTime(0).Date;
+            fromTime = Bars.GetTime(0).AddMinutes(-Bars.Period.Value).AddTicks(1);
             toTime = Bars.GetTime(CurrentBar);
             historyLength = (toTime - fromTime).Ticks;
             loadingThread = new Thread(() =>
