@@ -245,6 +245,27 @@ namespace NinjaPlugins.Tests
 			Assert.True(Shows(Paint(bars, fp, 500, 166), cell, g => g.DrawString("7", fp.Font, B.Black, cell, Format(StringAlignment.Far))));
 		}
 
+		[Fact]
+		public void RowsAreLaidOutBelowTheToolStripAndLeftOfTheScrollBarWhichLeavesTheScaleFree()
+		{
+			Bars bars;
+			VolumeFootprint fp = TwoBars(Mode.BidAsk, out bars);
+			using (Form form = new Form { ClientSize = new Size(400, 216) })
+			{
+				ChartControl chart = new ChartControl(bars, null) { Dock = DockStyle.Fill };
+				chart.Add(fp);
+				form.Controls.Add(chart);
+				form.Show();
+				Paint(bars, fp, 400, 216);
+				ToolStrip strip = chart.Controls.OfType<ToolStrip>().Single();
+				VScrollBar scroll = chart.Controls.OfType<VScrollBar>().Single();
+				// Rows 100.25, 100 and the two totals share y 25..208, 46 px each from the strip's bottom at 25.
+				Rectangle cell = new Rectangle(340 - scroll.Width - 2 * 98, strip.Bottom, 96, 46);
+				Assert.True(Shows(Paint(bars, fp, 400, 216), cell, g => g.DrawString("0 x 4", fp.Font, B.Black, cell, Format(StringAlignment.Center))));
+				Assert.True(strip.Right <= chart.PanelR && scroll.Right == chart.PanelR);
+			}
+		}
+
 		[Theory]
 		// Rows from 400, size 2. Continuation: 403 passes the range 400..402, a second bar runs 403, 404, 402.
 		// Pullback up: 402 is 2 below the high 404; down: 398 is 2 above the low 396.

@@ -150,6 +150,7 @@ namespace NinjaTrader.Indicator
         private int visibleRows;
         private int topRow;
         private int bottomRow;
+        private int scrollWidth;
         private const int PriceWidth = 50;
         private const int VolumeWidth = 40;
 
@@ -240,11 +241,13 @@ namespace NinjaTrader.Indicator
         {
             if (!eventsAttached)
                 AttachControls();
+            scrollWidth = chartControl.IsHandleCreated ? vScroll.Width : 0;
+            int stripHeight = chartControl.IsHandleCreated ? Math.Max(0, btnBar.Bottom - lastBounds.Top) : 0;
             foreach (TotalType totalType in Enum.GetValues(typeof(TotalType)))
                 UpdateTotal(mainColumn, totalType);
             leftWidth = Math.Max((actionBarLeftPrice ? PriceWidth : 0) + (actionBarTickVolume ? VolumeWidth : 0) + (actionBarBidAskHistogram ? leftColumn.Width : 0), totalTypes.Count > 0 ? PriceWidth : 0);
             lastIndex = chartControl.LastBarPainted;
-            firstIndex = Math.Max(0, lastIndex - (chartControl.CanvasRight - chartControl.CanvasLeft - leftWidth - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0)) / BarColumnWidth + 1);
+            firstIndex = Math.Max(0, lastIndex - (chartControl.CanvasRight - chartControl.CanvasLeft - leftWidth - scrollWidth - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0)) / BarColumnWidth + 1);
             int lowRow = int.MaxValue, highRow = int.MinValue;
             lock (tpoData)
             {
@@ -261,11 +264,13 @@ namespace NinjaTrader.Indicator
             rowCount = Math.Max(0, highRow - lowRow + 1);
             if (rowCount == 0)
                 return;
-            visibleRows = Math.Max(1, CalcVisibleRows(lastBounds.IsEmpty ? new Rectangle(0, 0, 0, chartControl.PanelV) : lastBounds, font.Height + 4) - totalTypes.Count);
+            int rowsHeight = (lastBounds.IsEmpty ? chartControl.PanelV : lastBounds.Height) - stripHeight;
+            visibleRows = Math.Max(1, CalcVisibleRows(new Rectangle(0, 0, 0, rowsHeight), font.Height + 4) - totalTypes.Count);
             topRow = highRow - Math.Min(vScroll.Value, calcScrollMax(rowCount));
             bottomRow = topRow - Math.Min(rowCount, visibleRows) + 1;
             max = ((topRow + 1) * PricesPerRow - 0.5) * TickSize;
             min = ((bottomRow - totalTypes.Count) * PricesPerRow - 0.5) * TickSize;
+            max += (max - min) * stripHeight / rowsHeight;
         }
 
         public override void Plot(Graphics graphics, Rectangle bounds, double min, double max)
@@ -282,7 +287,7 @@ namespace NinjaTrader.Indicator
             }
             int candleWidth = isDrawCandles ? CellWidth + 2 : 0;
             StringFormat center = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
-            int x = bounds.Right - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0);
+            int x = bounds.Right - scrollWidth - (showActionBar ? actionBarColumn.Width + CellWidth + 4 : 0);
             lock (tpoData)
             {
                 if (rowCount > 0)
@@ -631,6 +636,7 @@ namespace NinjaTrader.Indicator
             vScroll.Scroll += hScrollData_Scroll;
             ChartControl.Controls.Add(btnBar);
             ChartControl.Controls.Add(vScroll);
+            ChartControl.Padding = new Padding(0, 0, ChartControl.ScaleWidth, 0);
             eventsAttached = true;
         }
 
