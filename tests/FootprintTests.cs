@@ -219,6 +219,53 @@ namespace NinjaPlugins.Tests
 			Assert.True(Shows(Paint(bars, fp, 400, 216), cell, g => g.DrawString("6", fp.Font, B.Black, cell, Format(StringAlignment.Far))));
 		}
 
+		[Fact]
+		public void WithAutoScaleOffTheCellsArePaintedInThePanelsRange()
+		{
+			Bars bars;
+			VolumeFootprint fp = TwoBars(Mode.BidAsk, out bars);
+			fp.AutoScale = false;
+			// The bars' range 100..100.25 fills y 208..8, so the row of 100 spans y 108..308; its visible part is checked.
+			Rectangle cell = new Rectangle(144, 108, 96, 200);
+			Assert.True(Shows(Paint(bars, fp, 400, 216), new Rectangle(144, 108, 96, 108), g => g.DrawString("5 x 5", fp.Font, B.Black, cell, Format(StringAlignment.Center))));
+		}
+
+		[Fact]
+		public void TheLeftAreaShowsTheLatestSessionOfThreeOnScreen()
+		{
+			Bars bars = new Bars(new Instrument("DAYS", 0.25), new Period(PeriodType.Minute, 1));
+			VolumeFootprint fp = TestHost.Run(new VolumeFootprint { ShowLeftPrice = false, ShowBidAskHistogram = false, ShowTickTotalVolume = true }, bars);
+			for (int day = 0; day < 3; day++)
+			{
+				bars.AddBar(100.25, 100.25, 100.25, 100.25, TestHost.Start.AddDays(day), 1);
+				Trade(bars.Instrument, day * 86400 - 30, 100.25, new[] { 5, 20, 7 }[day], 100, 100.25);
+			}
+			// All three bars fit in 500 px; one row and two totals rows of 50 px from y 8: the last day traded 7 at 100.25.
+			Rectangle cell = new Rectangle(0, 8, 34, 50);
+			Assert.True(Shows(Paint(bars, fp, 500, 166), cell, g => g.DrawString("7", fp.Font, B.Black, cell, Format(StringAlignment.Far))));
+		}
+
+		[Fact]
+		public void RowsAreLaidOutBelowTheToolStripAndLeftOfTheScrollBarWhichLeavesTheScaleFree()
+		{
+			Bars bars;
+			VolumeFootprint fp = TwoBars(Mode.BidAsk, out bars);
+			using (Form form = new Form { ClientSize = new Size(400, 216) })
+			{
+				ChartControl chart = new ChartControl(bars, null) { Dock = DockStyle.Fill };
+				chart.Add(fp);
+				form.Controls.Add(chart);
+				form.Show();
+				Paint(bars, fp, 400, 216);
+				ToolStrip strip = chart.Controls.OfType<ToolStrip>().Single();
+				VScrollBar scroll = chart.Controls.OfType<VScrollBar>().Single();
+				// Rows 100.25, 100 and the two totals share y 25..208, 46 px each from the strip's bottom at 25.
+				Rectangle cell = new Rectangle(340 - scroll.Width - 2 * 98, strip.Bottom, 96, 46);
+				Assert.True(Shows(Paint(bars, fp, 400, 216), cell, g => g.DrawString("0 x 4", fp.Font, B.Black, cell, Format(StringAlignment.Center))));
+				Assert.True(strip.Right <= chart.PanelR && scroll.Right == chart.PanelR);
+			}
+		}
+
 		[Theory]
 		// Rows from 400, size 2. Continuation: 403 passes the range 400..402, a second bar runs 403, 404, 402.
 		// Pullback up: 402 is 2 below the high 404; down: 398 is 2 above the low 396.
@@ -269,6 +316,7 @@ namespace NinjaPlugins.Tests
 			try
 			{
 				Instrument played = new Instrument("HIST", 0.25);
+				Trade(played, -60, 100, 5, 99.75, 100);
 				Trade(played, -30, 100, 3, 99.75, 100);
 				Trade(played, 30, 100.25, 4, 100.25, 100.5);
 				Trade(played, 300, 100, 9, 99.75, 100);
@@ -277,7 +325,7 @@ namespace NinjaPlugins.Tests
 				bars.AddBar(100.25, 100.25, 100.25, 100.25, TestHost.Start.AddMinutes(1), 4);
 				VolumeFootprint fp = TestHost.Run(new VolumeFootprint { LoadHistory = true }, bars);
 				fp.loadingThread.Join();
-				// 9:29:30 goes to the 9:30 bar as ask 3, 9:30:30 to the 9:31 bar as bid 4; 9:35 is after the chart.
+				// 9:29 is in the bar before the chart; 9:29:30 goes to the 9:30 bar as ask 3, 9:30:30 to the 9:31 bar as bid 4; 9:35 is after the chart.
 				var profile = fp.tpoData.Profile;
 				Assert.Equal(new[] { 3, 4, 7 }, new[] { profile.FindPeriod(0).GetLevel(400).BuyVolume, profile.FindPeriod(1).GetLevel(401).SellVolume, profile.Sessions[0].ComputeTotal() });
 			}
