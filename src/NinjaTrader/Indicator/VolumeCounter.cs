@@ -66,7 +66,10 @@ namespace NinjaTrader.Indicator
 		protected override void OnBarUpdate()
 		{
 			if( ShowPercent)
-				Values[0].Set(SMA(Volume,20)[0] > 0 ? Volume[0] * 100 / SMA(Volume,20)[0] : 0);
+			{
+				double avg = SMA(Volume,20)[0];
+				Values[0].Set(avg > 0 ? Volume[0] * 100 / avg : 0);
+			}
 			else
 				Values[0].Set(CountDown && BarsPeriod.Id == PeriodType.Volume ? BarsPeriod.Value - Volume[0] : Volume[0]);		}
 	
