@@ -82,6 +82,9 @@ namespace NinjaPlugins.Tests
 			// Row = price / 0.25: 100 is row 400, 100.25 row 401.
 			Assert.Equal(new[] { 5, 5, 0, 4 }, new[] { p0.GetLevel(400).SellVolume, p0.GetLevel(400).BuyVolume, p0.GetLevel(401).SellVolume, p0.GetLevel(401).BuyVolume });
 			Assert.Equal(2, fp.tpoData.Profile.FindPeriod(1).GetLevel(401).SellVolume);
+			// A trade for bar 2, still forming and not yet in the bars, starts its period at the trade's time.
+			fp.tpoData.Profile.AddTradeData(2, TestHost.Start.AddMinutes(2), 100.5, 3, 100.25, 100.5);
+			Assert.Equal(TestHost.Start.AddMinutes(2), fp.tpoData.Profile.FindPeriod(2).StartTime);
 			// Bar 0 at x 340 - 2 * 98 = 144, row 100 at y 58.
 			Rectangle cell = new Rectangle(144, 58, 96, 50);
 			Assert.True(Shows(Paint(bars, fp, 400, 216), cell, g => g.DrawString("5 x 5", fp.Font, B.Black, cell, Format(StringAlignment.Center))));

@@ -113,12 +113,12 @@ namespace Indicators.VolumeProfile
 			ProfilePeriod period = null;
 			if (!periodsByIndex.ContainsKey(index))
 			{
-				DateTime barTime = bars.Get(index).Time;
-				// For an index at or beyond bars.Count, the caller's time replaces the bar time as
-				// the period start.
-				if (bars.Count <= index)
+				DateTime barTime = time;
+				// For an index below bars.Count, the bar time replaces the caller's time as the
+				// period start; a later index, such as the bar still forming, keeps the caller's.
+				if (index < bars.Count)
 				{
-					barTime = time;
+					barTime = bars.Get(index).Time;
 				}
 				period = new ProfilePeriod(barTime, index);
 				// Links the new period to an existing predecessor, then links an existing
