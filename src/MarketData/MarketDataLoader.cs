@@ -131,7 +131,7 @@ namespace MarketData
 
 		/// <summary>
 		/// Always returns an array of exactly eight entries, one per block, where a null entry
-		/// means that block's marker was negative.
+		/// means that block's marker was negative or the file did not hold that block whole.
 		/// </summary>
 		internal static ProfileSnapshot[] LoadRecords(string path)
 		{
@@ -150,7 +150,12 @@ namespace MarketData
 				stream.Seek(0L, SeekOrigin.Begin);
 				for (int i = 0; i < 8; i++)
 				{
-					stream.Read(bytes, 0, bytes.Length);
+					// A block that the file does not hold whole stays an empty slot, as do the
+					// blocks after it.
+					if (stream.Read(bytes, 0, bytes.Length) < bytes.Length)
+					{
+						break;
+					}
 					// A new reader is reset onto the buffer on each pass, so each record is parsed
 					// from the start of its own block.
 					VF_Bytes reader = new VF_Bytes();
