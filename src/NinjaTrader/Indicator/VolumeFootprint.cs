@@ -698,6 +698,8 @@ namespace NinjaTrader.Indicator
                 DetachControls();
             if (Bars != null)
                 Instrument.RemoveMarketDataHandler(OnMarketData);
+            foreach (IDisposable gdiObject in new IDisposable[] { upPen, downPen, outlinePen, backBrush, textBrush, totalsBackBrush })
+                gdiObject?.Dispose();
             base.Dispose();
         }
 
