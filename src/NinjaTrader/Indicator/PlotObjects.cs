@@ -152,10 +152,10 @@ namespace NinjaTrader.Indicator
 		internal AlignedTextPlot AddAlignedText(string tag, string text, int barsAgo, double y, Color color, 
 		                                  Font font, StringAlignment alignment, StringAlignment horizontalAlignment, StringAlignment verticalAlignment, Color outlineColor, Color areaColor, int opacity)
 		{
-		    AlignedTextPlot plot = new AlignedTextPlot(tag, text, font, alignment, barsAgo, y, color, outlineColor, areaColor, opacity);
+		    AlignedTextPlot plot = new AlignedTextPlot(tag, text, font, alignment, GetBarOffset(barsAgo), y, color, outlineColor, areaColor, opacity);
 			plot.HorizontalAlignment = horizontalAlignment;
 			plot.VerticalAlignment = verticalAlignment;
-			plot.Alignment = verticalAlignment;
+			plot.Alignment = alignment;
 		    Register(plot);
 		    return plot;
 		}
