@@ -53,7 +53,7 @@ namespace NinjaTrader.Indicator
 
 	        macdema.Set(EMA(fast)[0] - EMA(slow)[0]);
 		    Values[0].Set(macdema[0] - EMA(macdema, smooth)[0]);
-			Values[1].Set(macdema[0] - EMA(macdema, smooth)[0]);
+			Values[1].Set(macdema[0]);
 		}
 		
 		
