@@ -88,6 +88,20 @@ namespace NinjaTrader.Indicator
 		}
 		#endregion
 
+		/// <summary>
+		/// Called when indicator is removed from chart
+		/// </summary>
+		#region Dispose
+		public override void Dispose()
+		{
+			if (font != null)
+				font.Dispose();
+			b.Dispose();
+			fmt.Dispose();
+			base.Dispose();
+		}
+		#endregion
+
 		#region Properties
 
 		[Description("Indicates if the indicator displays remaining ticks or current ticks of a bar.")]

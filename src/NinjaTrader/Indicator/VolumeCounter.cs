@@ -92,6 +92,22 @@ namespace NinjaTrader.Indicator
 			brush.Color = Plots[0].Pen.Color;
 			graphics.DrawString(vol.ToString("N0"),font,brush,prevx,prevy,drawStyle);
 		}
+
+		/// <summary>
+		/// Called when indicator is removed from chart
+		/// </summary>
+		#region Dispose
+		public override void Dispose()
+		{
+			if (font != null)
+			{
+				font.Dispose();
+				brush.Dispose();
+				drawStyle.Dispose();
+			}
+			base.Dispose();
+		}
+		#endregion
 		#region Properties
 		/// <summary>
 		/// Indicates if the indicator displays remaining volume or current volume of a bar.
