@@ -72,6 +72,19 @@ namespace NinjaPlugins.Tests
 		}
 
 		[Theory]
+		[InlineData(PeriodType.Tick, true, false)]
+		[InlineData(PeriodType.Volume, true, false)]
+		[InlineData(PeriodType.Day, false, true)]
+		[InlineData(PeriodType.Week, false, true)]
+		[InlineData(PeriodType.Month, false, true)]
+		[InlineData(PeriodType.Year, false, true)]
+		public void BarTypeSaysWhetherItIsIntradayAndTimeBased(PeriodType type, bool intraday, bool timeBased)
+		{
+			BarsType barsType = Build(type, 1, "09:30:00 100 1").BarsType;
+			Assert.Equal(new[] { intraday, timeBased }, new[] { barsType.IsIntraday, barsType.IsTimeBased });
+		}
+
+		[Theory]
 		// Minute 5: at 9:34 four of the five minutes of the 9:35 bar are gone.
 		[InlineData(PeriodType.Minute, 5, "09:31:00 100 1", "09:34:00", 0.8)]
 		[InlineData(PeriodType.Tick, 4, "09:31:00 100 1", "09:34:00", 0.25)]
