@@ -31,7 +31,7 @@ namespace NinjaTrader.Indicator
 		internal NinjaScriptBase Driver { get; set; }
 		public virtual bool CalculateOnBarClose { get; set; } = true;
 
-		public IDataSeries Input { get { return inputView ?? (IDataSeries)Close; } }
+		public IDataSeries Input { get { return inputView ?? Close; } }
 		public IDataSeries Open { get { return open; } }
 		public IDataSeries High { get { return high; } }
 		public IDataSeries Low { get { return low; } }

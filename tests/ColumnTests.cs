@@ -56,7 +56,7 @@ namespace NinjaPlugins.Tests
 				object[] args = parameters.Select((p, i) => withInput && i == 0 ? column.Low
 					: p.ParameterType == typeof(int) ? 3 + i
 					: p.ParameterType == typeof(double) ? 1.5 + i
-					: p.ParameterType == typeof(bool) ? (object)true
+					: p.ParameterType == typeof(bool) ? true
 					: Enum.GetValues(p.ParameterType).GetValue(1)).ToArray();
 				IndicatorBase indicator = (IndicatorBase)method.Invoke(column, args);
 				Assert.IsType(method.ReturnType, indicator);
