@@ -14,8 +14,8 @@ using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
 using Color = System.Drawing.Color;
 using Pen = System.Drawing.Pen;
-using MarketAnalyzerColumn = Footprint.PainterBase.FootprintPainterBase;
-using MarketAnalyzerSession = Indicators.VolumeProfile.VolumeProfileCalculator.ProfileSession;
+using Footprint.PainterBase;
+using ProfileSession = Indicators.VolumeProfile.VolumeProfileCalculator.ProfileSession;
 using TPO = Indicators.VolumeProfile.VolumeProfileCalculator.ProfileLevel;
 using Histogram = Footprint.VolumePainters.VolumeBarPainter;
 using GraduatedVolume = Footprint.LevelPainters.LevelBrushPainter;
@@ -85,11 +85,11 @@ namespace NinjaTrader.Indicator
         private Brush highlightBrush;
         private ValueMode defaultValueMode;
         private ValueMode pendingValueMode;
-        private MarketAnalyzerColumn mainColumn;
-        private MarketAnalyzerColumn actionBarColumn;
-        internal List<MarketAnalyzerColumn> currentColumns;
-        internal List<MarketAnalyzerColumn> bidAskColumns;
-        internal List<MarketAnalyzerColumn> candleBarColumns;
+        private FootprintPainterBase mainColumn;
+        private FootprintPainterBase actionBarColumn;
+        internal List<FootprintPainterBase> currentColumns;
+        internal List<FootprintPainterBase> bidAskColumns;
+        internal List<FootprintPainterBase> candleBarColumns;
         internal Thread loadingThread;
         private bool exitLoadingStage;
         private bool sessionStart;
@@ -144,7 +144,7 @@ namespace NinjaTrader.Indicator
         private string font_Serialize;
         private double lastBid;
         private double lastAsk;
-        private MarketAnalyzerColumn leftColumn;
+        private FootprintPainterBase leftColumn;
         private int leftWidth;
         private int rowCount;
         private int visibleRows;
@@ -303,7 +303,7 @@ namespace NinjaTrader.Indicator
                 {
                     x -= BarColumnWidth;
                     Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period = tpoData.Profile.FindPeriod(i);
-                    MarketAnalyzerSession session = tpoData.Profile.FindSession(Bars.GetTime(i));
+                    ProfileSession session = tpoData.Profile.FindSession(Bars.GetTime(i));
                     if (period != null)
                     {
                         PaintCells(graphics, mainColumn, session, period, x + candleWidth, true);
@@ -335,7 +335,7 @@ namespace NinjaTrader.Indicator
         /// Paints the period's rows that are on screen with the column, framing the largest cell
         /// (by delta for the delta views, else by volume) when highlight is set.
         /// </summary>
-        private void PaintCells(Graphics graphics, MarketAnalyzerColumn column, MarketAnalyzerSession session, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, int x, bool highlight)
+        private void PaintCells(Graphics graphics, FootprintPainterBase column, ProfileSession session, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, int x, bool highlight)
         {
             TPO best = null;
             Rectangle bestCell = Rectangle.Empty;
@@ -365,7 +365,7 @@ namespace NinjaTrader.Indicator
             graphics.FillRectangle(pen.Brush, x, top, CellWidth, Math.Max(1, ChartControl.GetYByValue(lastBounds, scaleMin, scaleMax, Math.Min(bar.Open, bar.Close)) - top));
         }
 
-        private string TotalText(TotalType totalType, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, MarketAnalyzerSession session, DateTime time)
+        private string TotalText(TotalType totalType, Indicators.VolumeProfile.VolumeProfileCalculator.ProfilePeriod period, ProfileSession session, DateTime time)
         {
             switch (totalType)
             {
@@ -400,7 +400,7 @@ namespace NinjaTrader.Indicator
         }
 
         #region TPOLeft
-        private MarketAnalyzerSession LeftSession(DateTime time)
+        private ProfileSession LeftSession(DateTime time)
         {
             if (cacheLeftSession == null || time != cacheLeftSession.Start)
             {
@@ -411,7 +411,7 @@ namespace NinjaTrader.Indicator
                 
                 while (tpoCacheIndex < tpoData.Profile.Sessions.Count)
                 {
-                    cacheLeftSession = tpoData.Profile.Sessions[tpoCacheIndex] as MarketAnalyzerSession;
+                    cacheLeftSession = tpoData.Profile.Sessions[tpoCacheIndex] as ProfileSession;
 
                     if (cacheLeftSession.Start >= time)
                     {
@@ -424,7 +424,7 @@ namespace NinjaTrader.Indicator
             return cacheLeftSession;
         }
 
-        private MarketAnalyzerSession cacheLeftSession;
+        private ProfileSession cacheLeftSession;
         private int tpoCacheIndex;
         #endregion
 
@@ -434,7 +434,7 @@ namespace NinjaTrader.Indicator
         /// </summary>
         private void DrawTpoVolume(Graphics g, Rectangle rect, DateTime time, int vstart)
         {
-            MarketAnalyzerSession session = LeftSession(time);
+            ProfileSession session = LeftSession(time);
             if (session == null)
                 return;
             for (int r = Math.Max(session.FirstIndex, bottomRow); r <= Math.Min(session.FirstIndex + session.Items.Count - 1, topRow); r++)
@@ -443,7 +443,7 @@ namespace NinjaTrader.Indicator
                 PaintCells(g, leftColumn, session, session, vstart + (actionBarTickVolume ? VolumeWidth : 0), false);
         }
 
-        private void DrawTpoSessionLines(Graphics g, Rectangle rect, int vstart, MarketAnalyzerColumn column)
+        private void DrawTpoSessionLines(Graphics g, Rectangle rect, int vstart, FootprintPainterBase column)
         {
             g.DrawLine(outlinePen, vstart - 2, rect.Top, vstart - 2, rect.Bottom);
         }
@@ -505,9 +505,9 @@ namespace NinjaTrader.Indicator
         #endregion 
         
         #region ActionBarButtons
-        private MarketAnalyzerColumn AddActionBarButton(ValueMode valueMode, ToolStripSplitButton bar)
+        private FootprintPainterBase AddActionBarButton(ValueMode valueMode, ToolStripSplitButton bar)
         {
-            MarketAnalyzerColumn button = null;
+            FootprintPainterBase button = null;
             if (bar != null)
                 bar.Text = comboBoxLines[(int)valueMode];
 
@@ -549,7 +549,7 @@ namespace NinjaTrader.Indicator
         /// <summary>
         /// Adds the total row when its Show setting is on (the left area's types are not rows).
         /// </summary>
-        private void SetupTotal(MarketAnalyzerColumn column, TotalType totalType)
+        private void SetupTotal(FootprintPainterBase column, TotalType totalType)
         {
             if (new bool[] { actionBarSessionLetter, actionBarTotalAsk, actionBarTotalBid, actionBarTotalDelta, actionBarTotalMaxDelta, actionBarTotalMinDelta, actionBarTotalComDelta, actionBarComRatio, actionBarTotalVolume, actionBarTotalComVolume, false, false, false }[(int)totalType])
                 totalTypes.Add(totalType);
@@ -559,7 +559,7 @@ namespace NinjaTrader.Indicator
         /// Moves the total row to the end, or drops it, as its setting now says; called for each
         /// type in TotalType's order, it keeps the rows in that order.
         /// </summary>
-        private void UpdateTotal(MarketAnalyzerColumn column, TotalType totalType)
+        private void UpdateTotal(FootprintPainterBase column, TotalType totalType)
         {
             totalTypes.Remove(totalType);
             SetupTotal(column, totalType);
@@ -657,7 +657,7 @@ namespace NinjaTrader.Indicator
         {
             ToolStripItem item = (ToolStripItem)sender;
             ToolStripSplitButton bar = (ToolStripSplitButton)item.OwnerItem;
-            MarketAnalyzerColumn column = AddActionBarButton((ValueMode)item.Tag, bar);
+            FootprintPainterBase column = AddActionBarButton((ValueMode)item.Tag, bar);
             if (bar == leftValBar)
                 leftColumn = column;
             else if (bar == centerValBar)
