@@ -411,7 +411,7 @@ namespace NinjaTrader.Indicator
                 
                 while (tpoCacheIndex < tpoData.Profile.Sessions.Count)
                 {
-                    cacheLeftSession = tpoData.Profile.Sessions[tpoCacheIndex] as ProfileSession;
+                    cacheLeftSession = tpoData.Profile.Sessions[tpoCacheIndex];
 
                     if (cacheLeftSession.Start >= time)
                     {
