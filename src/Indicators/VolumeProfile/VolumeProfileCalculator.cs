@@ -74,7 +74,7 @@ namespace Indicators.VolumeProfile
 		private ActionBarType actionBarType;
 		private int historyBarIndex;
 
-		internal VolumeProfileCalculator(Indicator ind, double tickSize, int pricesPerRow, Bars basedBars, TimeSpan sessionBegin, TimeSpan sessionEnd, DeltaCalculationType daltaCalculationType, ActionBarType actionBarType, int maxContinuationBarSize)
+		internal VolumeProfileCalculator(Indicator ind, double tickSize, int pricesPerRow, Bars basedBars, TimeSpan sessionBegin, TimeSpan sessionEnd, DeltaCalculationType deltaCalculationType, ActionBarType actionBarType, int maxContinuationBarSize)
 		{
 			indicator = ind;
 			this.tickSize = tickSize;
@@ -82,7 +82,7 @@ namespace Indicators.VolumeProfile
 			bars = basedBars;
 			this.sessionBegin = sessionBegin;
 			this.sessionEnd = sessionEnd;
-			deltaCalculationType = daltaCalculationType;
+			this.deltaCalculationType = deltaCalculationType;
 			this.actionBarType = actionBarType;
 			TicksPerBar = maxContinuationBarSize;
 			periodsByIndex = new Dictionary<int, ProfilePeriod>();

@@ -381,7 +381,7 @@ namespace NinjaTrader.Indicator
                 default: return period.CumVolume.ToString();
             }
         }
-        private bool FIlterBars(TPO e, IBar bar)
+        private bool FilterBars(TPO e, IBar bar)
         {
             return true;
         }
