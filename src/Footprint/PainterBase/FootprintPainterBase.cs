@@ -84,13 +84,13 @@ namespace Footprint.PainterBase
 		}
 
 		/// <summary>
-		/// The shade of xpos out of len, from leftPlus when negative, else from rightPlus; pen
-		/// becomes the text brush that reads on it.
+		/// The shade of xpos out of len, from leftPlus when negative, else from rightPlus; textBrush
+		/// becomes white or black, whichever reads on it.
 		/// </summary>
-		public SolidBrush SelectBrush(int xpos, int len, SolidBrush[] leftPlus, SolidBrush[] rightPlus, ref Brush pen)
+		public SolidBrush SelectBrush(int xpos, int len, SolidBrush[] leftPlus, SolidBrush[] rightPlus, ref Brush textBrush)
 		{
 			SolidBrush brush = (xpos < 0 ? leftPlus : rightPlus)[Footprint.GetColor(System.Math.Abs(xpos), 0, len)];
-			pen = brush.Color.GetBrightness() < 0.4f ? Brushes.White : Brushes.Black;
+			textBrush = brush.Color.GetBrightness() < 0.4f ? Brushes.White : Brushes.Black;
 			return brush;
 		}
 
