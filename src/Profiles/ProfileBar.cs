@@ -4,7 +4,7 @@
  * objects keyed by price. GetLevel is the lookup-or-create entry point for that table, so each
  * distinct price gets one PriceLevel, made on first request. Each bar links back through
  * PreviousBar and shares a MarketProfileCalculator, which gets every price passed to GetLevel
- * through its lLapb3Wt5 call.
+ * through its GetLevelIndex call.
  */
 using System;
 using System.Collections;
