@@ -17,15 +17,15 @@ namespace Footprint.TextOverlayPainters
 		private Brush formatBrush;
 		private string fmt;
 
-		/// <summary>
-		/// The last parameter, named x, receives the value the base calls rowHeight.
-		/// </summary>
-
 		internal TextOverlayPainter(NinjaTrader.Indicator.VolumeFootprint ind, int width) : base(ind, StringAlignment.Center, width)
 		{
 			formatBrush = Brushes.Black;
 			fmt = "+0'%';-0'%';0'%'";
 		}
+
+		/// <summary>
+		/// The last parameter, named x, receives the value the base calls rowHeight.
+		/// </summary>
 		public override void PaintSeries(VolumeProfileCalculator.ProfileSession session, VolumeProfileCalculator.ProfilePeriod period, VolumeProfileCalculator.ProfileLevel level, Graphics graphics, Rectangle bounds, RectangleF clip, int x)
 		{
 			graphics.DrawString((100.0 * (level.BuyVolume - level.SellVolume) / level.ComputeTotal()).ToString(fmt), LabelFont, formatBrush, bounds, TextFormat);
