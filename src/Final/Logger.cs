@@ -8,10 +8,6 @@ namespace Final
 {
 	using System;
 	using System.Reflection;
-	using System.Windows.Forms;
-
-	using Microsoft.Win32;
-	using System.IO;
 
     public class Logger
     {

@@ -5,8 +5,6 @@
  * takes the int id that CreateIndicator returns. Most methods return an int status, while readers
  * return values directly or through ref parameters.
  */
-using System;
-
 namespace IndCOM
 {
     [System.Runtime.InteropServices.GuidAttribute("EE9990DC-0542-41cd-8F86-E378DE5AF2E6")]

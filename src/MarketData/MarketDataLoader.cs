@@ -6,7 +6,6 @@
  * list, the instrument and the latest MarketDataEventArgs.
  */
 using System;
-using System.Collections;
 using System.IO;
 using Footprint.Persistence;
 using NinjaTrader.Cbi;

@@ -4,10 +4,7 @@
  * null or zero and the void members have no effect.
  */
 namespace Footprint.Host {
-	using System.Drawing.Drawing2D;
-	using System.Xml.Serialization;
 	using NinjaTrader.Data;
-	using NinjaTrader.Gui.Chart;
 	
 	internal class IndicatorDataHost
 	{

@@ -5,8 +5,6 @@
  */
 namespace Footprint.Persistence
 {
-    using System;
-
     internal class ProfileSnapshot 
     {
         internal double PriceLevel; 

@@ -8,8 +8,6 @@
 namespace Footprint.Plotting
 {
 	using System.Drawing;
-	using System.Drawing.Drawing2D;
-	using System.Xml.Serialization;
 	using NinjaTrader.Data; 
 	using NinjaTrader.Gui.Chart;
 	using Painting.Styles;

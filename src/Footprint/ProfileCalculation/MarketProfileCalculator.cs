@@ -8,12 +8,9 @@
 namespace Footprint.ProfileCalculation
 {
 	using System;
-	using System.Drawing;
 	using System.Collections;
 	using System.Collections.Generic;
-	using NinjaTrader.Data;
 	using NinjaTrader.Indicator;
-	using NinjaTrader.Gui.Chart;
 
 	internal class MarketProfileCalculator 
     {

@@ -10,13 +10,6 @@ using System.Collections.Generic;
 using NinjaTrader.Data;
 using NinjaTrader.Indicator;
 using Footprint.ProfileCalculation;
-using Painters.Blank;
-using Profiles.Bars;
-using Painters.Zero;
-using Painters.Labelled;
-using Painters.Plain;
-using Painters.Brushes;
-using Painters.Minimal;
 namespace Indicators.VolumeProfile
 {
 	internal class VolumeProfileCalculator

@@ -5,8 +5,6 @@
 using System.Drawing;
 using Footprint.PainterBase;
 using Indicators.VolumeProfile;
-using NinjaTrader.Indicator;
-using NinjaTrader.Data;
 
 namespace Painters.Labelled
 {

@@ -3,9 +3,6 @@
  * Its range test accepts every query, and its timestamp getter returns the default date.
  */
 using System;
-using Footprint.PainterBase;
-using Painters.Blank;
-using Indicators.VolumeProfile;
 
 namespace Profiles.Bars
 {
