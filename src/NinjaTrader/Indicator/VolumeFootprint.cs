@@ -506,43 +506,43 @@ namespace NinjaTrader.Indicator
         #region ActionBarButtons
         private FootprintPainterBase AddActionBarButton(ValueMode valueMode, ToolStripSplitButton bar)
         {
-            FootprintPainterBase button = null;
+            FootprintPainterBase column = null;
             if (bar != null)
                 bar.Text = comboBoxLines[(int)valueMode];
 
             if (valueMode == ValueMode.BidAsk)
             {
-                button = new BidAsk(this, 96);
+                column = new BidAsk(this, 96);
             }
             else if (valueMode == ValueMode.BidAskLadder)
             {
-                button = new BidAskLadder(this, 96);
+                column = new BidAskLadder(this, 96);
             }
             else if (valueMode == ValueMode.ColoredVolume)
             {
-                button = new ColorVolume(this, 64);
+                column = new ColorVolume(this, 64);
             }
             else if (valueMode == ValueMode.Delta)
             {
-                button = new Delta(this, 48);
+                column = new Delta(this, 48);
             }
             else if (valueMode == ValueMode.DeltaPCT)
             {
-                button = new DeltaPCT(this, 42);
+                column = new DeltaPCT(this, 42);
             }
             else if (valueMode == ValueMode.Histogram)
             {
-                button = new Histogram(this, 64);
+                column = new Histogram(this, 64);
             }
             else if (valueMode == ValueMode.GraduatedVolume)
             {
-                button = new GraduatedVolume(this, 64);
+                column = new GraduatedVolume(this, 64);
             }
             else if (valueMode == ValueMode.HighLowVolume)
             {
-                button = new HighLowVolume(this, 64);
+                column = new HighLowVolume(this, 64);
             }
-            return button;
+            return column;
         }
         
         /// <summary>
