@@ -632,7 +632,7 @@ namespace NinjaTrader.Indicator
             sessionButton = new ToolStripButton("Sessions", null, ToggleDailySessions_Click);
             btnBar.Items.Add(sessionButton);
             vScroll = new VScrollBar { Dock = DockStyle.Right };
-            vScroll.Scroll += hScrollData_Scroll;
+            vScroll.Scroll += vScroll_Scroll;
             ChartControl.Controls.Add(btnBar);
             ChartControl.Controls.Add(vScroll);
             ChartControl.Padding = new Padding(0, 0, ChartControl.ScaleWidth, 0);
@@ -641,7 +641,7 @@ namespace NinjaTrader.Indicator
 
         private void DetachControls()
         {
-            vScroll.Scroll -= hScrollData_Scroll;
+            vScroll.Scroll -= vScroll_Scroll;
             ChartControl.Controls.Remove(btnBar);
             ChartControl.Controls.Remove(vScroll);
             btnBar.Dispose();
@@ -684,7 +684,7 @@ namespace NinjaTrader.Indicator
             vScroll.Visible = rowCount > visibleRows;
         }
 
-        private void hScrollData_Scroll(Object Sender, EventArgs e)
+        private void vScroll_Scroll(Object Sender, EventArgs e)
         {
             ChartControl.Invalidate();
         }
