@@ -17,20 +17,20 @@ namespace NinjaTrader.Indicator
 	[Description("The RSI (Relative Strength Index) is a price-following oscillator that ranges between 0 and 100.")]
 	public class RSI : Indicator
 	{
-		private DataSeries	rsiAvg;
+		private DataSeries	avgUp;
 		private DataSeries	rsiDn;
 		private DataSeries	rsiUp;
 
 		private int			period		= 14;
 		private int			smooth		= 14;
 
-		private DataSeries	up;
+		private DataSeries	change;
 
 		#region Misc
 
 		public RSI()
 		{
-			up = new DataSeries(this);
+			change = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void Initialize()
 		{
-		    rsiAvg = new DataSeries(this);
+		    avgUp = new DataSeries(this);
 		    rsiDn = new DataSeries(this);
 		    rsiUp = new DataSeries(this);
 
@@ -65,18 +65,18 @@ namespace NinjaTrader.Indicator
 		    if (CurrentBar <= period)
 		    return;
 
-		    up.Set(Input[0] - Input[1]);
-		    rsiUp.Set(up[0] <= 0 ? 0.0 : up[0]);
-		    rsiDn.Set(up[0] > 0 ? 0.0 : -up[0]);
+		    change.Set(Input[0] - Input[1]);
+		    rsiUp.Set(change[0] <= 0 ? 0.0 : change[0]);
+		    rsiDn.Set(change[0] > 0 ? 0.0 : -change[0]);
 
-		    rsiAvg.Set(((period-1) * rsiAvg[1] + rsiUp[0]) / period);
+		    avgUp.Set(((period-1) * avgUp[1] + rsiUp[0]) / period);
 		    Default.Set(((period-1) * Default[1] + rsiDn[0]) / period);
 
-		    double t2 = (Default[0] == 0f && rsiAvg[0] == 0f) ? 50 : (Default[0] == 0f) ? 100 : (rsiAvg[0] == 0f) ? 0 : 100 - 100 / (1 + (rsiAvg[0] / Default[0]));
+		    double rsi = (Default[0] == 0f && avgUp[0] == 0f) ? 50 : (Default[0] == 0f) ? 100 : (avgUp[0] == 0f) ? 0 : 100 - 100 / (1 + (avgUp[0] / Default[0]));
 
-		    Avg.Set((t2 + (smooth-1) * Avg[1]) / smooth);
+		    Avg.Set((rsi + (smooth-1) * Avg[1]) / smooth);
 
-			Value.Set(t2);
+			Value.Set(rsi);
 		}
 		#endregion
 
