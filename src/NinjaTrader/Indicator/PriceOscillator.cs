@@ -21,13 +21,13 @@ namespace NinjaTrader.Indicator
 		private int	slow	= 26;
 		private int	smooth	= 9;
 
-		private DataSeries macdema;
+		private DataSeries macd;
 
 		#region Misc
 
 		public PriceOscillator()
 		{
-		    macdema = new DataSeries(this);
+		    macd = new DataSeries(this);
 		}
 
 		/// <summary>
@@ -51,9 +51,9 @@ namespace NinjaTrader.Indicator
 		    if (CurrentBar < slow)
 		    return;
 
-	        macdema.Set(EMA(fast)[0] - EMA(slow)[0]);
-		    Values[0].Set(macdema[0] - EMA(macdema, smooth)[0]);
-			Values[1].Set(macdema[0]);
+	        macd.Set(EMA(fast)[0] - EMA(slow)[0]);
+		    Values[0].Set(macd[0] - EMA(macd, smooth)[0]);
+			Values[1].Set(macd[0]);
 		}
 		
 		
