@@ -16,7 +16,7 @@ namespace NinjaTrader.Indicator
 	{
 		private	double	price	= 200;
 		private	bool	triggered;
-		private	bool	prevGetLower;
+		private	bool	fromBelow;
 		private	bool	showTriggerLine;
 		private	bool	alerted;
 		private	int		bar		= -1;
@@ -48,8 +48,8 @@ namespace NinjaTrader.Indicator
 			// Until the level is reached, the side the price comes from is where the prior bar
 			// closed (the first bar's open on the first bar).
 			if (!triggered)
-				prevGetLower = (CurrentBar > 0 ? Close[1] : Open[0]) < Price;
-			if ((prevGetLower && High[0] > Price) || (!prevGetLower && Low[0] < Price))
+				fromBelow = (CurrentBar > 0 ? Close[1] : Open[0]) < Price;
+			if ((fromBelow && High[0] > Price) || (!fromBelow && Low[0] < Price))
 			{
 			    if (!triggered)
 			        Alert("PriceAlertAlert" + CurrentBar, Priority.High, "High +/- Price Alert", "", 1, Color.Black, Color.Yellow);
