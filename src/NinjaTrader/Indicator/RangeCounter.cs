@@ -21,7 +21,7 @@ namespace NinjaTrader.Indicator
 		private bool			longGimmick = false;
 
 		StringFormat	fmt = new StringFormat();
-		SolidBrush		b	= new SolidBrush(Color.Black);
+		SolidBrush		brush	= new SolidBrush(Color.Black);
 		private Font	font;
 		float			fx, fy;
 		string			fullString;
@@ -84,7 +84,7 @@ namespace NinjaTrader.Indicator
 				return;
 			fx = bounds.Left + bounds.Width / 2f;
 			fy = bounds.Top + (bounds.Height - font.Height) / 2f;
-			graphics.DrawString(Value[0].ToString(), font, b, fx, fy, fmt);
+			graphics.DrawString(Value[0].ToString(), font, brush, fx, fy, fmt);
 		}
 		#endregion
 
@@ -96,7 +96,7 @@ namespace NinjaTrader.Indicator
 		{
 			if (font != null)
 				font.Dispose();
-			b.Dispose();
+			brush.Dispose();
 			fmt.Dispose();
 			base.Dispose();
 		}
