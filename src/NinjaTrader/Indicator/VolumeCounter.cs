@@ -33,8 +33,8 @@ namespace NinjaTrader.Indicator
 				private SolidBrush		brush;
 				private Font			font;
 				
-				private float 	prevx = 0f;
-				private float	prevy = 0f;
+				private float 	textX = 0f;
+				private float	textY = 0f;
 				private float	prevVol2 = 0f;
 		#endregion
 
@@ -87,10 +87,10 @@ namespace NinjaTrader.Indicator
 			double vol = Values[0][0];
 			// The label is centred half a bar width left of the panel's right edge and halfway
 			// down the panel.
-			prevx = ChartControl.PanelR - ChartControl.BarWidth /2f ;
-			prevy = ChartControl.PanelV / 2f ;
+			textX = ChartControl.PanelR - ChartControl.BarWidth /2f ;
+			textY = ChartControl.PanelV / 2f ;
 			brush.Color = Plots[0].Pen.Color;
-			graphics.DrawString(vol.ToString("N0"),font,brush,prevx,prevy,drawStyle);
+			graphics.DrawString(vol.ToString("N0"),font,brush,textX,textY,drawStyle);
 		}
 
 		/// <summary>
