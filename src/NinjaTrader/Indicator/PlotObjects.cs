@@ -726,11 +726,11 @@ namespace NinjaTrader.Indicator
 		    internal	double		Value;
 			internal	int		Position;
 
-			internal MarkerPlot(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, startBars, y, Color.Empty)
+			internal MarkerPlot(string tag, string text, int startBars, double value, double y, bool isFilled) : base(tag, startBars, y, Color.Empty)
 			{
 				Label = text;
 				Value = value;
-				IsFilled = flag;
+				IsFilled = isFilled;
 			}
 		    
 			internal override void	Prepare()
@@ -774,14 +774,14 @@ namespace NinjaTrader.Indicator
 		
 		internal partial class AboveMarker : MarkerPlot
 		{
-			internal AboveMarker(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, text, startBars, value, y, flag)
+			internal AboveMarker(string tag, string text, int startBars, double value, double y, bool isFilled) : base(tag, text, startBars, value, y, isFilled)
 			{
 			}
 		}
 
         internal partial class BelowMarker : MarkerPlot
 		{
-			internal BelowMarker(string tag, string text, int startBars, double value, double y, bool flag) : base(tag, text, startBars, value, y, flag)
+			internal BelowMarker(string tag, string text, int startBars, double value, double y, bool isFilled) : base(tag, text, startBars, value, y, isFilled)
 			{
 			}
 		}
