@@ -19,7 +19,7 @@ namespace NinjaTrader.Indicator
 		{
 			int	LastBar { get; }
 			
-			int	GetBarValue(int period);
+			int	GetBarIndex(int barsAgo);
 		}
 		
 		#region Variables
@@ -109,7 +109,7 @@ namespace NinjaTrader.Indicator
         internal int GetBarOffset(int barsAgo)
         {
             UpdateBar(barInfo.LastBar);
-            return barInfo.GetBarValue(barsAgo);
+            return barInfo.GetBarIndex(barsAgo);
         }
 
         internal DashedLinePlot AddLine(string tag, int startBarsAgo, double startY, int endBarsAgo, double endY, Color color)
@@ -421,9 +421,9 @@ namespace NinjaTrader.Indicator
 		        get { return SourceIndicator.CurrentBar; }
 		    }
 
-		    public	int	GetBarValue(int period)
+		    public	int	GetBarIndex(int barsAgo)
 		    {
-		        return LastBar - period;
+		        return LastBar - barsAgo;
 		    }
 
 		    #endregion
