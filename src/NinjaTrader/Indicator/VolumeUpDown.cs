@@ -33,9 +33,9 @@ namespace NinjaTrader.Indicator
 		/// </summary>
 		protected override void OnBarUpdate()
 		{
-			int up = Close[0] >= Open[0] ? 0 : 1;
-			Values[up].Set(Volume[0]);
-			Values[1 - up].Reset();
+			int plot = Close[0] >= Open[0] ? 0 : 1;
+			Values[plot].Set(Volume[0]);
+			Values[1 - plot].Reset();
 		}
 
 		#region Properties
