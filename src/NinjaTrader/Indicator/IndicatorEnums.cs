@@ -2,8 +2,6 @@
  * Shared option enums: profile side, action bar kind, delta calculation source and value area
  * basis.
  */
-using System.Windows.Forms;
-
 namespace NinjaTrader.Indicator
 {
 	public enum LeftOrRight
