@@ -11,17 +11,6 @@ using NinjaTrader.Indicator;
 using NinjaTrader.Data;
 using NinjaTrader.Gui.Chart;
 
-using Footprint.PainterBase;
-using Profiles.Bars;
-using Indicators.VolumeProfile;
-using Painters.Blank;
-using Painters.Labelled;
-using Painters.Zero;
-using Painters.Plain;
-using Painters.Brushes;
-using Painters.Minimal;
-using Painters.Split;
-
 namespace NinjaTrader.Data
 {
 	public partial class MinuteBarsType : BarsType
