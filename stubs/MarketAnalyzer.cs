@@ -1,7 +1,6 @@
 // Stand-in for the host platform's Market Analyzer column base (NinjaTrader.MarketAnalyzer). The
 // platform itself is not part of this project; this is a plain working replacement written from what
 // the project's code calls.
-using NinjaTrader.Data;
 using NinjaTrader.Indicator;
 
 namespace NinjaTrader.MarketAnalyzer
